@@ -15,7 +15,6 @@ using QuabeLor.Strings;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.CalteviaApplication;
 using QuabeLor.Business.RelatorioContextos;
-using QuabeLor.Relatorios.Classes;
 using QuabeLor.Regional;
 
 
