@@ -16,8 +16,39 @@ create table relatoriocontexto (id bigserial primary key, deleted int not null d
 
 create table tipodocumento (id bigserial primary key, deleted int not null default 0, nome text, codigo text, tipo int not null default 0);
 
+-- numeroactual: o último número usado na série.
 create table tipodocumentoserie (id bigserial primary key, deleted int not null default 0, nome text, sigla text,
 	reftipodocumento bigint, refentidade bigint, datainicio timestamp, datafim timestamp, numeroactual int not null default 0);
+
+-- Dados mestres: terceiros, utilizadores, produtos, IVA, modos de pagamento.
+create table condicaopagamento (id bigserial primary key, deleted int not null default 0, codigo text, nome text, dias int not null default 0);
+
+create table terceiro (id bigserial primary key, deleted int not null default 0, codigo text, nome text, nif text,
+	morada text, codigopostal text, localidade text, telefone text, email text, tipo int not null default 1,
+	estado int not null default 0, receberfacturasemail boolean not null default false, refcondicaopagamento bigint,
+	refretencaofonte bigint, iban text, bic text, mandatoreferencia text, mandatodata timestamp);
+
+create table utilizadorgrupo (id bigserial primary key, deleted int not null default 0, nome text, tipo int not null default 0);
+
+create table turma (id bigserial primary key, deleted int not null default 0, nome text, ano text, refciclo bigint);
+
+create table utilizador (id bigserial primary key, deleted int not null default 0, nome text, processo bigint not null default 0,
+	ncontribuinte text, conta text, refrefeitorio bigint, refutilizadorgrupo bigint, refturma bigint);
+
+-- Um utilizador dependente de um cliente (quem paga por ele).
+create table dependente (id bigserial primary key, deleted int not null default 0, refterceiro bigint, refutilizador bigint);
+
+create table iva (id bigserial primary key, deleted int not null default 0, nome text, taxa numeric(9,6) not null default 0);
+
+create table retencaofonte (id bigserial primary key, deleted int not null default 0, nome text, taxa numeric(9,6) not null default 0);
+
+create table produto (id bigserial primary key, deleted int not null default 0, codigo text, descricao text,
+	tipo int not null default 0, unidade text, precobase numeric(18,6) not null default 0, nomelivre boolean not null default false,
+	precovariavel boolean not null default false, podevender boolean not null default true, refiva bigint);
+
+create table periodo (id bigserial primary key, deleted int not null default 0, nome text);
+
+create table modopagamento (id bigserial primary key, deleted int not null default 0, nome text);
 
 create table documento (id bigserial primary key, deleted int not null default 0, reftipodocumentoserie bigint, numero int not null default 0);
 

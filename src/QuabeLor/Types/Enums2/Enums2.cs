@@ -42,6 +42,7 @@ namespace QuabeLor.Types.Enums2
 		FacturaSimplificada = 25,
 		FacturacaoGarantia = 26,
 		FaturaPedido = 27,
-		Pedido = 28
+		Pedido = 28,
+		OperacoesDiversas = 29
 	}
 }
