@@ -24,7 +24,7 @@ create table tipodocumentoserie (id bigserial primary key, deleted int not null 
 create table condicaopagamento (id bigserial primary key, deleted int not null default 0, codigo text, nome text, dias int not null default 0);
 
 create table terceiro (id bigserial primary key, deleted int not null default 0, codigo text, nome text, nif text,
-	morada text, codigopostal text, localidade text, telefone text, email text, tipo int not null default 1,
+	morada text, codigopostal text, localidade text, email text, tipo int not null default 1,
 	estado int not null default 0, receberfacturasemail boolean not null default false, refcondicaopagamento bigint,
 	refretencaofonte bigint, iban text, bic text, mandatoreferencia text, mandatodata timestamp);
 

@@ -44,13 +44,7 @@ namespace QuabeLor.Business.CalteviaApplication
 		/// <summary>A série cujos documentos se mostram sem IVA (parâmetro SerieImpressaoSemIva = id), ou null.</summary>
 		public TipoDocumentoSerie SerieImpressaoSemIva
 		{
-			get
-			{
-				long id = Parametros.GetLong("SerieImpressaoSemIva");
-				if (id == 0) return null;
-				var s = new TipoDocumentoSerie(Sige3AppBase.Database);
-				return s.Select(id) ? s : null;
-			}
+			get { return Referencias.Get<TipoDocumentoSerie>(Sige3AppBase.Database, Parametros.GetLong("SerieImpressaoSemIva")); }
 		}
 	}
 
@@ -59,13 +53,7 @@ namespace QuabeLor.Business.CalteviaApplication
 		/// <summary>O produto facturado nos prolongamentos (parâmetro ProdutoFacturacaoProlongamento = id), ou null.</summary>
 		public Produto ProdutoFacturacaoProlongamento
 		{
-			get
-			{
-				long id = Parametros.GetLong("ProdutoFacturacaoProlongamento");
-				if (id == 0) return null;
-				var p = new Produto(Sige3AppBase.Database);
-				return p.Select(id) ? p : null;
-			}
+			get { return Referencias.Get<Produto>(Sige3AppBase.Database, Parametros.GetLong("ProdutoFacturacaoProlongamento")); }
 		}
 	}
 }

@@ -19,7 +19,11 @@ namespace QuabeLor.Business.Produtos
 	/// <summary>Um produto ou serviço que se vende, com o seu preço base (sem IVA) e o IVA.</summary>
 	public partial class Produto : DBEntityBase<Sige3Database>
 	{
-		public Produto(Sige3Database db) : base(db) { }
+		/// <summary>Um produto novo pode ser vendido.</summary>
+		public Produto(Sige3Database db) : base(db)
+		{
+			PodeVender = true;
+		}
 
 		public long ProdutoID { get { return ID; } set { ID = value; } }
 
@@ -40,16 +44,7 @@ namespace QuabeLor.Business.Produtos
 		[Browsable(false)]
 		public Iva Iva
 		{
-			get
-			{
-				if (refIva == 0) return null;
-				if (_iva == null || _iva.ID != refIva)
-				{
-					var i = new Iva(Database);
-					_iva = i.Select(refIva) ? i : null;
-				}
-				return _iva;
-			}
+			get { return Referencias.Get(Database, refIva, ref _iva); }
 		}
 
 		/// <summary>O preço base com o IVA, arredondado aos cêntimos.</summary>

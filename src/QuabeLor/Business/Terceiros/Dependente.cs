@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 
@@ -17,32 +16,7 @@ namespace QuabeLor.Business.Terceiros
 		[Browsable(false)]
 		public Terceiro Terceiro
 		{
-			get
-			{
-				if (refTerceiro == 0) return null;
-				if (_terceiro == null || _terceiro.ID != refTerceiro)
-				{
-					var t = new Terceiro(Database);
-					_terceiro = t.Select(refTerceiro) ? t : null;
-				}
-				return _terceiro;
-			}
-		}
-
-		Utilizador _utilizador;
-		[Browsable(false)]
-		public Utilizador Utilizador
-		{
-			get
-			{
-				if (refUtilizador == 0) return null;
-				if (_utilizador == null || _utilizador.ID != refUtilizador)
-				{
-					var u = new Utilizador(Database);
-					_utilizador = u.Select(refUtilizador) ? u : null;
-				}
-				return _utilizador;
-			}
+			get { return Referencias.Get(Database, refTerceiro, ref _terceiro); }
 		}
 	}
 

@@ -12,7 +12,11 @@ namespace QuabeLor.Business.Terceiros
 	/// <summary>Um terceiro: cliente (quem paga pelos seus dependentes) ou fornecedor.</summary>
 	public partial class Terceiro : DBEntityBase<Sige3Database>
 	{
-		public Terceiro(Sige3Database db) : base(db) { }
+		/// <summary>Um terceiro novo é um cliente activo.</summary>
+		public Terceiro(Sige3Database db) : base(db)
+		{
+			Tipo = TerceiroTipos.Cliente;
+		}
 
 		public long TerceiroID { get { return ID; } set { ID = value; } }
 
@@ -22,7 +26,6 @@ namespace QuabeLor.Business.Terceiros
 		public string Morada { get; set; }
 		public string CodigoPostal { get; set; }
 		public string Localidade { get; set; }
-		public string Telefone { get; set; }
 		public string email { get; set; }
 		public TerceiroTipos Tipo { get; set; }
 		public TerceiroEstados Estado { get; set; }
@@ -36,25 +39,12 @@ namespace QuabeLor.Business.Terceiros
 		public string MandatoReferencia { get; set; }
 		public DateTime MandatoData { get; set; }
 
-		/// <summary>O mesmo que NIF.</summary>
-		[Browsable(false)]
-		public string NContribuinte { get { return NIF; } set { NIF = value; } }
-
 		CondicaoPagamento _condicao;
 		/// <summary>A condição de pagamento de refCondicaoPagamento, lida quando é pedida (null se não tem).</summary>
 		[Browsable(false)]
 		public CondicaoPagamento CondicaoPagamento
 		{
-			get
-			{
-				if (refCondicaoPagamento == 0) return null;
-				if (_condicao == null || _condicao.ID != refCondicaoPagamento)
-				{
-					var c = new CondicaoPagamento(Database);
-					_condicao = c.Select(refCondicaoPagamento) ? c : null;
-				}
-				return _condicao;
-			}
+			get { return Referencias.Get(Database, refCondicaoPagamento, ref _condicao); }
 		}
 
 		UtilizadorList _dependentes;

@@ -27,16 +27,7 @@ namespace QuabeLor.Business.Utilizadores
 		[Browsable(false)]
 		public UtilizadorGrupo Grupo
 		{
-			get
-			{
-				if (refUtilizadorGrupo == 0) return null;
-				if (_grupo == null || _grupo.ID != refUtilizadorGrupo)
-				{
-					var g = new UtilizadorGrupo(Database);
-					_grupo = g.Select(refUtilizadorGrupo) ? g : null;
-				}
-				return _grupo;
-			}
+			get { return Referencias.Get(Database, refUtilizadorGrupo, ref _grupo); }
 		}
 
 		Turma _turma;
@@ -44,16 +35,7 @@ namespace QuabeLor.Business.Utilizadores
 		[Browsable(false)]
 		public Turma Turma
 		{
-			get
-			{
-				if (refTurma == 0) return null;
-				if (_turma == null || _turma.ID != refTurma)
-				{
-					var t = new Turma(Database);
-					_turma = t.Select(refTurma) ? t : null;
-				}
-				return _turma;
-			}
+			get { return Referencias.Get(Database, refTurma, ref _turma); }
 		}
 
 		DependenteList _dependentes;
@@ -81,8 +63,7 @@ namespace QuabeLor.Business.Utilizadores
 		/// <summary>O utilizador com este ID, ou null.</summary>
 		public static Utilizador GetByID(long id)
 		{
-			var u = new Utilizador(QuabeLor.Sige3.Business.Sige3AppBase.Database);
-			return u.Select(id) ? u : null;
+			return Referencias.Get<Utilizador>(QuabeLor.Sige3.Business.Sige3AppBase.Database, id);
 		}
 
 		public override string ToString()

@@ -29,16 +29,7 @@ namespace QuabeLor.Business.Documentos.Tipos
 		[Browsable(false)]
 		public TipoDocumento TipoDocumento
 		{
-			get
-			{
-				if (refTipoDocumento == 0) return null;
-				if (_tipo == null || _tipo.ID != refTipoDocumento)
-				{
-					var t = new TipoDocumento(Database);
-					_tipo = t.Select(refTipoDocumento) ? t : null;
-				}
-				return _tipo;
-			}
+			get { return Referencias.Get(Database, refTipoDocumento, ref _tipo); }
 			set
 			{
 				_tipo = value;
