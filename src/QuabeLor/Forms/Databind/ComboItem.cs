@@ -1,0 +1,58 @@
+using System.Reflection;
+
+namespace QuabeLor.Forms.Databind
+{
+	/// <summary>Item de uma combo ligada: o objecto, o membro a mostrar e o membro que dá o valor.</summary>
+	public class ComboItem
+	{
+		public ComboItem(object item, string displayMember, string valueMember)
+		{
+			Item = item;
+			DisplayMember = displayMember;
+			ValueMember = valueMember;
+		}
+
+		public object Item { get; private set; }
+		public string DisplayMember { get; private set; }
+		public string ValueMember { get; private set; }
+
+		/// <summary>O valor do membro ValueMember do item (ou o próprio item).</summary>
+		public object GetValue()
+		{
+			return Ler(Item, ValueMember);
+		}
+
+		public override string ToString()
+		{
+			object o = Ler(Item, DisplayMember);
+			return o == null ? "" : o.ToString();
+		}
+
+		/// <summary>Lê a propriedade de nome membro de obj; sem membro devolve o próprio obj.</summary>
+		public static object Ler(object obj, string membro)
+		{
+			if (obj == null || string.IsNullOrEmpty(membro)) return obj;
+			PropertyInfo p = obj.GetType().GetProperty(membro);
+			return p == null ? null : p.GetValue(obj, null);
+		}
+
+		/// <summary>Escreve valor na propriedade membro de obj, convertendo para o tipo dela.</summary>
+		public static void Escrever(object obj, string membro, object valor)
+		{
+			if (obj == null || string.IsNullOrEmpty(membro)) return;
+			PropertyInfo p = obj.GetType().GetProperty(membro);
+			if (p == null || !p.CanWrite) return;
+			if (valor != null && !p.PropertyType.IsInstanceOfType(valor))
+				valor = System.Convert.ChangeType(valor, System.Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType);
+			p.SetValue(obj, valor, null);
+		}
+
+		public static bool MesmoValor(object a, object b)
+		{
+			if (a == null || b == null) return a == b;
+			if (a.Equals(b)) return true;
+			try { return System.Convert.ToDecimal(a) == System.Convert.ToDecimal(b); }
+			catch { return false; }
+		}
+	}
+}

@@ -1,0 +1,5 @@
+namespace QuabeLor
+{
+	/// <summary>Procedimento de um argumento.</summary>
+	public delegate void Sub<T>(T valor);
+}
