@@ -52,6 +52,22 @@ create table modopagamento (id bigserial primary key, deleted int not null defau
 
 create table documento (id bigserial primary key, deleted int not null default 0, reftipodocumentoserie bigint, numero int not null default 0);
 
+-- Multibanco: referências dos clientes e os documentos que cada uma paga.
+create table mbreferencia (id bigserial primary key, deleted int not null default 0, nome text, referencia text,
+	datainicio timestamp, datalimite timestamp, montanteminimo numeric(18,2) not null default 0,
+	montantemaximo numeric(18,2) not null default 0, refutilizador bigint, refterceiro bigint);
+
+create table mbreferenciadocumento (id bigserial primary key, deleted int not null default 0, refdocumento bigint, refmbreferencia bigint);
+
+-- Caixa: aberturas e fechos, e o dinheiro contado em cada fecho.
+create table fechocaixa (id bigserial primary key, deleted int not null default 0, tipo int not null default 0, data timestamp,
+	refoperador bigint, refposto bigint, valor numeric(18,2) not null default 0, vendas numeric(18,2) not null default 0,
+	valorcontado numeric(18,2) not null default 0, diferenca numeric(18,2) not null default 0,
+	fundo numeric(18,2) not null default 0, ultimodocumento bigint not null default 0, obs text);
+
+create table fechocaixanumerario (id bigserial primary key, deleted int not null default 0, reffechocaixa bigint,
+	valor numeric(18,2) not null default 0, quantidade int not null default 0);
+
 -- O que o primeiro arranque precisa: a empresa e um operador (admin / admin).
 insert into entidade (nome, nif) values ('Escola', '500000000');
 insert into operador (nome, password) values ('admin', encode(sha256('admin'::bytea), 'hex'));
