@@ -50,7 +50,25 @@ create table periodo (id bigserial primary key, deleted int not null default 0, 
 
 create table modopagamento (id bigserial primary key, deleted int not null default 0, nome text);
 
-create table documento (id bigserial primary key, deleted int not null default 0, reftipodocumentoserie bigint, numero int not null default 0);
+-- Documentos: numero 0 enquanto é rascunho; status (Documentos.DocumentoStatus); total com IVA; refdocumentoorigem num estorno.
+create table documento (id bigserial primary key, deleted int not null default 0, reftipodocumentoserie bigint, numero int not null default 0,
+	data timestamp, datavencimento timestamp, status int not null default 0, refterceiro bigint, refutilizador bigint, nif text, nome text,
+	conta text, refcondicaopagamento bigint, obs text, total numeric(18,2) not null default 0, diasjurosmora int not null default 0,
+	refdocumentoorigem bigint, deferimentoinicio timestamp, deferimentofim timestamp);
+
+-- Linhas: taxas em fracção; recrefdocumento numa linha de recibo é o documento que ela paga; marcacao* da refeição/avença.
+create table documentolinha (id bigserial primary key, deleted int not null default 0, refdocumento bigint, ordem int not null default 0,
+	tipo int not null default 0, refproduto bigint, referencia text, descricao text, unidade text, quant double precision not null default 0,
+	precounitario numeric(18,6) not null default 0, descontotaxa double precision not null default 0, ivataxa numeric(9,6) not null default 0,
+	refutilizador bigint, refciclo bigint, refrefeitorio bigint, refretencaofonte bigint, recrefdocumento bigint, refperiodo bigint,
+	marcacaoinicio timestamp, marcacaofim timestamp, marcacaoseg boolean not null default false, marcacaoter boolean not null default false,
+	marcacaoqua boolean not null default false, marcacaoqui boolean not null default false, marcacaosex boolean not null default false,
+	marcacaosab boolean not null default false, marcacaodom boolean not null default false, marcacaoactiva boolean not null default false);
+create index documentolinha_refdocumento on documentolinha (refdocumento);
+create index documentolinha_recrefdocumento on documentolinha (recrefdocumento);
+
+create table documentopagamento (id bigserial primary key, deleted int not null default 0, refdocumento bigint, refmodopagamento bigint,
+	valor numeric(18,2) not null default 0);
 
 -- O que o primeiro arranque precisa: a empresa e um operador (admin / admin).
 insert into entidade (nome, nif) values ('Escola', '500000000');
