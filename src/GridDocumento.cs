@@ -1476,22 +1476,4 @@ namespace QuabeLor.SIGE3.Facturacao
 
     }
 
-    #region outras
-    public class CalteviaCalteviaDataGridViewAutoCompleteColumn : DataGridViewColumn
-    {
-        public AutoCompleteStringCollection AutoCompleteList
-        {
-            get { return ((CalteviaDataGridViewCellAutoComplete)CellTemplate).AutoCompleteList; }
-            set
-            {
-                ((CalteviaDataGridViewCellAutoComplete)CellTemplate).AutoCompleteList = value;
-            }
-        }
-        public CalteviaCalteviaDataGridViewAutoCompleteColumn(AutoCompleteStringCollection AutoCompleteList)
-            : base(new CalteviaDataGridViewCellAutoComplete(AutoCompleteList))
-        {
-            ((CalteviaDataGridViewCellAutoComplete)CellTemplate).AutoCompleteList = AutoCompleteList;
-        }
-    }
-    #endregion
 }

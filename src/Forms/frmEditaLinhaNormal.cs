@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using QuabeLor;
 using QuabeLor.Forms;
+using QuabeLor.Multilanguage;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Produtos;

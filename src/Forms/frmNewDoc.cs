@@ -38,7 +38,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 			InitializeComponent();
 			InitMe();
 			
-			header1.Image = BitmapCache.GetBitmap(Resources.icon_documento);
+			header1.Image = BitmapCache.GetBitmap(Properties.Resources.icon_documento);
 		}
 		private void InitMe()
 		{

@@ -1,0 +1,4 @@
+// Namespace que frmNewDoc só nomeia em using.
+namespace QuabeLor.Business.Entidades
+{
+}
