@@ -58,6 +58,7 @@ namespace QuabeLor.SIGE3.Facturacao
 				Securities.ComprasVendasCarregamentos.Caixa.FechoCaixas);
 			importaçãoDePagamentoIfThenPayImportIfThenPayToolStripMenuItem = (ToolStripMenuItem)proc.DropDownItems[17];
 			Menu("Listagens", Securities.Financeiro.Contas.ContasCorrentes);
+			InitDocumento();
 			Controls.Add(menu);
 
 			// MainMenuListagens.Init(this);
