@@ -1,0 +1,20 @@
+// Namespaces que os ficheiros dos recibos do primeiro commit só nomeiam em using.
+namespace QuabeLor.Business.Financeiro
+{
+}
+
+namespace QuabeLor.Business.Planos
+{
+}
+
+namespace QuabeLor.Business.DataEntry
+{
+}
+
+namespace QuabeLor.Business.Facturacao
+{
+}
+
+namespace QuabeLor.Exceptions
+{
+}
