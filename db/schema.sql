@@ -74,3 +74,24 @@ create table documentopagamento (id bigserial primary key, deleted int not null 
 insert into entidade (nome, nif) values ('Escola', '500000000');
 insert into operador (nome, password) values ('admin', encode(sha256('admin'::bytea), 'hex'));
 insert into parametro (nome, valor) values ('IdiomaSistema', 'pt-PT');
+
+-- Séries e envios: postos, documentos enviados por e-mail, servidores e mensagens de e-mail.
+create table posto (id bigserial primary key, deleted int not null default 0, nome text, refestabelecimento bigint not null default 0);
+
+alter table documento add column refposto bigint not null default 0;
+
+create table documentoenvio (id bigserial primary key, deleted int not null default 0, refdocumento bigint not null,
+	enviado boolean not null default false, dataenvio timestamp, ignorado boolean not null default false, mensagem text);
+
+create table emailserver (id bigserial primary key, deleted int not null default 0, host text, porta int not null default 25,
+	utilizador text, password text, ssl boolean not null default false, remetente text);
+
+-- tipo: EmailTipos (1 documento novo, 2 dívida); mensagem em HTML com as marcas que o envio substitui.
+create table configemail (id bigserial primary key, deleted int not null default 0, tipo int not null default 0, assunto text,
+	mensagem text, refemailserver bigint);
+
+-- Uma mensagem por tipo que os envios usam, pelo servidor de SMTP local (127.0.0.1:2525).
+insert into emailserver (host, porta, remetente) values ('127.0.0.1', 2525, 'facturacao@escola.pt');
+insert into configemail (tipo, assunto, mensagem, refemailserver) values
+	(1, 'Novo documento', '<p>Junto enviamos o seu documento.</p>', 1),
+	(2, 'Valores em dívida', '<p>Caro(a) #Nome#,</p><p>Encarregado(a) de educação de #Dependente# (processo #Processo#), tem em dívida #TotalDivida# €:</p>#ListaDocsDivida#', 1);

@@ -22,7 +22,6 @@ using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Forms.Documentos;
 using QuabeLor.Business.Documentos.Pagamentos;
 using QuabeLor.Business.Documentos.Processamentos;
-using QuabeLor.Forms.ListBase;
 using QuabeLor.Business.Calculator;
 using Reporting;
 using QuabeLor.Business.Config.RedeSIGE.Postos;

@@ -24,7 +24,6 @@ using QuabeLor.Business.Wiki;
 using QuabeLor.Data;
 using QuabeLor.Forms;
 using QuabeLor.Forms.Documentos;
-using QuabeLor.Forms.ListBase;
 using QuabeLor.Forms.NewForms;
 using QuabeLor.Forms.NewForms.CommonControls;
 using QuabeLor.Forms.SIGE3;
