@@ -101,14 +101,8 @@ namespace WindowsApplication4
 			_value = value;
 			_refMember = refMember;
 			Encher(list);
-			object actual = ComboItem.Ler(target, prop);
-			if (actual != null && !(actual is long && (long)actual == 0))
-				for (int i = 0; i < _combo.Items.Count; i++)
-					if (ComboItem.MesmoValor(((ComboItem)_combo.Items[i]).GetValue(), actual))
-					{
-						_combo.SelectedIndex = i;
-						break;
-					}
+			int i = ComboItem.IndiceDoValor(_combo.Items, ComboItem.Ler(target, prop));
+			if (i >= 0) _combo.SelectedIndex = i;
 		}
 
 		/// <summary>Troca a lista; fica escolhido o item de igual valor, se o houver.</summary>
@@ -120,9 +114,8 @@ namespace WindowsApplication4
 			try
 			{
 				Encher(list);
-				if (valor != null)
-					for (int i = 0; i < _combo.Items.Count; i++)
-						if (ComboItem.MesmoValor(((ComboItem)_combo.Items[i]).GetValue(), valor)) { _combo.SelectedIndex = i; break; }
+				int i = ComboItem.IndiceDoValor(_combo.Items, valor);
+				if (i >= 0) _combo.SelectedIndex = i;
 			}
 			finally { _calado = false; }
 			var depois = _combo.SelectedItem as ComboItem;

@@ -64,8 +64,10 @@ namespace QuabeLor.Forms
 		/// <summary>Verdadeiro dentro do desenhador do Visual Studio.</summary>
 		public static bool InDesignMode
 		{
-			get { return LicenseManager.UsageMode == LicenseUsageMode.Designtime || Process.GetCurrentProcess().ProcessName == "devenv"; }
+			get { return LicenseManager.UsageMode == LicenseUsageMode.Designtime || _devenv; }
 		}
+
+		static readonly bool _devenv = Process.GetCurrentProcess().ProcessName == "devenv";
 	}
 
 	public static class BitmapCache

@@ -91,14 +91,7 @@ namespace QuabeLor.Forms
 		public ListBase()
 		{
 			grid = new ListBaseGrid();
-			grid.Dock = DockStyle.Fill;
-			grid.AllowUserToAddRows = false;
-			grid.AllowUserToDeleteRows = false;
-			grid.ReadOnly = true;
-			grid.RowHeadersVisible = false;
-			grid.AutoGenerateColumns = false;
-			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-			grid.BackgroundColor = SystemColors.Window;
+			QuabeLor.Forms.Data.CalteviaDataGridView.PrepararLista(grid);
 			grid.ContextMenuStrip = _menu;
 			grid.Resize += (s, e) => { if (OnGridResize != null) OnGridResize(); };
 			grid.SelectionChanged += (s, e) => { if (Form != null) Form.Commands.RunTester(); };

@@ -26,15 +26,8 @@ namespace QuabeLor.Forms
 
 		public ListPanel()
 		{
-			_grid.Dock = DockStyle.Fill;
-			_grid.AllowUserToAddRows = false;
-			_grid.AllowUserToDeleteRows = false;
-			_grid.ReadOnly = true;
-			_grid.RowHeadersVisible = false;
-			_grid.AutoGenerateColumns = false;
+			QuabeLor.Forms.Data.CalteviaDataGridView.PrepararLista(_grid);
 			_grid.MultiSelect = false;
-			_grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-			_grid.BackgroundColor = SystemColors.Window;
 			_grid.SelectionChanged += (s, e) => Botoes();
 			_grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) Editar(); };
 			_botoes.Dock = DockStyle.Bottom;

@@ -36,23 +36,24 @@ namespace QuabeLor.Forms.Common
 			_display = display;
 			_value = value;
 			Encher(list);
-			object actual = ComboItem.Ler(target, prop);
 			_aLigar = true;
-			for (int i = 0; i < Items.Count; i++)
-				if (ComboItem.MesmoValor(((ComboItem)Items[i]).GetValue(), actual) && actual != null && !(actual is long && (long)actual == 0))
-				{
-					SelectedIndex = i;
-					break;
-				}
+			int i = ComboItem.IndiceDoValor(Items, ComboItem.Ler(target, prop));
+			if (i >= 0) SelectedIndex = i;
 			_aLigar = false;
 		}
 
-		/// <summary>Troca a lista de um DataBind, mantendo a ligação.</summary>
+		/// <summary>Troca a lista de um DataBind, mantendo a ligação; fica escolhido o item de igual valor, se o houver.</summary>
 		public void ListBindRefresh(IList list)
 		{
+			var antes = SelectedItem as ComboItem;
 			_aLigar = true;
-			Encher(list);
-			_aLigar = false;
+			try
+			{
+				Encher(list);
+				int i = antes == null ? -1 : ComboItem.IndiceDoValor(Items, antes.GetValue());
+				if (i >= 0) SelectedIndex = i;
+			}
+			finally { _aLigar = false; }
 		}
 
 		void Encher(IList list)

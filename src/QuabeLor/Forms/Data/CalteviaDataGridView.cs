@@ -13,6 +13,19 @@ namespace QuabeLor.Forms.Data
 	{
 		public bool DoNotTranslate { get; set; }
 		public bool DoNotTranslateEnums { get; set; }
+
+		/// <summary>Grelha de lista: só de leitura, linhas inteiras, colunas definidas por quem a usa.</summary>
+		internal static void PrepararLista(DataGridView g)
+		{
+			g.Dock = DockStyle.Fill;
+			g.AllowUserToAddRows = false;
+			g.AllowUserToDeleteRows = false;
+			g.ReadOnly = true;
+			g.RowHeadersVisible = false;
+			g.AutoGenerateColumns = false;
+			g.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			g.BackgroundColor = SystemColors.Window;
+		}
 	}
 
 	/// <summary>

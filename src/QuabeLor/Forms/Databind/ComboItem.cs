@@ -47,6 +47,18 @@ namespace QuabeLor.Forms.Databind
 			p.SetValue(obj, valor, null);
 		}
 
+		/// <summary>Índice do ComboItem de itens cujo valor é valor (-1 se não há, ou se valor é nulo ou ID 0).</summary>
+		public static int IndiceDoValor(System.Collections.IList itens, object valor)
+		{
+			if (valor == null || (valor is long && (long)valor == 0)) return -1;
+			for (int i = 0; i < itens.Count; i++)
+			{
+				var ci = itens[i] as ComboItem;
+				if (ci != null && MesmoValor(ci.GetValue(), valor)) return i;
+			}
+			return -1;
+		}
+
 		public static bool MesmoValor(object a, object b)
 		{
 			if (a == null || b == null) return a == b;

@@ -158,14 +158,7 @@ namespace QuabeLor.Forms.NewForms
 			Commands.AddTester("lv_editar", () => Selected != null);
 			Commands.AddTester("lv_apagar", () => Selected != null);
 
-			_grid.Dock = DockStyle.Fill;
-			_grid.AllowUserToAddRows = false;
-			_grid.AllowUserToDeleteRows = false;
-			_grid.ReadOnly = true;
-			_grid.RowHeadersVisible = false;
-			_grid.AutoGenerateColumns = false;
-			_grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-			_grid.BackgroundColor = SystemColors.Window;
+			QuabeLor.Forms.Data.CalteviaDataGridView.PrepararLista(_grid);
 			_grid.SelectionChanged += (s, e) => Commands.RunTester();
 			_grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0 && _btnEditar.Visible) Commands.Run("lv_editar"); };
 
