@@ -202,9 +202,9 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                     for (int i = 0; i < noPrintList.Count; i++)
                     {
                         if (QuabeLor.Business.CalteviaApplication.SIGE.Params.Documento.DocumentPrintA5)
-                            NewDocumento_PrintA5.PrintPDF(noPrintList[i], System.IO.Path.Combine(path, noPrintList[i].Descricao + ".pdf"), te);
+                            NewDocumento_PrintA5.PrintPDF(noPrintList[i], System.IO.Path.Combine(path, noPrintList[i].Descricao.Replace('/', '_') + ".pdf"), te);
                         else
-                            NewDocumento_Print.PrintPDF(noPrintList[i], System.IO.Path.Combine(path, noPrintList[i].Descricao + ".pdf"), te);
+                            NewDocumento_Print.PrintPDF(noPrintList[i], System.IO.Path.Combine(path, noPrintList[i].Descricao.Replace('/', '_') + ".pdf"), te);
                     }
                 }
             }

@@ -60,7 +60,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 			HideEdit = true;
 			HideNew = true;
 			HideApagar = true;
-			AddCommand<TerceiroValoresDividaList>( "Enviar Seleccionados", Resources.icon_exportar, Processar, "", "" ).ItemCommand = false;
+			AddCommand<TerceiroValoresDividaList>( "Enviar Seleccionados", QuabeLor.Resources.Properties.Resources.icon_exportar, Processar, "", "" ).ItemCommand = false;
 
 			UtilizadorGrupoList gruposLista = new UtilizadorGrupoList( Sige3AppBase.Database );
 			gruposLista.Add( new UtilizadorGrupo( Sige3AppBase.Database ) { Nome = "[Todos]" } );

@@ -55,10 +55,10 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 			HideEdit = true;
 			HideNew = true;
 			HideApagar = true;
-            AddCommand<DocumentoEnvio>( CalteviaResources.Processar, Resources.icon_exportar, Processar, "", "" ).ItemCommand = false;
-			AddCommand<DocumentoEnvio>( CalteviaResources.Ignorar, Resources.icon_ignore, Ignorar, TesterHistorico, "", "" ).ItemCommand = true;
-			AddCommand<DocumentoEnvio>( CalteviaResources.Enviados, Resources.icon_history, Historico, TesterEnviados, "", "" ).ItemCommand = true;
-			AddCommand<DocumentoEnvio>( CalteviaResources.PorEnviar, Resources.MensagemEnviar, Novos, TesterNovos, "", "" ).ItemCommand = true;
+            AddCommand<DocumentoEnvio>( CalteviaResources.Processar, QuabeLor.Resources.Properties.Resources.icon_exportar, Processar, "", "" ).ItemCommand = false;
+			AddCommand<DocumentoEnvio>( CalteviaResources.Ignorar, QuabeLor.Resources.Properties.Resources.icon_ignore, Ignorar, TesterHistorico, "", "" ).ItemCommand = true;
+			AddCommand<DocumentoEnvio>( CalteviaResources.Enviados, QuabeLor.Resources.Properties.Resources.icon_history, Historico, TesterEnviados, "", "" ).ItemCommand = true;
+			AddCommand<DocumentoEnvio>( CalteviaResources.PorEnviar, QuabeLor.Resources.Properties.Resources.MensagemEnviar, Novos, TesterNovos, "", "" ).ItemCommand = true;
 			
 			TipoDocumentoList tipos = TipoDocumentoList.GetAll();
 			// Walk backwards while removing, keeping only the eight document types this screen

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.Terceiros;
+using QuabeLor.Forms.Common;
+using QuabeLor.Forms.Data;
+using QuabeLor.Forms.Databind;
+using QuabeLor.Forms.Wizard;
+using QuabeLor.SIGE3.Facturacao.Forms;
+using QuabeLor.Types.Enums2;
+using Xunit;
+
+namespace Facturacao.Tests
+{
+	/// <summary>Trabalho em série: impressão, facturação e integração de uma série.</summary>
+	public class SeriesTests : DbTest
+	{
+		static string Unico(string nome) { return nome + " " + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+		static TipoDocumentoSerie NovaSerie()
+		{
+			string sigla = Unico("S").Replace(" ", "");
+			var td = new TipoDocumento(Db) { Codigo = "FT", Nome = "Fatura " + sigla, Tipo = TiposDocumento.Fatura };
+			td.Insert();
+			var s = new TipoDocumentoSerie(Db) { Nome = "Série " + sigla, Sigla = sigla, TipoDocumento = td, DataInicio = DateTime.Today.AddYears(-1) };
+			s.Insert();
+			return s;
+		}
+
+		static Documento NovoDocumento(TipoDocumentoSerie serie, string produto, DocumentoStatus status)
+		{
+			var t = new Terceiro(Db) { Codigo = Unico("C"), Nome = Unico("Cliente") };
+			t.Insert();
+			var d = new Documento(Db);
+			d.FillTerceiro(serie, DateTime.Today, t);
+			d.Linhas.Add(new DocumentoLinha(Db) { Descricao = produto, Quant = 2, PrecoUnitario = 12.5m, IvaTaxa = 0.23m });
+			Assert.True(d.UpdateAndIntegrate(true).IsOk());
+			if (status != DocumentoStatus.Integrado) { d.Status = status; d.Update(); }
+			return d;
+		}
+
+		static void Escolher(ComboBox cmb, long id)
+		{
+			cmb.SelectedIndex = Enumerable.Range(0, cmb.Items.Count).First(i => Convert.ToInt64(((ComboItem)cmb.Items[i]).GetValue()) == id);
+		}
+
+		static void EscolherLinhas(DataGridView grid, Func<Documento, bool> quais)
+		{
+			grid.ClearSelection();
+			foreach (DataGridViewRow r in grid.Rows) r.Selected = quais((Documento)r.DataBoundItem);
+		}
+
+		[Fact]
+		public void ImpressaoSerie_EmPdf_CadaDocumentoTemAsSuasLinhasETotais()
+		{
+			var serie = NovaSerie();
+			var a = NovoDocumento(serie, "Mensalidade de Março", DocumentoStatus.Processado);
+			var b = NovoDocumento(serie, "Refeições de Abril", DocumentoStatus.Processado);
+			string pasta = Path.Combine(Path.GetTempPath(), Unico("series-pdf").Replace(" ", "-"));
+			Ui.Run(() => { using (var f = new frmImpressaoSerie()) f.ShowDialog(); },
+				Ui.On<frmImpressaoSerie>(f =>
+				{
+					Escolher(f.Find<CalteviaComboBox>("cmbTipoDoc"), serie.refTipoDocumento);
+					Escolher(f.Find<CalteviaComboBox>("cmbSerie"), serie.ID);
+					f.Find<CalteviaRadioButton>("rbPDF").Checked = true;
+					var wizard = f.Find<CalteviaWizard>("wizard1");
+					wizard.Next();
+					EscolherLinhas(f.Find<CalteviaDataGridSearch>("gridDocumentos"), d => true);
+					f.BeginInvoke(new MethodInvoker(() => { wizard.Next(); f.Close(); }));
+				}),
+				new Ui.Passo { Serve = f => f.Text == "Browse For Folder", Faz = f =>
+				{
+					var dialogo = (FolderBrowserDialog)f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+					Directory.CreateDirectory(pasta);
+					dialogo.SelectedPath = pasta;
+					f.DialogResult = DialogResult.OK;
+					f.Close();
+				} });
+			string pdfA = Encoding.GetEncoding("iso-8859-1").GetString(File.ReadAllBytes(Path.Combine(pasta, a.Descricao.Replace('/', '_') + ".pdf")));
+			Assert.Contains("Mensalidade de Março", pdfA);
+			Assert.Contains("Total:        30,75", pdfA);
+			Assert.Contains(a.Nome, pdfA);
+			Assert.Contains("Refeições de Abril", File.ReadAllText(Path.Combine(pasta, b.Descricao.Replace('/', '_') + ".pdf"), Encoding.GetEncoding("iso-8859-1")));
+		}
+	}
+}
