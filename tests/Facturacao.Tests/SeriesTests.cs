@@ -88,5 +88,56 @@ namespace Facturacao.Tests
 			Assert.Contains(a.Nome, pdfA);
 			Assert.Contains("Refeições de Abril", File.ReadAllText(Path.Combine(pasta, b.Descricao.Replace('/', '_') + ".pdf"), Encoding.GetEncoding("iso-8859-1")));
 		}
+
+		[Fact]
+		public void IntegracaoSerie_FacturaOsDocumentosEscolhidosNaDataEscolhida()
+		{
+			var serie = NovaSerie();
+			var a = NovoDocumento(serie, "Mensalidade", DocumentoStatus.Integrado);
+			var b = NovoDocumento(serie, "Transporte", DocumentoStatus.Integrado);
+			var data = DateTime.Today.AddDays(3);
+			var mensagens = new List<string>();
+			Ui.Run(() => { using (var f = new frmFacturar()) f.ShowDialog(); },
+				Ui.On<frmFacturar>(f =>
+				{
+					Escolher(f.Find<CalteviaComboBox>("cmbSerie"), serie.ID);
+					f.Find<CalteviaRadioButton>("rbTodos").Checked = true;
+					EscolherLinhas(f.Find<CalteviaDataGridSearch>("gridDocumentos"), d => d.ID == a.ID);
+					f.Find<CalteviaDateTimePicker>("DataFacturar").Value = data;
+					f.BeginInvoke(new MethodInvoker(() => { f.Find<CalteviaBotao>("btnOk").PerformClick(); f.Close(); }));
+				}),
+				Ui.Mensagem(mensagens));
+			Assert.Single(mensagens);
+			a = Documento.GetByID(Db, a.ID);
+			Assert.Equal(DocumentoStatus.Processado, a.Status);
+			Assert.Equal(data, a.Data.Date);
+			Assert.Equal(DocumentoStatus.Integrado, Documento.GetByID(Db, b.ID).Status);
+		}
+
+		[Fact]
+		public void IntegrarDesintegrarSerie_IntegraOsCriadosEDepoisTiraOsDaIntegracao()
+		{
+			var serie = NovaSerie();
+			var doc = NovoDocumento(serie, "Avença", DocumentoStatus.Created);
+			var mensagens = new List<string>();
+			var estados = new List<DocumentoStatus>();
+			Ui.Run(frmIntegrarDesintegrarSerie.Run,
+				Ui.On<frmIntegrarDesintegrarSerie>(f =>
+				{
+					var cmb = f.Find<ComboBox>("cmbSerie");
+					cmb.SelectedIndex = Enumerable.Range(0, cmb.Items.Count).First(i => ((TipoDocumentoSerie)cmb.Items[i]).ID == serie.ID);
+					f.BeginInvoke(new MethodInvoker(() =>
+					{
+						f.Find<Button>("btnExecutar").PerformClick();
+						estados.Add(Documento.GetByID(Db, doc.ID).Status);
+						f.Find<RadioButton>("rbDesintegrar").Checked = true;
+						f.Find<Button>("btnExecutar").PerformClick();
+						estados.Add(Documento.GetByID(Db, doc.ID).Status);
+						f.Close();
+					}));
+				}),
+				Ui.Mensagem(mensagens), Ui.Mensagem(mensagens));
+			Assert.Equal(new[] { DocumentoStatus.Integrado, DocumentoStatus.Created }, estados.ToArray());
+		}
 	}
 }
