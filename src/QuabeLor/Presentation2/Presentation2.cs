@@ -1,0 +1,4 @@
+// Namespace que frmAbrirFecharCaixa só nomeia em using.
+namespace QuabeLor.Presentation2
+{
+}
