@@ -1,4 +1,3 @@
-using System.Configuration;
 using QuabeLor.Business;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 
@@ -6,15 +5,10 @@ namespace QuabeLor
 {
 	public static partial class CalteviaApplication
 	{
-		/// <summary>O posto deste computador: o ID na definição PostoPC do App.config (null sem ela).</summary>
+		/// <summary>O posto deste computador (parâmetro PostoID, o mesmo que os documentos guardam), ou null.</summary>
 		public static Posto PostoPC
 		{
-			get
-			{
-				long id;
-				long.TryParse(ConfigurationManager.AppSettings["PostoPC"], out id);
-				return Referencias.Get<Posto>(QuabeLor.Sige3.Business.Sige3AppBase.Database, id);
-			}
+			get { return Referencias.Get<Posto>(QuabeLor.Sige3.Business.Sige3AppBase.Database, Parametros.GetLong("PostoID")); }
 		}
 	}
 }
