@@ -15,12 +15,12 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 	/// </summary>
 	public class frmProcessarIfThen : Form
 	{
-		internal readonly DateTimePicker dDe = new DateTimePicker();
-		internal readonly DateTimePicker dAte = new DateTimePicker();
-		internal readonly Button btnConsultar = new Button();
-		internal readonly Button btnImportar = new Button();
+		readonly DateTimePicker dDe = new DateTimePicker();
+		readonly DateTimePicker dAte = new DateTimePicker();
+		readonly Button btnConsultar = new Button();
+		readonly Button btnImportar = new Button();
 		readonly Button btnFechar = new Button();
-		internal readonly DataGridView grid = new DataGridView();
+		readonly DataGridView grid = new DataGridView();
 		List<IfThenPagamento> _pagamentos = new List<IfThenPagamento>();
 
 		public frmProcessarIfThen()
@@ -30,6 +30,11 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 			ClientSize = new Size(760, 420);
 
 			var topo = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36, Padding = new Padding(6) };
+			dDe.Name = "dDe";
+			dAte.Name = "dAte";
+			btnConsultar.Name = "btnConsultar";
+			btnImportar.Name = "btnImportar";
+			grid.Name = "grid";
 			dDe.Format = dAte.Format = DateTimePickerFormat.Short;
 			dDe.Width = dAte.Width = 110;
 			dDe.Value = DateTime.Today.AddDays(-7);
@@ -75,7 +80,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 		}
 
 		/// <summary>Pede os pagamentos com a chave, a entidade e a subentidade dos parâmetros.</summary>
-		internal void Consultar()
+		void Consultar()
 		{
 			try
 			{
@@ -97,7 +102,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 		}
 
 		/// <summary>Liquida cada pagamento ainda não liquidado e diz quantos o foram.</summary>
-		internal void Importar()
+		void Importar()
 		{
 			int liquidados = 0;
 			Cursor = Cursors.WaitCursor;

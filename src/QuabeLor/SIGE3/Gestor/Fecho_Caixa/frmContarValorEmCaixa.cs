@@ -10,9 +10,9 @@ namespace QuabeLor.SIGE3.Gestor.Fecho_Caixa
 	/// <summary>Contagem do dinheiro na caixa: quantas notas e moedas de cada valor.</summary>
 	public class frmContarValorEmCaixa : Form
 	{
-		internal readonly DataGridView grid = new DataGridView();
-		internal readonly Label lblTotal = new Label();
-		internal readonly Button btnOk = new Button();
+		readonly DataGridView grid = new DataGridView();
+		readonly Label lblTotal = new Label();
+		readonly Button btnOk = new Button();
 		readonly Button btnCancel = new Button();
 		readonly FechoCaixaNumerarioList _lista;
 
@@ -33,6 +33,7 @@ namespace QuabeLor.SIGE3.Gestor.Fecho_Caixa
 					if (a != null) n.Quantidade = a.Quantidade;
 				}
 
+			grid.Name = "grid";
 			grid.Dock = DockStyle.Top;
 			grid.Height = 390;
 			grid.AllowUserToAddRows = grid.AllowUserToDeleteRows = false;
@@ -47,6 +48,7 @@ namespace QuabeLor.SIGE3.Gestor.Fecho_Caixa
 			grid.DataError += (s, e) => e.Cancel = true;
 
 			lblTotal.SetBounds(10, 400, 300, 20);
+			btnOk.Name = "btnOk";
 			btnOk.Text = "Ok";
 			btnOk.DialogResult = DialogResult.OK;
 			btnOk.SetBounds(140, 425, 80, 27);
