@@ -60,7 +60,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.DebitosDirectos
                 {
                     dd = new DD();
                     dd.Doc = origem[i];
-                    dd.Valor = origem[i].GetPorPagar();
+                    // GetPorPagar de um crédito é negativo: o crédito disponível é o seu simétrico.
+                    dd.Valor = -origem[i].GetPorPagar();
                     creditos.Add(dd);
                 }
                 else
