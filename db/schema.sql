@@ -52,6 +52,20 @@ create table modopagamento (id bigserial primary key, deleted int not null defau
 
 create table documento (id bigserial primary key, deleted int not null default 0, reftipodocumentoserie bigint, numero int not null default 0);
 
+-- Avenças: o que cada utilizador paga com periodicidade (refavencaperiodicidade: lista fixa no programa).
+create table utilizadoravenca (id bigserial primary key, deleted int not null default 0, refutilizador bigint, refproduto bigint,
+	quant double precision not null default 0, descricao text, tipo int not null default 0, refavencaperiodicidade bigint not null default 0,
+	desconto double precision not null default 0, descontoirmaos double precision not null default 0,
+	usaprecoproprio boolean not null default false, precoproprio numeric(18,6) not null default 0,
+	inicio timestamp, fim timestamp, fimactive boolean not null default false,
+	seg boolean not null default false, ter boolean not null default false, qua boolean not null default false,
+	qui boolean not null default false, sex boolean not null default false, sab boolean not null default false, dom boolean not null default false);
+
+-- Produtos por facturar de um utilizador (prolongamentos...); o processamento mensal factura-os.
+create table cestocompraprodutos (id bigserial primary key, deleted int not null default 0, refutilizador bigint, refproduto bigint,
+	facturado boolean not null default false, data timestamp, quantidade double precision not null default 0,
+	valor numeric(18,6) not null default 0, obs text);
+
 -- O que o primeiro arranque precisa: a empresa e um operador (admin / admin).
 insert into entidade (nome, nif) values ('Escola', '500000000');
 insert into operador (nome, password) values ('admin', encode(sha256('admin'::bytea), 'hex'));
