@@ -66,6 +66,16 @@ create table cestocompraprodutos (id bigserial primary key, deleted int not null
 	facturado boolean not null default false, data timestamp, quantidade double precision not null default 0,
 	valor numeric(18,6) not null default 0, obs text);
 
+-- Processamentos mensais de avenças: o processamento, os utilizadores processados e os documentos criados.
+create table processamento (id bigserial primary key, deleted int not null default 0, nome text, data timestamp,
+	tipo int not null default 0, datacesto timestamp, datacriacao timestamp);
+create table processamentoutilizador (id bigserial primary key, deleted int not null default 0, refprocessamento bigint,
+	refutilizador bigint, processado boolean not null default false, errormessage text);
+create table processamentodocumento (id bigserial primary key, deleted int not null default 0, refprocessamento bigint,
+	refprocessamentoutilizador bigint, refdocumento bigint);
+-- O processamento que facturou cada compra do cesto (apagar o processamento volta a pô-la por facturar).
+alter table cestocompraprodutos add column refprocessamento bigint not null default 0;
+
 -- O que o primeiro arranque precisa: a empresa e um operador (admin / admin).
 insert into entidade (nome, nif) values ('Escola', '500000000');
 insert into operador (nome, password) values ('admin', encode(sha256('admin'::bytea), 'hex'));
