@@ -90,7 +90,9 @@ create table processamento (id bigserial primary key, deleted int not null defau
 create table processamentoutilizador (id bigserial primary key, deleted int not null default 0, refprocessamento bigint,
 	refutilizador bigint, processado boolean not null default false, errormessage text);
 create table processamentodocumento (id bigserial primary key, deleted int not null default 0, refprocessamento bigint,
-	refprocessamentoutilizador bigint, refdocumento bigint);
+	refprocessamentoutilizador bigint, refdocumento bigint, notacredito boolean not null default false);
+-- Anulação de um documento (os rascunhos de um processamento anulam-se).
+alter table documento add column anulado boolean not null default false, add column dataanulacao timestamp;
 -- O processamento que facturou cada compra do cesto (apagar o processamento volta a pô-la por facturar).
 alter table cestocompraprodutos add column refprocessamento bigint not null default 0;
 

@@ -1,0 +1,4 @@
+// Namespace que frmProcessar só nomeia em using.
+namespace QuabeLor.Business.Documentos.Vendas
+{
+}
