@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Processamentos;
 using QuabeLor.Forms;
-using QuabeLor.Forms.ListBase;
 
 namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
   {

@@ -8,6 +8,7 @@ using QuabeLor.Business.Documentos.Processamentos;
 using QuabeLor.Forms;
 using QuabeLor.Forms.GridCilumns;
 using QuabeLor.Regional;
+using QuabeLor.Multilanguage;
 using QuabeLor.Resources;
 using QuabeLor.Sige3.Business;
 using QuabeLor.SIGE3.Facturacao.Forms.Processamentos.DocumentosProcessamentos;

@@ -51,6 +51,21 @@ namespace QuabeLor.Business.Documentos.Processamentos
 		[Browsable(false)]
 		public string ErrorMessage { get; private set; }
 
+		public string DataAsString
+		{
+			get { return Data.ToString("dd-MM-yyyy"); }
+		}
+
+		/// <summary>O nome do tipo, o da lista de tipos.</summary>
+		public string TipoNome
+		{
+			get
+			{
+				var item = QuabeLor.BusinessLayer.Enums.EnumList.ProcessamentoPrevioTipos.Find(i => Equals(i.Value, Tipo));
+				return item == null ? Tipo.ToString() : item.Nome;
+			}
+		}
+
 		/// <summary>O mês processado, como texto ("MM-yyyy").</summary>
 		public string Mes
 		{

@@ -1,5 +1,8 @@
+using System;
 using System.ComponentModel;
+using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Data;
+using QuabeLor.Types.Enums;
 using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Business.Documentos.Processamentos
@@ -88,6 +91,27 @@ namespace QuabeLor.Business.Documentos.Processamentos
 		public bool Processado
 		{
 			get { return Documento != null && Documento.Status != DocumentoStatus.Created && Documento.Status != DocumentoStatus.Annuled; }
+		}
+
+		/// <summary>
+		/// Factura o rascunho na data: fica na série do processamento (ou das suas notas de crédito)
+		/// activa nessa data, com o seu próximo número, e integrado.
+		/// </summary>
+		public InsertAndIntegrateResult Facturar(DateTime data)
+		{
+			Documento doc = Documento;
+			if (doc == null || doc.Status != DocumentoStatus.Created)
+				return new InsertAndIntegrateResult { ErrorMsg = "O documento não é um rascunho." };
+			TipoDocumentoSerie serie = QuabeLor.Business.CalteviaApplication.SIGE.Params.Serie.GetSerie(data,
+				NotaCredito ? TipoConfiguracaoSerie.ProcessamentoNotaCredito : TipoConfiguracaoSerie.Processamento, null);
+			if (serie == null)
+				return new InsertAndIntegrateResult { ErrorMsg = "Falta a série de " + (NotaCredito ? "notas de crédito" : "faturas") + " do processamento em " + data.ToString("dd-MM-yyyy") + "." };
+			// FillTerceiro põe o nome e NIF do cliente: ficam os do rascunho.
+			string nome = doc.Nome, nif = doc.NIF;
+			doc.FillTerceiro(serie, data.Date, doc.Terceiro);
+			doc.Nome = nome;
+			doc.NIF = nif;
+			return doc.UpdateAndIntegrate(true);
 		}
 	}
 
