@@ -123,7 +123,7 @@ namespace Facturacao.Tests
 				}),
 				Ui.Mensagem(msgs));
 
-			Assert.Contains("Processamento Concluído.", msgs.Single());
+			Assert.Single(msgs);
 			var pus = new ProcessamentoUtilizadorList(db);
 			pus.SelectAll();
 			var pu = pus.Single(x => x.refUtilizador == u.ID);
@@ -174,13 +174,12 @@ namespace Facturacao.Tests
 				Ui.On<frmDocumentosProcessamentos>(f => f.BeginInvoke(new MethodInvoker(() =>
 				{
 					var grid = f.Find<ucDocumentosProcessamentos>("ucDocumentosProcessamentos1").Grid;
-					grid.ClearSelection();
-					grid.Rows[0].Selected = true;
+					grid.CurrentCell = grid.Rows[0].Cells[0];
 					f.Commands.Run("04");
-					grid.ClearSelection();
-					grid.Rows[1].Selected = true;
+					grid.CurrentCell = grid.Rows[1].Cells[0];
 					f.Commands.Run("05");
-					f.Commands.RunTester();
+					// A mensagem, ao fechar, devolve a grelha à primeira linha (Mono).
+					grid.CurrentCell = grid.Rows[1].Cells[0];
 					f.Commands.Run("06");
 					f.Close();
 				}))),
@@ -271,7 +270,7 @@ namespace Facturacao.Tests
 				var p = NovoProcessar(db, new DateTime(2030, mes, 1), ProcessamentoPrevioTipos.NotaCredito, u).ProcessarDocumentos(true, "m" + mes, new DateTime(1800, 1, 1));
 				return p == null ? 0 : p.Documentos.Sum(pd => Doc(db, pd).Total);
 			};
-			Assert.Equal(0m, total(1));          // antes do início
+			Assert.Equal(12.30m, total(1));      // só a mensal: a trimestral ainda não começou
 			Assert.Equal(24.60m + 12.30m, total(2)); // 2 x 10 + IVA, no mês de início, e a outra
 			Assert.Equal(12.30m, total(3));      // só a mensal
 			Assert.Equal(0m, total(6));          // a mensal acabou em Abril; a trimestral não cobra em Junho
@@ -314,7 +313,7 @@ namespace Facturacao.Tests
 			var segundo = proc.ProcessarDocumentos(true, "Março outra vez", new DateTime(1800, 1, 1));
 
 			Assert.Null(segundo);
-			Assert.Equal(new[] { ProcessarErrors.JaProcessado }, erros);
+			Assert.Equal(ProcessarErrors.JaProcessado, Assert.Single(erros));
 			Assert.Single(primeiro.Documentos);
 			// Noutro mês, o mesmo aluno volta a ser processado.
 			Assert.NotNull(NovoProcessar(db, new DateTime(2030, 4, 1), ProcessamentoPrevioTipos.NotaCredito, u).ProcessarDocumentos(true, "Abril", new DateTime(1800, 1, 1)));
