@@ -66,6 +66,10 @@ create table cestocompraprodutos (id bigserial primary key, deleted int not null
 	facturado boolean not null default false, data timestamp, quantidade double precision not null default 0,
 	valor numeric(18,6) not null default 0, obs text);
 
+-- As saídas dos utilizadores em cada dia (fim das aulas e hora a que saíram), de onde se lêem os prolongamentos.
+create table saidautilizador (id bigserial primary key, deleted int not null default 0, refutilizador bigint, data date,
+	fimaula time, horasaida time);
+
 -- O que o primeiro arranque precisa: a empresa e um operador (admin / admin).
 insert into entidade (nome, nif) values ('Escola', '500000000');
 insert into operador (nome, password) values ('admin', encode(sha256('admin'::bytea), 'hex'));

@@ -1,4 +1,5 @@
 using QuabeLor.Business.Utilizadores;
+using QuabeLor.Data;
 using QuabeLor.Business.Utilizadores.Avencas;
 using QuabeLor.Forms;
 using QuabeLor.Forms.Wizard;

@@ -1,6 +1,5 @@
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Components;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Forms.NewForms;
 using QuabeLor.Forms.NewForms.CommonControls;

@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using QuabeLor.Business.Produtos;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.Business.Utilizadores.Avencas;
+using QuabeLor.Forms;
+using QuabeLor.Forms.Wizard;
+using QuabeLor.Business;
+using QuabeLor.SIGE3.Facturacao.Forms;
+using QuabeLor.SIGE3.Facturacao.Forms.Processamentos;
+using Xunit;
+
+namespace Facturacao.Tests
+{
+	public class AvencasTests : DbTest
+	{
+		static Produto NovoProduto(string descricao, ProdutoTipos tipo, decimal preco)
+		{
+			var p = new Produto(Db) { Codigo = descricao, Descricao = descricao, Tipo = tipo, PrecoBase = preco };
+			p.Insert();
+			return p;
+		}
+
+		static UtilizadorGrupo NovoGrupo(string nome)
+		{
+			var g = new UtilizadorGrupo(Db) { Nome = nome, Tipo = UtilizadorGrupo.GrupoTipos.Outro };
+			g.Insert();
+			return g;
+		}
+
+		static Utilizador NovoUtilizador(string nome, UtilizadorGrupo g)
+		{
+			var u = new Utilizador(Db) { Nome = nome, refUtilizadorGrupo = g == null ? 0 : g.ID };
+			u.Insert();
+			return u;
+		}
+
+		static void Seleccionar(DataGridView g, System.Func<object, bool> quais)
+		{
+			g.ClearSelection();
+			foreach (DataGridViewRow r in g.Rows) r.Selected = quais(r.DataBoundItem);
+		}
+
+		static UtilizadorAvencaList AvencasDe(Utilizador u, Produto p)
+		{
+			var l = new UtilizadorAvencaList(Db);
+			l.SelectAll();
+			l.RemoveAll(a => a.refUtilizador != u.ID || a.refProduto != p.ID);
+			return l;
+		}
+
+		static void Parametro(string nome, object valor)
+		{
+			Db.Execute("delete from parametro where nome = @p0", nome);
+			Db.Execute("insert into parametro (nome, valor) values (@p0, @p1)", nome, valor.ToString());
+			QuabeLor.Business.Parametros.Load(Db);
+		}
+
+		static void Saida(Utilizador u, System.DateTime dia, string fimAula, string saida)
+		{
+			Db.Execute("insert into saidautilizador (refutilizador, data, fimaula, horasaida) values (@p0, @p1, @p2, @p3)",
+				u.ID, dia.Date, System.TimeSpan.Parse(fimAula), System.TimeSpan.Parse(saida));
+		}
+
+		static CestoCompraProdutosList CestoDe(Utilizador u)
+		{
+			var l = new CestoCompraProdutosList(Db);
+			l.SelectAll();
+			l.RemoveAll(c => c.refUtilizador != u.ID);
+			return l;
+		}
+
+		[Fact]
+		public void AvencasMultiplas_UmaAvencaPorUtilizadorEscolhido()
+		{
+			var p = NovoProduto("Natação", ProdutoTipos.AvencaPeriodica, 20);
+			var g = NovoGrupo("Natação");
+			var u1 = NovoUtilizador("Ana", g);
+			var u2 = NovoUtilizador("Bruno", g);
+			var u3 = NovoUtilizador("Carla", g);
+			Ui.Run(() => frmUtilizadorSeleccaoWizard.Run(), Ui.On<frmUtilizadorSeleccaoWizard>(f =>
+			{
+				var w = f.Find<CalteviaWizard>("calteviaWizard1");
+				var cbProduto = f.Find<ComboBox>("cbProduto");
+				cbProduto.SelectedIndex = ((ProdutoList)cbProduto.DataSource).IndexOfID(p.ID);
+				f.Find<ComboBox>("cbTipo").SelectedItem = Sige3EnumTipoAvenca.Periodica;
+				f.Find<ComboBox>("cbPeriodicidade").SelectedIndex = 0;
+				w.Next();
+				Seleccionar(f.Find<ListBase>("ucUtilizadorGrupos1").Grid, o => ((UtilizadorGrupo)o).ID == g.ID);
+				w.Next();
+				Seleccionar(f.Find<ListBase>("ucUtilizadores1").Grid, o => ((Utilizador)o).ID != u3.ID);
+				w.Next();
+				w.Next();
+				w.Next();
+			}));
+			Assert.Single(AvencasDe(u1, p));
+			Assert.Single(AvencasDe(u2, p));
+			Assert.Empty(AvencasDe(u3, p));
+			Assert.Equal("Natação", AvencasDe(u1, p)[0].Descricao);
+		}
+
+		[Fact]
+		public void GerirProlongamento_SaidasDepoisDaToleranciaVaoParaOCesto()
+		{
+			var p = NovoProduto("Prolongamento", ProdutoTipos.Servicos, 2.5m);
+			Parametro("ProdutoFacturacaoProlongamento", p.ID);
+			Parametro("ProlongamentoHoraInicial", "17:00");
+			Parametro("ProlongamentoToleranciaSaida", 10);
+			var dia = System.DateTime.Today;
+			var tarde = NovoUtilizador("Diogo", null);
+			var cedo = NovoUtilizador("Eva", null);
+			Saida(tarde, dia, "16:00", "18:00");
+			Saida(cedo, dia, "16:00", "17:05");
+			var msgs = new List<string>();
+			Ui.Run(() => frmGerirProlongamento.Run(), Ui.On<frmGerirProlongamento>(f => f.BeginInvoke(new MethodInvoker(() =>
+			{
+				f.Find<DataGridView>("grid").SelectAll();
+				f.Find<Button>("cProcessar").PerformClick();
+				f.Close();
+			}))), Ui.Mensagem(msgs));
+			var cesto = CestoDe(tarde);
+			Assert.Single(cesto);
+			Assert.Equal(p.ID, cesto[0].refProduto);
+			Assert.Equal(2.5m, cesto[0].Valor);
+			Assert.False(cesto[0].Facturado);
+			Assert.Empty(CestoDe(cedo));
+		}
+
+		[Fact]
+		public void Prolongamento_ContaDesdeOFimDasAulasDoIrmaoESaiQuandoJaEstaNoCesto()
+		{
+			var dia = new System.DateTime(2024, 3, 4);
+			var cliente = new QuabeLor.Business.Terceiros.Terceiro(Db) { Nome = "Família" };
+			cliente.Insert();
+			var mais = NovoUtilizador("Filipa", null);
+			var irmao = NovoUtilizador("Gil", null);
+			var pago = NovoUtilizador("Hugo", null);
+			foreach (var u in new[] { mais, irmao })
+				new QuabeLor.Business.Terceiros.Dependente(Db) { refTerceiro = cliente.ID, refUtilizador = u.ID }.Insert();
+			Saida(mais, dia, "16:00", "18:30");
+			Saida(irmao, dia, "18:00", "18:30");
+			Saida(pago, dia, "16:00", "19:00");
+			new CestoCompraProdutos(Db) { refUtilizador = pago.ID, Data = dia, Quantidade = 1, Obs = "Tempo - 02:00:00" }.Insert();
+
+			var l = GerirProlongamentoList.GetByDataHoraInicioTolerancia(dia, 10, new System.TimeSpan(17, 0, 0));
+			l.RemoveProlongamentosPagos(dia);
+
+			Assert.Equal(new[] { "Filipa", "Gil" }, l.Select(x => x.Nome).ToArray());
+			Assert.Equal(new System.TimeSpan(0, 30, 0), l[0].Tempo);
+			Assert.Equal(new System.TimeSpan(18, 0, 0), l[0].FimAulaIrmao);
+		}
+	}
+}
