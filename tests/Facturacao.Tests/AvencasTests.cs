@@ -9,6 +9,7 @@ using QuabeLor.Forms.Wizard;
 using QuabeLor.Business;
 using QuabeLor.SIGE3.Facturacao.Forms;
 using QuabeLor.SIGE3.Facturacao.Forms.Processamentos;
+using QuabeLor.SIGE3.Gestor.Utilizadores.Avencas;
 using Xunit;
 
 namespace Facturacao.Tests
@@ -98,6 +99,56 @@ namespace Facturacao.Tests
 			Assert.Single(AvencasDe(u2, p));
 			Assert.Empty(AvencasDe(u3, p));
 			Assert.Equal("Natação", AvencasDe(u1, p)[0].Descricao);
+		}
+
+		static UtilizadorAvenca NovaAvenca(Utilizador u, Produto p, System.DateTime inicio, System.DateTime? fim)
+		{
+			var a = new UtilizadorAvenca(Db) { refUtilizador = u.ID, refProduto = p.ID, Inicio = inicio, Fim = fim ?? inicio, FimActive = fim.HasValue,
+				Tipo = Sige3EnumTipoAvenca.Periodica, refAvencaPeriodicidade = 1, Descricao = p.Descricao };
+			a.Insert();
+			return a;
+		}
+
+		[Fact]
+		public void RetirarAvencas_AcabaAsAvencasDosUtilizadoresEscolhidos()
+		{
+			var p = NovoProduto("Ballet", ProdutoTipos.AvencaPeriodica, 30);
+			var u1 = NovoUtilizador("Inês", null);
+			var u2 = NovoUtilizador("João", null);
+			var u3 = NovoUtilizador("Luís", null);
+			var hoje = System.DateTime.Today;
+			foreach (var u in new[] { u1, u2, u3 }) NovaAvenca(u, p, hoje.AddMonths(-2), null);
+			var futura = NovaAvenca(u1, p, hoje.AddMonths(1), null);
+			var msgs = new List<string>();
+			Ui.Run(() => frmRetirarAvencas.Run(), Ui.On<frmRetirarAvencas>(f => f.BeginInvoke(new MethodInvoker(() =>
+			{
+				var cb = f.Find<ComboBox>("cbProduto");
+				cb.SelectedIndex = ((ProdutoList)cb.DataSource).IndexOfID(p.ID);
+				Seleccionar(f.Find<DataGridView>("grid"), o => ((Utilizador)o).ID != u3.ID);
+				f.Find<Button>("btnRetirar").PerformClick();
+				f.Close();
+			}))), Ui.Mensagem(msgs));
+			Assert.All(new[] { u1, u2 }, u => Assert.True(AvencasDe(u, p).All(a => a.FimActive && a.Fim == hoje)));
+			Assert.False(AvencasDe(u3, p)[0].FimActive);
+			Assert.DoesNotContain(AvencasDe(u1, p), a => a.ID == futura.ID);
+		}
+
+		[Fact]
+		public void AvencaUnica_JaExisteQuandoOUtilizadorTemOProdutoNoMesmoPeriodo()
+		{
+			var p = NovoProduto("Inscrição", ProdutoTipos.Servicos, 50);
+			var outro = NovoProduto("Seguro", ProdutoTipos.Servicos, 10);
+			var u = NovoUtilizador("Marta", null);
+			NovaAvenca(u, p, new System.DateTime(2024, 9, 1), new System.DateTime(2025, 6, 30));
+			System.Func<Produto, System.DateTime, int> iguais = (prod, inicio) =>
+			{
+				var l = new UtilizadorAvencaList(Db);
+				l.SelectByUtilizadorAvenca(new UtilizadorAvenca(Db) { refUtilizador = u.ID, refProduto = prod.ID, Inicio = inicio, Fim = inicio.AddMonths(1), FimActive = true });
+				return l.Count;
+			};
+			Assert.Equal(1, iguais(p, new System.DateTime(2024, 9, 1)));
+			Assert.Equal(0, iguais(p, new System.DateTime(2025, 9, 1)));
+			Assert.Equal(0, iguais(outro, new System.DateTime(2024, 9, 1)));
 		}
 
 		[Fact]

@@ -75,6 +75,15 @@ namespace QuabeLor.Business.Utilizadores.Avencas
 		{
 			get { return Referencias.Get(Database, refUtilizador, ref _utilizador); }
 		}
+
+		/// <summary>Retira a avença a partir de fim: acaba nesse dia, ou é apagada se ainda não tinha começado.</summary>
+		public bool Retirar(DateTime fim)
+		{
+			if (Inicio.Date > fim.Date) return Delete();
+			Fim = fim.Date;
+			FimActive = true;
+			return Update();
+		}
 	}
 
 	public partial class UtilizadorAvencaList : Sige3List<UtilizadorAvenca>
@@ -90,6 +99,13 @@ namespace QuabeLor.Business.Utilizadores.Avencas
 			Clear();
 			SelectWhere("refutilizador = @p0 and refproduto = @p1 and id <> @p2 and (not fimactive or fim >= @p3)" +
 				(ua.FimActive ? " and inicio <= @p4" : ""), ua.refUtilizador, ua.refProduto, ua.ID, ua.Inicio.Date, ua.Fim.Date);
+		}
+
+		/// <summary>As avenças de um produto que ainda não acabaram em data.</summary>
+		public void SelectActivasByProduto(long refProduto, DateTime data)
+		{
+			Clear();
+			SelectWhere("refproduto = @p0 and (not fimactive or fim > @p1)", refProduto, data.Date);
 		}
 	}
 }

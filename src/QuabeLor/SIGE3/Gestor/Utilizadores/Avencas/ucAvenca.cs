@@ -119,7 +119,7 @@ namespace QuabeLor.SIGE3.Gestor.Utilizadores.Avencas
 
 		void Mostrar()
 		{
-			var a = _avenca;
+			var a = Avenca;
 			_aMostrar = true;
 			var produtos = cbProduto.DataSource as ProdutoList;
 			if (produtos != null) cbProduto.SelectedIndex = Math.Max(0, produtos.IndexOfID(a.refProduto));
