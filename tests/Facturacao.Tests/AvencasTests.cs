@@ -7,6 +7,11 @@ using QuabeLor.Business.Utilizadores.Avencas;
 using QuabeLor.Forms;
 using QuabeLor.Forms.Wizard;
 using QuabeLor.Business;
+using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.Terceiros;
+using QuabeLor.SIGE3.Facturacao;
+using QuabeLor.Types.Enums2;
 using QuabeLor.SIGE3.Facturacao.Forms;
 using QuabeLor.SIGE3.Facturacao.Forms.Processamentos;
 using QuabeLor.SIGE3.Gestor.Utilizadores.Avencas;
@@ -72,6 +77,33 @@ namespace Facturacao.Tests
 			return l;
 		}
 
+		static TipoDocumentoSerie NovaSerie(string nome, TiposDocumento tipo)
+		{
+			var t = new TipoDocumento(Db) { Codigo = nome, Nome = nome, Tipo = tipo };
+			t.Insert();
+			var serie = new TipoDocumentoSerie(Db) { Nome = nome, Sigla = nome, refTipoDocumento = t.ID, refEntidade = Db.EntidadeActual.ID, DataInicio = new System.DateTime(2000, 1, 1) };
+			serie.Insert();
+			return serie;
+		}
+
+		/// <summary>Um utilizador dependente de um cliente novo.</summary>
+		static Utilizador NovoAluno(string nome)
+		{
+			var c = new Terceiro(Db) { Nome = "Pai de " + nome, Tipo = TerceiroTipos.Cliente };
+			c.Insert();
+			var u = NovoUtilizador(nome, null);
+			new Dependente(Db) { refTerceiro = c.ID, refUtilizador = u.ID }.Insert();
+			return u;
+		}
+
+		static DocumentoList DocumentosDe(Utilizador u)
+		{
+			var l = new DocumentoList(Db);
+			l.SelectAll();
+			l.RemoveAll(d => d.refUtilizador != u.ID);
+			return l;
+		}
+
 		[Fact]
 		public void AvencasMultiplas_UmaAvencaPorUtilizadorEscolhido()
 		{
@@ -107,6 +139,40 @@ namespace Facturacao.Tests
 				Tipo = Sige3EnumTipoAvenca.Periodica, refAvencaPeriodicidade = 1, Descricao = p.Descricao };
 			a.Insert();
 			return a;
+		}
+
+		[Fact]
+		public void VendaMultipla_UmDocumentoPorUtilizadorComOsProdutos()
+		{
+			var serie = NovaSerie("VM", TiposDocumento.Fatura);
+			var p1 = NovoProduto("Visita de estudo", ProdutoTipos.Servicos, 12);
+			var p2 = NovoProduto("Transporte", ProdutoTipos.Servicos, 3);
+			var u1 = NovoAluno("Nuno");
+			var u2 = NovoAluno("Olga");
+			var msgs = new List<string>();
+			Ui.Run(() => { using (var f = new frmVendaClientesMultiplos()) f.ShowDialog(); },
+				Ui.On<frmVendaClientesMultiplos>(f => f.BeginInvoke(new MethodInvoker(() =>
+				{
+					var tipos = new TipoDocumentoList(Db);
+					tipos.SelectAll();
+					f.Find<ComboBox>("cbTipo").SelectedIndex = tipos.IndexOfID(serie.refTipoDocumento);
+					f.Find<Button>("btnProdutodAdd").PerformClick();
+					f.Find<Button>("btnUserAdd").PerformClick();
+					f.Find<Button>("btnProcess").PerformClick();
+					f.Close();
+				}))),
+				Ui.On<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(p1) || o.Equals(p2)); e.Find<Button>("btnEscolher").PerformClick(); }),
+				Ui.On<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(u1) || o.Equals(u2)); e.Find<Button>("btnEscolher").PerformClick(); }),
+				Ui.Mensagem(msgs));
+			Assert.Single(msgs);
+			foreach (var u in new[] { u1, u2 })
+			{
+				var docs = DocumentosDe(u);
+				Assert.Single(docs);
+				Assert.Equal(serie.ID, docs[0].refTipoDocumentoSerie);
+				Assert.Equal(new[] { p1.ID, p2.ID }, docs[0].Linhas.Select(l => l.refProduto).ToArray());
+				Assert.Equal(15m, docs[0].Total);
+			}
 		}
 
 		[Fact]

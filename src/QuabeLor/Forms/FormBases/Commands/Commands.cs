@@ -87,6 +87,8 @@ namespace QuabeLor.Forms.FormBases.Commands
 
 		public void RunTester(string key)
 		{
+			// Uma chave sem comando deixa os seus controlos como estão (correm pelo seu Click).
+			if (!_handlers.ContainsKey(key)) return;
 			bool ok = Test(key);
 			foreach (var c in _controls)
 			{
