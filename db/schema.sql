@@ -96,6 +96,10 @@ alter table documento add column anulado boolean not null default false, add col
 -- O processamento que facturou cada compra do cesto (apagar o processamento volta a pô-la por facturar).
 alter table cestocompraprodutos add column refprocessamento bigint not null default 0;
 
+-- As saídas dos utilizadores em cada dia (fim das aulas e hora a que saíram), de onde se lêem os prolongamentos.
+create table saidautilizador (id bigserial primary key, deleted int not null default 0, refutilizador bigint, data date,
+	fimaula time, horasaida time);
+
 -- O que o primeiro arranque precisa: a empresa e um operador (admin / admin).
 insert into entidade (nome, nif) values ('Escola', '500000000');
 insert into operador (nome, password) values ('admin', encode(sha256('admin'::bytea), 'hex'));
