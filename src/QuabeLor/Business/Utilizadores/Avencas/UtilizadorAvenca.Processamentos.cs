@@ -5,51 +5,21 @@ namespace QuabeLor.Business.Utilizadores.Avencas
 {
 	public partial class UtilizadorAvenca
 	{
-		/// <summary>O primeiro dia em que a avença conta no mês de mes (null se não conta nesse mês).</summary>
-		DateTime? InicioNoMes(DateTime mes, out DateTime fim)
+		/// <summary>Os dias do mês de mes entre o início e o fim da avença (false se nenhum).</summary>
+		public bool PeriodoNoMes(DateTime mes, out DateTime inicio, out DateTime fim)
 		{
 			DateTime primeiro = new DateTime(mes.Year, mes.Month, 1);
 			DateTime ultimo = primeiro.AddMonths(1).AddDays(-1);
-			DateTime ini = Inicio.Date > primeiro ? Inicio.Date : primeiro;
+			inicio = Inicio.Date > primeiro ? Inicio.Date : primeiro;
 			fim = FimActive && Fim.Date < ultimo ? Fim.Date : ultimo;
-			return ini <= fim ? ini : (DateTime?)null;
+			return inicio <= fim;
 		}
 
-		/// <summary>Os dias da semana marcados em que se cobra (proporcional).</summary>
-		public bool CobraDia(DayOfWeek d)
+		/// <summary>O mês de mes é um mês da periodicidade (contada do mês de início; sem ela, todos).</summary>
+		public bool MesDaPeriodicidade(DateTime mes)
 		{
-			switch (d)
-			{
-				case DayOfWeek.Monday: return Seg;
-				case DayOfWeek.Tuesday: return Ter;
-				case DayOfWeek.Wednesday: return Qua;
-				case DayOfWeek.Thursday: return Qui;
-				case DayOfWeek.Friday: return Sex;
-				case DayOfWeek.Saturday: return Sab;
-				default: return Dom;
-			}
-		}
-
-		/// <summary>
-		/// Quantas unidades a avença cobra no mês de mes: a periódica, a sua quantidade nos meses da
-		/// sua periodicidade (contados do mês de início) em que está activa; a proporcional, a sua
-		/// quantidade por cada dia da semana marcado do mês entre o início e o fim. 0: nada a cobrar.
-		/// </summary>
-		public double QuantNoMes(DateTime mes, out DateTime inicio, out DateTime fim)
-		{
-			DateTime? ini = InicioNoMes(mes, out fim);
-			inicio = ini ?? mes;
-			if (ini == null) return 0;
-			if (Tipo == Sige3EnumTipoAvenca.Proporcional)
-			{
-				int dias = 0;
-				for (DateTime d = ini.Value; d <= fim; d = d.AddDays(1))
-					if (CobraDia(d.DayOfWeek)) dias++;
-				return dias * Quant;
-			}
 			int meses = Periodicidade == null ? 1 : Periodicidade.Meses;
-			int decorridos = (mes.Year - Inicio.Year) * 12 + mes.Month - Inicio.Month;
-			return decorridos % meses == 0 ? Quant : 0;
+			return ((mes.Year - Inicio.Year) * 12 + mes.Month - Inicio.Month) % meses == 0;
 		}
 
 		/// <summary>O preço unitário sem IVA: o próprio da avença ou o do produto.</summary>

@@ -186,23 +186,27 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
 			avencas.SelectByUtilizadorMes(u.ID, mes);
 			foreach (UtilizadorAvenca a in avencas)
 			{
+				// A periódica cobra a sua quantidade nos meses da periodicidade; a proporcional, por
+				// cada dia da semana marcado do mês entre o início e o fim.
 				DateTime ini, fim;
-				double quant = a.QuantNoMes(mes, out ini, out fim);
-				if (quant == 0) continue;
+				bool proporcional = a.Tipo == Sige3EnumTipoAvenca.Proporcional;
+				if (!a.PeriodoNoMes(mes, out ini, out fim) || (!proporcional && !a.MesDaPeriodicidade(mes))) continue;
 				var l = new DocumentoLinha(Database);
 				l.Produto = a.Produto;
 				if (!string.IsNullOrEmpty(a.Descricao)) l.Descricao = a.Descricao;
-				l.Quant = quant;
 				l.PrecoUnitario = a.PrecoUnitario;
 				l.DescontoTaxa = a.DescontoTotal;
 				l.refUtilizador = u.ID;
 				l.MarcacaoInicio = ini;
 				l.MarcacaoFim = fim;
-				if (a.Tipo == Sige3EnumTipoAvenca.Proporcional)
+				l.Quant = a.Quant;
+				if (proporcional)
 				{
 					l.MarcacaoSeg = a.Seg; l.MarcacaoTer = a.Ter; l.MarcacaoQua = a.Qua; l.MarcacaoQui = a.Qui;
 					l.MarcacaoSex = a.Sex; l.MarcacaoSab = a.Sab; l.MarcacaoDom = a.Dom;
+					l.Quant = a.Quant * l.Marcacao.DiasUteis.Count;
 				}
+				if (l.Quant == 0) continue;
 				l.MarcacaoActiva = true;
 				linhas.Add(l);
 			}
