@@ -50,7 +50,55 @@ create table periodo (id bigserial primary key, deleted int not null default 0, 
 
 create table modopagamento (id bigserial primary key, deleted int not null default 0, nome text);
 
-create table documento (id bigserial primary key, deleted int not null default 0, reftipodocumentoserie bigint, numero int not null default 0);
+-- Documentos: numero 0 enquanto é rascunho; status (Documentos.DocumentoStatus); total com IVA; refdocumentoorigem num estorno.
+create table documento (id bigserial primary key, deleted int not null default 0, reftipodocumentoserie bigint, numero int not null default 0,
+	data timestamp, datavencimento timestamp, status int not null default 0, refterceiro bigint, refutilizador bigint, nif text, nome text,
+	conta text, refcondicaopagamento bigint, obs text, total numeric(18,2) not null default 0, diasjurosmora int not null default 0,
+	refdocumentoorigem bigint, deferimentoinicio timestamp, deferimentofim timestamp);
+
+-- Linhas: taxas em fracção; recrefdocumento numa linha de recibo é o documento que ela paga; marcacao* da refeição/avença.
+create table documentolinha (id bigserial primary key, deleted int not null default 0, refdocumento bigint, ordem int not null default 0,
+	tipo int not null default 0, refproduto bigint, referencia text, descricao text, unidade text, quant double precision not null default 0,
+	precounitario numeric(18,6) not null default 0, descontotaxa double precision not null default 0, ivataxa numeric(9,6) not null default 0,
+	refutilizador bigint, refciclo bigint, refrefeitorio bigint, refretencaofonte bigint, recrefdocumento bigint, refperiodo bigint,
+	marcacaoinicio timestamp, marcacaofim timestamp, marcacaoseg boolean not null default false, marcacaoter boolean not null default false,
+	marcacaoqua boolean not null default false, marcacaoqui boolean not null default false, marcacaosex boolean not null default false,
+	marcacaosab boolean not null default false, marcacaodom boolean not null default false, marcacaoactiva boolean not null default false);
+create index documentolinha_refdocumento on documentolinha (refdocumento);
+create index documentolinha_recrefdocumento on documentolinha (recrefdocumento);
+
+create table documentopagamento (id bigserial primary key, deleted int not null default 0, refdocumento bigint, refmodopagamento bigint,
+	valor numeric(18,2) not null default 0);
+
+-- Avenças: o que cada utilizador paga com periodicidade (refavencaperiodicidade: lista fixa no programa).
+create table utilizadoravenca (id bigserial primary key, deleted int not null default 0, refutilizador bigint, refproduto bigint,
+	quant double precision not null default 0, descricao text, tipo int not null default 0, refavencaperiodicidade bigint not null default 0,
+	desconto double precision not null default 0, descontoirmaos double precision not null default 0,
+	usaprecoproprio boolean not null default false, precoproprio numeric(18,6) not null default 0,
+	inicio timestamp, fim timestamp, fimactive boolean not null default false,
+	seg boolean not null default false, ter boolean not null default false, qua boolean not null default false,
+	qui boolean not null default false, sex boolean not null default false, sab boolean not null default false, dom boolean not null default false);
+
+-- Produtos por facturar de um utilizador (prolongamentos...); o processamento mensal factura-os.
+create table cestocompraprodutos (id bigserial primary key, deleted int not null default 0, refutilizador bigint, refproduto bigint,
+	facturado boolean not null default false, data timestamp, quantidade double precision not null default 0,
+	valor numeric(18,6) not null default 0, obs text);
+
+-- Processamentos mensais de avenças: o processamento, os utilizadores processados e os documentos criados.
+create table processamento (id bigserial primary key, deleted int not null default 0, nome text, data timestamp,
+	tipo int not null default 0, datacesto timestamp, datacriacao timestamp);
+create table processamentoutilizador (id bigserial primary key, deleted int not null default 0, refprocessamento bigint,
+	refutilizador bigint, processado boolean not null default false, errormessage text);
+create table processamentodocumento (id bigserial primary key, deleted int not null default 0, refprocessamento bigint,
+	refprocessamentoutilizador bigint, refdocumento bigint, notacredito boolean not null default false);
+-- Anulação de um documento (os rascunhos de um processamento anulam-se).
+alter table documento add column anulado boolean not null default false, add column dataanulacao timestamp;
+-- O processamento que facturou cada compra do cesto (apagar o processamento volta a pô-la por facturar).
+alter table cestocompraprodutos add column refprocessamento bigint not null default 0;
+
+-- As saídas dos utilizadores em cada dia (fim das aulas e hora a que saíram), de onde se lêem os prolongamentos.
+create table saidautilizador (id bigserial primary key, deleted int not null default 0, refutilizador bigint, data date,
+	fimaula time, horasaida time);
 
 -- O que o primeiro arranque precisa: a empresa e um operador (admin / admin).
 insert into entidade (nome, nif) values ('Escola', '500000000');
