@@ -88,6 +88,11 @@ create table cestocompraprodutos (id bigserial primary key, deleted int not null
 create table saidautilizador (id bigserial primary key, deleted int not null default 0, refutilizador bigint, data date,
 	fimaula time, horasaida time);
 
+-- As refeições marcadas por dia (uma por dia útil da marcação de uma linha de refeições); um estorno desmarca.
+create table refeicao (id bigserial primary key, deleted int not null default 0, refutilizador bigint, refproduto bigint,
+	refperiodo bigint, refdocumentolinha bigint, data timestamp, refeicoesmarcadas int not null default 0);
+create index refeicao_data on refeicao (data);
+
 -- O que o primeiro arranque precisa: a empresa e um operador (admin / admin).
 insert into entidade (nome, nif) values ('Escola', '500000000');
 insert into operador (nome, password) values ('admin', encode(sha256('admin'::bytea), 'hex'));

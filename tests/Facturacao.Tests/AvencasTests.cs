@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using QuabeLor.Business.Produtos;
+using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Avencas;
 using QuabeLor.Forms;
@@ -19,8 +20,21 @@ using Xunit;
 
 namespace Facturacao.Tests
 {
-	public class AvencasTests : DbTest
+	public class AvencasTests : DbTest, System.IDisposable
 	{
+		readonly List<Form> janelas = new List<Form>();
+
+		/// <summary>Como Ui.On, guardando a janela para a fechar de vez no fim do teste.</summary>
+		Ui.Passo Em<T>(System.Action<T> faz) where T : Form
+		{
+			return Ui.On<T>(f => { janelas.Add(f); faz(f); });
+		}
+
+		public void Dispose()
+		{
+			foreach (var f in janelas) f.Dispose();
+		}
+
 		static Produto NovoProduto(string descricao, ProdutoTipos tipo, decimal preco)
 		{
 			var p = new Produto(Db) { Codigo = descricao, Descricao = descricao, Tipo = tipo, PrecoBase = preco };
@@ -104,6 +118,39 @@ namespace Facturacao.Tests
 			return l;
 		}
 
+		/// <summary>Uma fatura gravada e integrada com uma linha de refeições marcadas (Marcar) nos dias da semana dados.</summary>
+		static Documento FaturaRefeicoes(TipoDocumentoSerie serie, Utilizador u, Produto refeicao, Periodo periodo, System.DateTime inicio, System.DateTime fim, params System.DayOfWeek[] dias)
+		{
+			var doc = new Documento(Db);
+			doc.FillTerceiro(serie, inicio, u.Dependentes[0].Terceiro);
+			doc.Utilizador = u;
+			var l = new DocumentoLinha(Db) { Documento = doc, Produto = refeicao, PrecoUnitario = refeicao.PrecoBase, refUtilizador = u.ID,
+				refPeriodo = periodo.ID, MarcacaoInicio = inicio, MarcacaoFim = fim, MarcacaoActiva = true,
+				MarcacaoSeg = dias.Contains(System.DayOfWeek.Monday), MarcacaoTer = dias.Contains(System.DayOfWeek.Tuesday),
+				MarcacaoQua = dias.Contains(System.DayOfWeek.Wednesday), MarcacaoQui = dias.Contains(System.DayOfWeek.Thursday),
+				MarcacaoSex = dias.Contains(System.DayOfWeek.Friday) };
+			l.Quant = l.Marcacao.DiasUteis.Count;
+			doc.Linhas.Add(l);
+			Assert.True(doc.UpdateAndIntegrate(true).IsOk());
+			return doc;
+		}
+
+		static Periodo NovoPeriodo(string nome)
+		{
+			var p = new Periodo(Db) { Nome = nome };
+			p.Insert();
+			return p;
+		}
+
+		static RefeicaoList RefeicoesDe(Utilizador u)
+		{
+			var l = new RefeicaoList(Db);
+			l.SelectAll();
+			l.RemoveAll(r => r.refUtilizador != u.ID);
+			l.Sort((a, b) => a.Data.CompareTo(b.Data));
+			return l;
+		}
+
 		[Fact]
 		public void AvencasMultiplas_UmaAvencaPorUtilizadorEscolhido()
 		{
@@ -112,7 +159,7 @@ namespace Facturacao.Tests
 			var u1 = NovoUtilizador("Ana", g);
 			var u2 = NovoUtilizador("Bruno", g);
 			var u3 = NovoUtilizador("Carla", g);
-			Ui.Run(() => frmUtilizadorSeleccaoWizard.Run(), Ui.On<frmUtilizadorSeleccaoWizard>(f =>
+			Ui.Run(() => frmUtilizadorSeleccaoWizard.Run(), Em<frmUtilizadorSeleccaoWizard>(f =>
 			{
 				var w = f.Find<CalteviaWizard>("calteviaWizard1");
 				var cbProduto = f.Find<ComboBox>("cbProduto");
@@ -161,8 +208,8 @@ namespace Facturacao.Tests
 					f.Find<Button>("btnProcess").PerformClick();
 					f.Close();
 				}))),
-				Ui.On<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(p1) || o.Equals(p2)); e.Find<Button>("btnEscolher").PerformClick(); }),
-				Ui.On<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(u1) || o.Equals(u2)); e.Find<Button>("btnEscolher").PerformClick(); }),
+				Em<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(p1) || o.Equals(p2)); e.Find<Button>("btnEscolher").PerformClick(); }),
+				Em<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(u1) || o.Equals(u2)); e.Find<Button>("btnEscolher").PerformClick(); }),
 				Ui.Mensagem(msgs));
 			Assert.Single(msgs);
 			foreach (var u in new[] { u1, u2 })
@@ -218,6 +265,64 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void AnularRefeicoes_EstornaAsRefeicoesMarcadasNoDia()
+		{
+			var fa = NovaSerie("FR", TiposDocumento.Fatura);
+			NovaSerie("NCR", TiposDocumento.NotaCredito);
+			var almoco = NovoProduto("Almoço", ProdutoTipos.Refeicao, 3);
+			var periodo = NovoPeriodo("Almoço");
+			var seg = new System.DateTime(2024, 4, 8);
+			var alunos = new[] { NovoAluno("Paulo"), NovoAluno("Rita") };
+			var faturas = alunos.Select(u => FaturaRefeicoes(fa, u, almoco, periodo, seg, seg.AddDays(4),
+				System.DayOfWeek.Monday, System.DayOfWeek.Tuesday, System.DayOfWeek.Wednesday, System.DayOfWeek.Thursday, System.DayOfWeek.Friday)).ToList();
+			var msgs = new List<string>();
+			Ui.Run(() => frmAnularRefeicoes.Run(), Em<frmAnularRefeicoes>(f => f.BeginInvoke(new MethodInvoker(() =>
+			{
+				f.Find<DateTimePicker>("dtData").Value = seg.AddDays(2);
+				f.Find<Button>("calteviaBotao2").PerformClick();
+			}))), Ui.Mensagem(msgs));
+			for (int i = 0; i < alunos.Length; i++)
+			{
+				var estornos = new DocumentoList(Db);
+				estornos.SelectEstornosDe(faturas[i]);
+				Assert.Single(estornos);
+				Assert.Equal(1, estornos[0].Linhas.Single().Quant);
+				Assert.Equal(3m, estornos[0].Total);
+				Assert.Equal(new[] { 1, 1, 0, 1, 1 }, RefeicoesDe(alunos[i]).Select(r => r.RefeicoesMarcadas).ToArray());
+			}
+		}
+
+		[Fact]
+		public void MarcarRefeicoes_UmaPorDiaDaSemanaMarcadoEntreAsDatas()
+		{
+			var fa = NovaSerie("FM", TiposDocumento.Fatura);
+			var lanche = NovoProduto("Lanche", ProdutoTipos.Refeicao, 1);
+			var u = NovoAluno("Sara");
+			var seg = new System.DateTime(2024, 3, 4);
+			var doc = FaturaRefeicoes(fa, u, lanche, NovoPeriodo("Lanche"), seg, seg.AddDays(13), System.DayOfWeek.Monday, System.DayOfWeek.Wednesday, System.DayOfWeek.Friday);
+			Assert.Equal(6, doc.Linhas[0].Quant);
+			Assert.Equal(new[] { 4, 6, 8, 11, 13, 15 }, RefeicoesDe(u).Select(r => r.Data.Day).ToArray());
+		}
+
+		[Fact]
+		public void RefeicoesParaAnular_AgrupadasPorUtilizadorProdutoEPeriodoSemAsJaDesmarcadas()
+		{
+			var refeicoes = new[]
+			{
+				new Refeicao(Db) { ID = 1, refUtilizador = 1, refProduto = 10, refPeriodo = 1, RefeicoesMarcadas = 1 },
+				new Refeicao(Db) { ID = 2, refUtilizador = 2, refProduto = 10, refPeriodo = 1, RefeicoesMarcadas = 1 },
+				new Refeicao(Db) { ID = 3, refUtilizador = 1, refProduto = 10, refPeriodo = 2, RefeicoesMarcadas = 1 },
+				new Refeicao(Db) { ID = 4, refUtilizador = 1, refProduto = 10, refPeriodo = 1, RefeicoesMarcadas = 2 },
+				new Refeicao(Db) { ID = 5, refUtilizador = 1, refProduto = 11, refPeriodo = 1, RefeicoesMarcadas = 0 },
+			};
+			var l = new MarcacoesParaAnularList();
+			foreach (var r in refeicoes) l.AddToProcessar(r);
+			Assert.Equal(new long[] { 1, 2 }, l.Select(m => m.UserID).ToArray());
+			Assert.Equal(3, l[0].Marcacoes.Count);
+			Assert.Equal(new long[] { 1, 4, 3 }, l[0].GetListaParaAnular().Select(r => r.ID).ToArray());
+		}
+
+		[Fact]
 		public void GerirProlongamento_SaidasDepoisDaToleranciaVaoParaOCesto()
 		{
 			var p = NovoProduto("Prolongamento", ProdutoTipos.Servicos, 2.5m);
@@ -230,7 +335,7 @@ namespace Facturacao.Tests
 			Saida(tarde, dia, "16:00", "18:00");
 			Saida(cedo, dia, "16:00", "17:05");
 			var msgs = new List<string>();
-			Ui.Run(() => frmGerirProlongamento.Run(), Ui.On<frmGerirProlongamento>(f => f.BeginInvoke(new MethodInvoker(() =>
+			Ui.Run(() => frmGerirProlongamento.Run(), Em<frmGerirProlongamento>(f => f.BeginInvoke(new MethodInvoker(() =>
 			{
 				f.Find<DataGridView>("grid").SelectAll();
 				f.Find<Button>("cProcessar").PerformClick();
