@@ -131,7 +131,7 @@ namespace Facturacao.Tests
 				MarcacaoSex = dias.Contains(System.DayOfWeek.Friday) };
 			l.Quant = l.Marcacao.DiasUteis.Count;
 			doc.Linhas.Add(l);
-			Assert.True(doc.UpdateAndIntegrate(true).IsOk());
+			Assert.Null(doc.UpdateAndIntegrate(true).GetErrorMessage());
 			return doc;
 		}
 

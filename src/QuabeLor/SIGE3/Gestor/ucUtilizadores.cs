@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Windows.Forms;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Forms.GridCilumns;
@@ -7,40 +6,30 @@ using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.SIGE3.Gestor
 {
-	/// <summary>Lista dos utilizadores, filtrada por grupo e turmas.</summary>
-	public class ucUtilizadores : QuabeLor.Forms.ListBase
+	/// <summary>Lista dos utilizadores, filtrada por grupo e turmas (o filtro lê-se no próximo Refresh).</summary>
+	public class ucUtilizadores : ucListaGestor<Utilizador, UtilizadorList>
 	{
-		readonly UtilizadorList lista = new UtilizadorList(Sige3AppBase.Database);
 		UtilizadorGrupo grupo;
 		List<long> turmas;
 
-		public ucUtilizadores()
-		{
-			OnRefresh += GridFormat;
-		}
-
 		public bool SelectSaidaAcompanhadaDoc { get; set; }
-
-		public override void Init(QuabeLor.Forms.FormCalteviaBase frm, object tag)
-		{
-			base.Init(frm, tag);
-			GridFormat();
-		}
 
 		protected override void GridFormat()
 		{
 			DefaultColumns.Add(new DataGridColumn("Processo", "Processo", 0.2f));
 			DefaultColumns.Add(new DataGridColumn("Nome", "Nome", 0.8f));
-			SetGridColumns();
-			lista.Database = Sige3AppBase.Database;
-			lista.SelectAll();
-			if (grupo != null) lista.RemoveAll(u => u.refUtilizadorGrupo != grupo.ID);
-			if (turmas != null) lista.RemoveAll(u => !turmas.Contains(u.refTurma));
-			lista.SortByNome();
-			grid.SetDataSource(lista);
 		}
 
-		/// <summary>Sem filtro (lido no próximo Refresh).</summary>
+		protected override UtilizadorList Ler()
+		{
+			var l = new UtilizadorList(Sige3AppBase.Database);
+			l.SelectAll();
+			if (grupo != null) l.RemoveAll(u => u.refUtilizadorGrupo != grupo.ID);
+			if (turmas != null) l.RemoveAll(u => !turmas.Contains(u.refTurma));
+			l.SortByNome();
+			return l;
+		}
+
 		public void FilterClear()
 		{
 			grupo = null;
@@ -68,10 +57,7 @@ namespace QuabeLor.SIGE3.Gestor
 		/// <summary>Os utilizadores seleccionados, pela ordem da grelha.</summary>
 		public UtilizadorList GetUtilizadorList()
 		{
-			var l = new UtilizadorList(Sige3AppBase.Database);
-			foreach (DataGridViewRow r in grid.SelectedRows) l.Add((Utilizador)r.DataBoundItem);
-			l.Sort((a, b) => lista.IndexOf(a).CompareTo(lista.IndexOf(b)));
-			return l;
+			return Seleccionados();
 		}
 	}
 }
