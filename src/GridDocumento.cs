@@ -988,6 +988,9 @@ namespace QuabeLor.SIGE3.Facturacao
         /// </summary>
         private void GridDocumento_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
+            // Under Mono an empty number cell does not parse: reopening it would fail again
+            // without end, so an empty edit is dropped instead.
+            if (EditingControl != null && EditingControl.Text == "") { CancelEdit(); return; }
             GoToCol(e.RowIndex, e.ColumnIndex);
         }
         /// <summary>

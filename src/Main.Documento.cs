@@ -111,6 +111,8 @@ namespace QuabeLor.SIGE3.Facturacao
 		/// <summary>Abre a linha no frmEditaLinhaNormal; uma linha com produto fica linha de produto.</summary>
 		bool EditarLinha(ref DocumentoLinha linha)
 		{
+			// Fecha a edição da célula, para que o texto que nela estava não se sobreponha à linha editada.
+			gridDocumento.EndEdit();
 			using (var frm = new frmEditaLinhaNormal(linha, _doc.Terceiro))
 			{
 				IfrmEditorLinha editor = frm;
