@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Terceiros;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.Forms.NewForms;
 using QuabeLor.Forms.Common;
 using QuabeLor.Forms.Data;
 using QuabeLor.Forms.Databind;
@@ -138,6 +140,91 @@ namespace Facturacao.Tests
 				}),
 				Ui.Mensagem(mensagens), Ui.Mensagem(mensagens));
 			Assert.Equal(new[] { DocumentoStatus.Integrado, DocumentoStatus.Created }, estados.ToArray());
+		}
+
+		/// <summary>Um servidor de SMTP (aiosmtpd) em 127.0.0.1:2525, o das mensagens da base de dados, que guarda cada e-mail em pasta/new.</summary>
+		sealed class ServidorSmtp : IDisposable
+		{
+			readonly System.Diagnostics.Process _p;
+			public readonly string Pasta = Path.Combine(Path.GetTempPath(), "series-smtp-" + Guid.NewGuid().ToString("N"));
+			public ServidorSmtp()
+			{
+				_p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/usr/bin/python3",
+					"-m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox " + Pasta) { UseShellExecute = false });
+				for (int i = 0; i < 50 && !Directory.Exists(Path.Combine(Pasta, "new")); i++) System.Threading.Thread.Sleep(100);
+				System.Threading.Thread.Sleep(300);
+			}
+			public string[] Mensagens { get { return Directory.GetFiles(Path.Combine(Pasta, "new")).Select(File.ReadAllText).ToArray(); } }
+			public void Dispose() { _p.Kill(); _p.WaitForExit(); }
+		}
+
+		static void Carregar(Form f, string texto)
+		{
+			f.Controls.OfType<Control>().SelectMany(Todos).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Text == texto).PerformClick();
+		}
+
+		static IEnumerable<Control> Todos(Control c) { return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Todos)); }
+
+		static Ui.Passo Iniciar()
+		{
+			return Ui.On<frmEnviarEmail>(f => f.BeginInvoke(new MethodInvoker(() => { f.Find<CalteviaBotao>("btComecar").PerformClick(); f.Close(); })));
+		}
+
+		static Terceiro ClienteEmail(Documento doc)
+		{
+			var t = doc.Terceiro;
+			t.email = t.Codigo.Replace(" ", "") + "@exemplo.pt";
+			t.ReceberFacturasEmail = true;
+			t.Update();
+			var u = new Utilizador(Db) { Nome = Unico("Aluno"), Processo = 42 };
+			u.Insert();
+			new Dependente(Db) { refTerceiro = t.ID, refUtilizador = u.ID }.Insert();
+			return t;
+		}
+
+		[Fact]
+		public void EnviarDocumentos_ODocumentoChegaComOPdfEPassaAEnviado()
+		{
+			var doc = NovoDocumento(NovaSerie(), "Mensalidade por e-mail", DocumentoStatus.Processado);
+			var t = ClienteEmail(doc);
+			using (var smtp = new ServidorSmtp())
+			{
+				Ui.Run(() => lvProcessarEnvio.ShowAll(),
+					Ui.On<lvProcessarEnvio>(f =>
+					{
+						foreach (DataGridViewRow r in f.Grid.Rows) r.Selected = ((DocumentoEnvio)r.DataBoundItem).refDocumento == doc.ID;
+						f.BeginInvoke(new MethodInvoker(() => { Carregar(f, "Processar"); f.Close(); }));
+					}),
+					Iniciar());
+				string mail = smtp.Mensagens.Single(m => m.Contains(t.email));
+				Assert.Contains("application/pdf", mail);
+			}
+			Assert.Contains(DocumentoEnvioList.GetEnviados(), e => e.refDocumento == doc.ID);
+			Assert.DoesNotContain(DocumentoEnvioList.GetPorEnviar(), e => e.refDocumento == doc.ID);
+		}
+
+		[Fact]
+		public void EnviarEmailsDivida_OClienteComDividaVencidaRecebeOEmail()
+		{
+			var doc = NovoDocumento(NovaSerie(), "Mensalidade em atraso", DocumentoStatus.Processado);
+			doc.DataVencimento = DateTime.Today.AddDays(-20);
+			doc.Update();
+			var t = ClienteEmail(doc);
+			using (var smtp = new ServidorSmtp())
+			{
+				Ui.Run(() => lvEnviarEmailsDivida.ShowAll(frmTolerancia.Run()),
+					Ui.On<frmTolerancia>(f => { f.Find<NumericUpDown>("numDias").Value = 10; f.Find<Button>("btnOk").PerformClick(); }),
+					Ui.On<lvEnviarEmailsDivida>(f =>
+					{
+						foreach (DataGridViewRow r in f.Grid.Rows) r.Selected = ((TerceiroValoresDivida)r.DataBoundItem).TerceiroID == t.ID;
+						f.BeginInvoke(new MethodInvoker(() => { Carregar(f, "Enviar Seleccionados"); f.Close(); }));
+					}),
+					Iniciar());
+				string mail = smtp.Mensagens.Single(m => m.Contains(t.email));
+				string corpo = Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(mail.Substring(mail.IndexOf("\n\n")).Split('\n').Select(l => l.Trim()))));
+				Assert.Contains("tem em dívida 30,75 €", corpo);
+				Assert.Contains(doc.Descricao + " -> 30,75", corpo);
+			}
 		}
 	}
 }
