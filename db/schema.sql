@@ -104,8 +104,44 @@ create table saidautilizador (id bigserial primary key, deleted int not null def
 create table refeicao (id bigserial primary key, deleted int not null default 0, refutilizador bigint, refproduto bigint,
 	refperiodo bigint, refdocumentolinha bigint, data timestamp, refeicoesmarcadas int not null default 0);
 create index refeicao_data on refeicao (data);
+-- Multibanco: referências dos clientes e os documentos que cada uma paga.
+create table mbreferencia (id bigserial primary key, deleted int not null default 0, nome text, referencia text,
+	datainicio timestamp, datalimite timestamp, montanteminimo numeric(18,2) not null default 0,
+	montantemaximo numeric(18,2) not null default 0, refutilizador bigint, refterceiro bigint);
+
+create table mbreferenciadocumento (id bigserial primary key, deleted int not null default 0, refdocumento bigint, refmbreferencia bigint);
+
+-- Caixa: aberturas e fechos, e o dinheiro contado em cada fecho.
+create table fechocaixa (id bigserial primary key, deleted int not null default 0, tipo int not null default 0, data timestamp,
+	refoperador bigint, refposto bigint, valor numeric(18,2) not null default 0, vendas numeric(18,2) not null default 0,
+	valorcontado numeric(18,2) not null default 0, diferenca numeric(18,2) not null default 0,
+	fundo numeric(18,2) not null default 0, ultimodocumento bigint not null default 0, obs text);
+
+create table fechocaixanumerario (id bigserial primary key, deleted int not null default 0, reffechocaixa bigint,
+	valor numeric(18,2) not null default 0, quantidade int not null default 0);
 
 -- O que o primeiro arranque precisa: a empresa e um operador (admin / admin).
 insert into entidade (nome, nif) values ('Escola', '500000000');
 insert into operador (nome, password) values ('admin', encode(sha256('admin'::bytea), 'hex'));
 insert into parametro (nome, valor) values ('IdiomaSistema', 'pt-PT');
+
+-- Séries e envios: postos, documentos enviados por e-mail, servidores e mensagens de e-mail.
+create table posto (id bigserial primary key, deleted int not null default 0, nome text, refestabelecimento bigint not null default 0);
+
+alter table documento add column refposto bigint not null default 0;
+
+create table documentoenvio (id bigserial primary key, deleted int not null default 0, refdocumento bigint not null,
+	enviado boolean not null default false, dataenvio timestamp, ignorado boolean not null default false, mensagem text);
+
+create table emailserver (id bigserial primary key, deleted int not null default 0, host text, porta int not null default 25,
+	utilizador text, password text, ssl boolean not null default false, remetente text);
+
+-- tipo: EmailTipos (1 documento novo, 2 dívida); mensagem em HTML com as marcas que o envio substitui.
+create table configemail (id bigserial primary key, deleted int not null default 0, tipo int not null default 0, assunto text,
+	mensagem text, refemailserver bigint);
+
+-- Uma mensagem por tipo que os envios usam, pelo servidor de SMTP local (127.0.0.1:2525).
+insert into emailserver (host, porta, remetente) values ('127.0.0.1', 2525, 'facturacao@escola.pt');
+insert into configemail (tipo, assunto, mensagem, refemailserver) values
+	(1, 'Novo documento', '<p>Junto enviamos o seu documento.</p>', 1),
+	(2, 'Valores em dívida', '<p>Caro(a) #Nome#,</p><p>Encarregado(a) de educação de #Dependente# (processo #Processo#), tem em dívida #TotalDivida# €:</p>#ListaDocsDivida#', 1);
