@@ -9,7 +9,7 @@ need=""
 command -v mono >/dev/null || need="$need mono-devel"
 command -v pg_ctlcluster >/dev/null || need="$need postgresql"
 command -v xvfb-run >/dev/null || need="$need xvfb xauth"
-python3 -c "import aiosmtpd" 2>/dev/null || need="$need python3-aiosmtpd"
+/usr/bin/python3 -c "import aiosmtpd" 2>/dev/null || need="$need python3-aiosmtpd"
 if [ -n "$need" ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
