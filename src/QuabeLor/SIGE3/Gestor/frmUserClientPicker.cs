@@ -18,8 +18,9 @@ namespace QuabeLor.SIGE3.Gestor
             InitializeComponent();
             Shown += new EventHandler(frmUserClientPicker_Shown);
             grid.MultiSelect = false;
-            botOk.Click += new EventHandler(botOk_Click);
-            botCancel.Click += new EventHandler(botCancel_Click);
+            // The buttons carry CommandKey 1 and 2, so they run (and are enabled by) these commands.
+            Commands.Set("1", (s, t) => botOk_Click(null, null));
+            Commands.Set("2", (s, t) => botCancel_Click(null, null));
             grid.DoubleClick += new EventHandler(grid_DoubleClick);
 
             
