@@ -45,27 +45,14 @@ namespace QuabeLor.Business.Documentos
 
 		#region referências
 
-		long _refSerie;
 		TipoDocumentoSerie _serie;
-		public long refTipoDocumentoSerie
-		{
-			get { return _serie != null ? _serie.ID : _refSerie; }
-			set { _refSerie = value; if (_serie != null && _serie.ID != value) _serie = null; }
-		}
+		public long refTipoDocumentoSerie { get; set; }
 
 		[Browsable(false)]
 		public TipoDocumentoSerie Serie
 		{
-			get
-			{
-				if (_serie == null && _refSerie != 0)
-				{
-					var s = new TipoDocumentoSerie(Database);
-					if (s.Select(_refSerie)) _serie = s;
-				}
-				return _serie;
-			}
-			set { _serie = value; _refSerie = value == null ? 0 : value.ID; }
+			get { return Referencias.Get(Database, refTipoDocumentoSerie, ref _serie); }
+			set { _serie = value; refTipoDocumentoSerie = value == null ? 0 : value.ID; }
 		}
 
 		/// <summary>O tipo de documento, o da série.</summary>
@@ -81,71 +68,36 @@ namespace QuabeLor.Business.Documentos
 			get { return TipoDocumento == null ? 0 : TipoDocumento.Tipo; }
 		}
 
-		long _refTerceiro;
 		Terceiro _terceiro;
-		public long refTerceiro
-		{
-			get { return _terceiro != null ? _terceiro.ID : _refTerceiro; }
-			set { _refTerceiro = value; if (_terceiro != null && _terceiro.ID != value) _terceiro = null; }
-		}
+		public long refTerceiro { get; set; }
 
 		/// <summary>O cliente do documento (null se não tem).</summary>
 		[Browsable(false)]
 		public Terceiro Terceiro
 		{
-			get
-			{
-				if (_terceiro == null && _refTerceiro != 0)
-				{
-					var t = new Terceiro(Database);
-					if (t.Select(_refTerceiro)) _terceiro = t;
-				}
-				return _terceiro;
-			}
-			set { _terceiro = value; _refTerceiro = value == null ? 0 : value.ID; }
+			get { return Referencias.Get(Database, refTerceiro, ref _terceiro); }
+			set { _terceiro = value; refTerceiro = value == null ? 0 : value.ID; }
 		}
 
-		long _refUtilizador;
 		Utilizador _utilizador;
-		public long refUtilizador
-		{
-			get { return _utilizador != null ? _utilizador.ID : _refUtilizador; }
-			set { _refUtilizador = value; if (_utilizador != null && _utilizador.ID != value) _utilizador = null; }
-		}
+		public long refUtilizador { get; set; }
 
 		/// <summary>O utilizador (dependente) a quem o documento é emitido (null se nenhum).</summary>
 		[Browsable(false)]
 		public Utilizador Utilizador
 		{
-			get
-			{
-				if (_utilizador == null && _refUtilizador != 0) _utilizador = Utilizador.GetByID(_refUtilizador);
-				return _utilizador;
-			}
-			set { _utilizador = value; _refUtilizador = value == null ? 0 : value.ID; }
+			get { return Referencias.Get(Database, refUtilizador, ref _utilizador); }
+			set { _utilizador = value; refUtilizador = value == null ? 0 : value.ID; }
 		}
 
-		long _refCondicao;
 		CondicaoPagamento _condicao;
-		public long refCondicaoPagamento
-		{
-			get { return _condicao != null ? _condicao.ID : _refCondicao; }
-			set { _refCondicao = value; if (_condicao != null && _condicao.ID != value) _condicao = null; }
-		}
+		public long refCondicaoPagamento { get; set; }
 
 		[Browsable(false)]
 		public CondicaoPagamento CondicaoPagamento
 		{
-			get
-			{
-				if (_condicao == null && _refCondicao != 0)
-				{
-					var c = new CondicaoPagamento(Database);
-					if (c.Select(_refCondicao)) _condicao = c;
-				}
-				return _condicao;
-			}
-			set { _condicao = value; _refCondicao = value == null ? 0 : value.ID; }
+			get { return Referencias.Get(Database, refCondicaoPagamento, ref _condicao); }
+			set { _condicao = value; refCondicaoPagamento = value == null ? 0 : value.ID; }
 		}
 
 		#endregion
@@ -260,10 +212,6 @@ namespace QuabeLor.Business.Documentos
 		{
 			_linhas = null;
 			_pagamentos = null;
-			_serie = null;
-			_terceiro = null;
-			_utilizador = null;
-			_condicao = null;
 			return base.Select(id);
 		}
 

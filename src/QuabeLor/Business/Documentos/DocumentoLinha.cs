@@ -79,16 +79,7 @@ namespace QuabeLor.Business.Documentos
 		[Browsable(false)]
 		public Produto Produto
 		{
-			get
-			{
-				if (refProduto == 0) return null;
-				if (_produto == null || _produto.ID != refProduto)
-				{
-					var p = new Produto(Database);
-					_produto = p.Select(refProduto) ? p : null;
-				}
-				return _produto;
-			}
+			get { return Referencias.Get(Database, refProduto, ref _produto); }
 			set
 			{
 				if (value == null)

@@ -48,16 +48,7 @@ namespace QuabeLor.Business.Documentos
 		/// <summary>O período das refeições (refPeriodo da linha).</summary>
 		public Periodo Periodo
 		{
-			get
-			{
-				if (_linha.refPeriodo == 0) return null;
-				if (_periodo == null || _periodo.ID != _linha.refPeriodo)
-				{
-					var p = new Periodo(_linha.Database);
-					_periodo = p.Select(_linha.refPeriodo) ? p : null;
-				}
-				return _periodo;
-			}
+			get { return Referencias.Get(_linha.Database, _linha.refPeriodo, ref _periodo); }
 			set
 			{
 				_periodo = value;
