@@ -60,6 +60,7 @@ namespace QuabeLor.SIGE3.Facturacao
 			Menu("Listagens", Securities.Financeiro.Contas.ContasCorrentes);
 			Controls.Add(menu);
 
+			MainMenuTabelas.Init(this);
 			// MainMenuListagens.Init(this);
 		}
 

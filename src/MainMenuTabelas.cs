@@ -5,8 +5,6 @@ using QuabeLor.SIGE3.Gestor.Terceiros;
 using QuabeLor.SIGE3.Gestor.Produtos;
 using QuabeLor.SIGE3.Gestor.Iva;
 using QuabeLor.SIGE3.Gestor.Documentos.Tipos;
-using QuabeLor.SIGE3.Gestor.Fecho_Caixa;
-using QuabeLor.SIGE3.Gestor.Terceiros_Clientes;
 using QuabeLor.Business;
 using QuabeLor.SIGE3.Gestor.Utilizadores;
 using QuabeLor.Data.Sige3;
