@@ -13,6 +13,7 @@ namespace WindowsApplication4.Forms
     using System.ComponentModel;
     using System.Drawing;
     using System.Linq;
+    using System.Reflection;
     using System.Windows.Forms;
 
     /// <summary>
@@ -37,8 +38,12 @@ namespace WindowsApplication4.Forms
         public frmEditTipoDoc()
         {
             this.InitializeComponent();
-            // Os valores de TiposDocumento sem os nomes repetidos que partilham um valor.
-            this.cmbTipo.DataSource = Enum.GetValues(typeof(TiposDocumento)).Cast<TiposDocumento>().Distinct().ToList();
+            // Os valores de TiposDocumento, cada um com o primeiro dos nomes que o partilham.
+            this.cmbTipo.DisplayMember = "Value";
+            this.cmbTipo.ValueMember = "Key";
+            this.cmbTipo.DataSource = typeof(TiposDocumento).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .GroupBy(f => (TiposDocumento) f.GetValue(null))
+                .Select(g => new KeyValuePair<TiposDocumento, string>(g.Key, g.First().Name)).ToList();
             base.Commands.Set("1", new EventHandlerCommand(this.OkCommand));
             base.Commands.AddTester("1", new EventHandlerCommandTester(this.OkTester));
         }
@@ -57,7 +62,11 @@ namespace WindowsApplication4.Forms
             this._Tipo = (TipoDocumento) base.Item;
             this.txtNome.Text = this._Tipo.Nome;
             this.txtCodigo.Text = this._Tipo.Codigo;
-            this.cmbTipo.SelectedItem = this._Tipo.Tipo;
+            this.cmbTipo.SelectedValue = this._Tipo.Tipo;
+            if (this.cmbTipo.SelectedIndex < 0)
+            {
+                this.cmbTipo.SelectedIndex = 0;
+            }
             TipoDocumentoSerieList list = new TipoDocumentoSerieList(Sige3AppBase.Database);
             list.SelectByTipoDocumento(this._Tipo);
             this.listPanelSeries.ItemsForm = new frmEditaSerie();
@@ -162,15 +171,15 @@ namespace WindowsApplication4.Forms
         }
 
         /// <summary>
-        /// Uma série nova deste tipo, activa desde hoje. Um tipo ainda não gravado é guardado como
-        /// rascunho (InsertTemp) para a série ter o seu ID; Gravar fecha-o.
+        /// Uma série nova deste tipo, activa desde hoje. Um tipo ainda não gravado é gravado primeiro,
+        /// para a série ter o seu ID.
         /// </summary>
         private DBEntityBase<Sige3Database> OnNewSerie()
         {
             if (this._Tipo.ID == 0)
             {
                 this.CopiaCampos();
-                this._Tipo.InsertTemp();
+                this._Tipo.Insert();
             }
             TipoDocumentoSerie serie = new TipoDocumentoSerie(Sige3AppBase.Database);
             serie.TipoDocumento = this._Tipo;
@@ -182,7 +191,7 @@ namespace WindowsApplication4.Forms
         {
             this._Tipo.Nome = this.txtNome.Text.Trim();
             this._Tipo.Codigo = this.txtCodigo.Text.Trim();
-            this._Tipo.Tipo = (TiposDocumento) this.cmbTipo.SelectedItem;
+            this._Tipo.Tipo = (TiposDocumento) this.cmbTipo.SelectedValue;
         }
 
         private bool OkTester()

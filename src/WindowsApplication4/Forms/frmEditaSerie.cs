@@ -44,6 +44,7 @@ namespace WindowsApplication4.Forms
         {
             this._Serie.Nome = this.txtNome.Text;
             this._Serie.Sigla = this.txtSigla.Text;
+            this._Serie.NumeroActual = ((int) double.Parse(this.txtNum.Text)) - 1;
             // The combo is disabled, so this writes back whichever type InitMe selected.
             this._Serie.TipoDocumento = (TipoDocumento) this.cmbTipoDoc.SelectedItem;
             base.DialogResult = DialogResult.OK;
@@ -70,6 +71,7 @@ namespace WindowsApplication4.Forms
             this._Serie = (TipoDocumentoSerie) base.Item;
             this.txtNome.Text = this._Serie.Nome;
             this.txtSigla.Text = this._Serie.Sigla;
+            this.txtNum.Text = this._Serie.GetNextNum().ToString();
             this.cmbTipoDoc.SelectedItem = this._Serie.TipoDocumento;
         }
 

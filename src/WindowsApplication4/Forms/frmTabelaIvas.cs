@@ -65,6 +65,7 @@ namespace WindowsApplication4.Forms
             this.dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn();
             base.SuspendLayout();
             this.calteviaBotao1.CommandKey = "";
+            this.calteviaBotao1.DialogResult = DialogResult.OK;
             this.calteviaBotao1.Enabled2 = true;
             this.calteviaBotao1.Formato = CalteviaBotao.Formatos.Normal;
             this.calteviaBotao1.Icone = (Icon) resources.GetObject("calteviaBotao1.Icone");
