@@ -21,7 +21,6 @@ namespace QuabeLor.SIGE3.Gestor.Produtos
 			AddColumn("Descricao", "Descrição", 50);
 			AddColumn("Tipo", "Tipo", 15);
 			AddColumn("PrecoBase", "Preço", 12);
-			AddColumn("Iva", "IVA", 12);
 		}
 
 		public static DialogResult ShowAll()

@@ -22,8 +22,8 @@ namespace QuabeLor.SIGE3.Gestor.Utilizadores
 			base.DataBind();
 			AddColumn("Processo", "Processo", 10);
 			AddColumn("Nome", "Nome", 40);
-			AddColumn("Grupo", "Grupo", 15);
-			AddColumn("Turma", "Turma", 10);
+			AddColumn("GrupoEscolhido", "Grupo", 15);
+			AddColumn("TurmaEscolhida", "Turma", 10);
 			AddColumn("Cliente", "Cliente", 30);
 		}
 
