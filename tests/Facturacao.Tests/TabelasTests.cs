@@ -10,6 +10,7 @@ using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Terceiros.CondicoesPagamentos;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Utilizadores;
+using QuabeLor.Forms;
 using QuabeLor.Forms.Common;
 using QuabeLor.Forms.NewForms;
 using QuabeLor.Forms.NewForms.CommonControls;
