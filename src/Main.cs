@@ -61,6 +61,7 @@ namespace QuabeLor.SIGE3.Facturacao
 			InitDocumento();
 			Controls.Add(menu);
 
+			MainMenuTabelas.Init(this);
 			// MainMenuListagens.Init(this);
 		}
 
