@@ -70,6 +70,40 @@ create index documentolinha_recrefdocumento on documentolinha (recrefdocumento);
 create table documentopagamento (id bigserial primary key, deleted int not null default 0, refdocumento bigint, refmodopagamento bigint,
 	valor numeric(18,2) not null default 0);
 
+-- Avenças: o que cada utilizador paga com periodicidade (refavencaperiodicidade: lista fixa no programa).
+create table utilizadoravenca (id bigserial primary key, deleted int not null default 0, refutilizador bigint, refproduto bigint,
+	quant double precision not null default 0, descricao text, tipo int not null default 0, refavencaperiodicidade bigint not null default 0,
+	desconto double precision not null default 0, descontoirmaos double precision not null default 0,
+	usaprecoproprio boolean not null default false, precoproprio numeric(18,6) not null default 0,
+	inicio timestamp, fim timestamp, fimactive boolean not null default false,
+	seg boolean not null default false, ter boolean not null default false, qua boolean not null default false,
+	qui boolean not null default false, sex boolean not null default false, sab boolean not null default false, dom boolean not null default false);
+
+-- Produtos por facturar de um utilizador (prolongamentos...); o processamento mensal factura-os.
+create table cestocompraprodutos (id bigserial primary key, deleted int not null default 0, refutilizador bigint, refproduto bigint,
+	facturado boolean not null default false, data timestamp, quantidade double precision not null default 0,
+	valor numeric(18,6) not null default 0, obs text);
+
+-- Processamentos mensais de avenças: o processamento, os utilizadores processados e os documentos criados.
+create table processamento (id bigserial primary key, deleted int not null default 0, nome text, data timestamp,
+	tipo int not null default 0, datacesto timestamp, datacriacao timestamp);
+create table processamentoutilizador (id bigserial primary key, deleted int not null default 0, refprocessamento bigint,
+	refutilizador bigint, processado boolean not null default false, errormessage text);
+create table processamentodocumento (id bigserial primary key, deleted int not null default 0, refprocessamento bigint,
+	refprocessamentoutilizador bigint, refdocumento bigint, notacredito boolean not null default false);
+-- Anulação de um documento (os rascunhos de um processamento anulam-se).
+alter table documento add column anulado boolean not null default false, add column dataanulacao timestamp;
+-- O processamento que facturou cada compra do cesto (apagar o processamento volta a pô-la por facturar).
+alter table cestocompraprodutos add column refprocessamento bigint not null default 0;
+
+-- As saídas dos utilizadores em cada dia (fim das aulas e hora a que saíram), de onde se lêem os prolongamentos.
+create table saidautilizador (id bigserial primary key, deleted int not null default 0, refutilizador bigint, data date,
+	fimaula time, horasaida time);
+
+-- As refeições marcadas por dia (uma por dia útil da marcação de uma linha de refeições); um estorno desmarca.
+create table refeicao (id bigserial primary key, deleted int not null default 0, refutilizador bigint, refproduto bigint,
+	refperiodo bigint, refdocumentolinha bigint, data timestamp, refeicoesmarcadas int not null default 0);
+create index refeicao_data on refeicao (data);
 -- Multibanco: referências dos clientes e os documentos que cada uma paga.
 create table mbreferencia (id bigserial primary key, deleted int not null default 0, nome text, referencia text,
 	datainicio timestamp, datalimite timestamp, montanteminimo numeric(18,2) not null default 0,
