@@ -32,7 +32,7 @@ namespace Facturacao.Tests
 		{
 			string file = Path.Combine(Path.GetTempPath(), MbddDados.Unico("sepa-") + ".xml");
 			var mensagens = new List<string>();
-			Ui.Run(frmProcessarDebitoDirecto.Run,
+			MbddDados.Run(frmProcessarDebitoDirecto.Run,
 				Ui.On<frmProcessamentoDDEnviar>(f =>
 				{
 					f.Find<CalteviaComboBox>("cbTipo").SelectedIndex = tipo;

@@ -78,6 +78,17 @@ namespace Facturacao.Tests
 			return m;
 		}
 
+		/// <summary>
+		/// Ui.Run que no fim liberta (Dispose) as janelas servidas pelos passos: as que ficam por libertar
+		/// rebentam no fim do processo, quando o Mono as finaliza com o GDI+ já fechado.
+		/// </summary>
+		public static void Run(Action abrir, params Ui.Passo[] passos)
+		{
+			var vistas = new List<Form>();
+			Ui.Run(abrir, passos.Select(p => new Ui.Passo { Serve = p.Serve, Faz = f => { vistas.Add(f); p.Faz(f); } }).ToArray());
+			for (int i = vistas.Count - 1; i >= 0; i--) if (!vistas[i].IsDisposed) vistas[i].Dispose();
+		}
+
 		/// <summary>Escolhe no diálogo de ficheiro (Mono) o ficheiro path e confirma.</summary>
 		public static Ui.Passo GuardarComo(string path)
 		{
@@ -127,7 +138,7 @@ namespace Facturacao.Tests
 			var b = MbddDados.Documento(serie, t, 60.50m);
 			var c = MbddDados.Documento(nc, t, 10m);
 			var mensagens = new List<string>();
-			Ui.Run(frmMultiReferenciaCliente.Run,
+			MbddDados.Run(frmMultiReferenciaCliente.Run,
 				Ui.On<frmMultiReferenciaCliente>(f =>
 				{
 					var grid = f.Find<CalteviaDataGridSearch>("grid");
@@ -171,14 +182,14 @@ namespace Facturacao.Tests
 				uc.Grid.CurrentCell = uc.Grid.Rows.Cast<DataGridViewRow>().First(r => ((MBReferencia)r.DataBoundItem).ID == mb.ID).Cells[0];
 				f.BeginInvoke(new MethodInvoker(() => { f.Commands.Run(key); f.Close(); }));
 			};
-			Ui.Run(() => frmMBReferenciaClientes.Run(), Ui.On<frmMBReferenciaClientes>(f => comando(f, "04")), MbddDados.Imprimir());
+			MbddDados.Run(() => frmMBReferenciaClientes.Run(), Ui.On<frmMBReferenciaClientes>(f => comando(f, "04")), MbddDados.Imprimir());
 			string talao = Encoding.GetEncoding("iso-8859-1").GetString(File.ReadAllBytes(Directory.GetFiles(pasta).Single()));
 			Assert.Contains("Entidade:   11111", talao);
 			Assert.Contains(mb.ReferenciaAsStr, talao);
 			Assert.Contains("25,00 EUR", talao);
 			Assert.Contains(d.Descricao, talao);
 
-			Ui.Run(() => frmMBReferenciaClientes.Run(), Ui.On<frmMBReferenciaClientes>(f => comando(f, "03")));
+			MbddDados.Run(() => frmMBReferenciaClientes.Run(), Ui.On<frmMBReferenciaClientes>(f => comando(f, "03")));
 			Assert.Empty(Db.Query("select 1 from mbreferencia where id = @p0 and deleted = 0", mb.ID));
 			Assert.Null(MBReferencia.GetByDocumento(Db, d.ID));
 			Assert.Equal(25m, Documento.GetByID(Db, d.ID).GetPorPagar());
@@ -218,7 +229,7 @@ namespace Facturacao.Tests
 				MbddDados.Parametro("IFThenURL", "http://127.0.0.1:" + porta + "/");
 				var mensagens = new List<string>();
 				List<IfThenPagamento> lidos = null;
-				Ui.Run(frmProcessarIfThen.Run,
+				MbddDados.Run(frmProcessarIfThen.Run,
 					Ui.On<frmProcessarIfThen>(f =>
 					{
 						f.Find<DateTimePicker>("dDe").Value = DateTime.Today.AddDays(-1);

@@ -109,18 +109,19 @@ namespace QuabeLor.Business.Multibanco
 		/// <summary>A referência em vigor (não apagada) com este número, ou null.</summary>
 		public static MBReferencia GetByReferencia(Sige3Database db, string referencia)
 		{
-			var rows = db.Query("select * from mbreferencia where deleted = 0 and referencia = @p0 order by id desc limit 1", referencia);
-			if (rows.Count == 0) return null;
-			var r = new MBReferencia(db);
-			r.Fill(rows[0]);
-			return r;
+			return Primeira(db, "select * from mbreferencia where deleted = 0 and referencia = @p0 order by id desc limit 1", referencia);
 		}
 
 		/// <summary>A referência em vigor ligada ao documento, ou null.</summary>
 		public static MBReferencia GetByDocumento(Sige3Database db, long refDocumento)
 		{
-			var rows = db.Query("select r.* from mbreferencia r join mbreferenciadocumento l on l.refmbreferencia = r.id " +
+			return Primeira(db, "select r.* from mbreferencia r join mbreferenciadocumento l on l.refmbreferencia = r.id " +
 				"where l.refdocumento = @p0 and l.deleted = 0 and r.deleted = 0 order by r.id desc limit 1", refDocumento);
+		}
+
+		static MBReferencia Primeira(Sige3Database db, string sql, object arg)
+		{
+			var rows = db.Query(sql, arg);
 			if (rows.Count == 0) return null;
 			var r = new MBReferencia(db);
 			r.Fill(rows[0]);
