@@ -61,8 +61,9 @@ namespace QuabeLor.SIGE3.Facturacao
 			InitDocumento();
 			Controls.Add(menu);
 
+			MainMenuDocumento.Init(this);
 			MainMenuTabelas.Init(this);
-			// MainMenuListagens.Init(this);
+			MainMenuListagens.Init(this);
 		}
 
 		ToolStripMenuItem Menu(string texto, params Acao[] acoes)
