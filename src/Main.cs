@@ -61,9 +61,7 @@ namespace QuabeLor.SIGE3.Facturacao
 			InitDocumento();
 			Controls.Add(menu);
 
-			MainMenuDocumento.Init(this);
-			MainMenuTabelas.Init(this);
-			MainMenuListagens.Init(this);
+			MainMenu.Init(this);
 		}
 
 		ToolStripMenuItem Menu(string texto, params Acao[] acoes)

@@ -7,7 +7,6 @@ using QuabeLor.SIGE3.Gestor.Produtos;
 using QuabeLor.SIGE3.Gestor.Iva;
 using QuabeLor.SIGE3.Gestor.Documentos.Tipos;
 using QuabeLor.SIGE3.Gestor.Fecho_Caixa;
-using QuabeLor.SIGE3.Gestor.Terceiros_Clientes;
 using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Data.Sige3;

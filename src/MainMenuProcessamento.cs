@@ -12,7 +12,6 @@ using QuabeLor.SIGE3.Gestor.Utilizadores;
 using QuabeLor.SIGE3.Gestor.Utilizadores.Avencas;
 using QuabeLor.SIGE3.Facturacao.Forms.Multibanco;
 using QuabeLor.SIGE3.Facturacao.Forms.DebitosDirectos;
-using QuabeLor.Security;
 using QuabeLor.Forms.FormBases.Commands;
 using QuabeLor.Types.Enums2;
 
