@@ -387,10 +387,11 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                 {
                     for (int i = 0; i < docsToPay.Count; i++)
                     {
-                        // Late-payment interest applies only to Fatura and Fatura_recibo
+                        // Late-payment interest applies only to overdue Fatura and Fatura_recibo
                         // documents.
                         if (docsToPay[i].TipoDocumentoTipo != TiposDocumento.Fatura &&
-                                docsToPay[i].TipoDocumentoTipo != TiposDocumento.Fatura_recibo)
+                                docsToPay[i].TipoDocumentoTipo != TiposDocumento.Fatura_recibo ||
+                                docsToPay[i].DataVencimento.Date >= doc.Data.Date)
                             continue;
 
                         // The suggested delay is the receipt date minus the due date in whole
