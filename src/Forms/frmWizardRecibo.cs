@@ -366,10 +366,10 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                 }
             }
 
-            // This applies only when the combo has no selected item. If every paid document
-            // belongs to one user, the receipt goes to that user. Users 7 and 7 give 7. Users 7
-            // and 9, or 7 plus a document with no user, leave it unset.
-            if (utilizador == null && negociada.Count == 1 && !consumidorFinal)
+            // This applies only when no dependent is chosen (no item or the blank one). If every
+            // paid document belongs to one user, the receipt goes to that user. Users 7 and 7
+            // give 7. Users 7 and 9, or 7 plus a document with no user, leave it unset.
+            if ((utilizador == null || utilizador.ID == 0) && negociada.Count == 1 && !consumidorFinal)
                 doc.refUtilizador = negociada[0];
 
             // Credits larger than the debts are refused. A zero total is allowed.

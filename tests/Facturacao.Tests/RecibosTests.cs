@@ -9,6 +9,7 @@ using QuabeLor.Business.Documentos.Pagamentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Produtos.Retencoes;
 using QuabeLor.Business.Terceiros;
+using QuabeLor.Business.Utilizadores;
 using QuabeLor.Forms.Data;
 using QuabeLor.Forms.NewForms.CommonControls;
 using QuabeLor.Forms.Wizard;
@@ -114,11 +115,16 @@ namespace Facturacao.Tests
 		public void ProcessarRecibo_PagaAFaturaQueDeixaDeEstarEmAberto()
 		{
 			Terceiro c = Cliente();
+			var aluno = new Utilizador(Db) { Nome = "Aluno " + c.Codigo };
+			aluno.Insert();
 			Documento fa = Doc(c, 100m);
+			fa.refUtilizador = aluno.ID;
+			fa.Update();
 			Documento recibo = null;
 			Ui.Run(() => Recibo(new frmWizardRecibo(null), ref recibo),
 				Assistente(c, new KeyValuePair<Documento, decimal>(fa, 100m)), ModoPagamentoOk());
 			Assert.NotNull(recibo);
+			Assert.Equal(aluno.ID, recibo.refUtilizador);
 			Assert.Equal(100m, recibo.Total);
 			Assert.Equal(TiposDocumento.Recibo, recibo.TipoDocumentoTipo);
 			Assert.Equal(0m, Falta(fa));
@@ -167,6 +173,7 @@ namespace Facturacao.Tests
 		public void LiquidarAdiantamentos_OAdiantamentoPagaADividaEFicaPorLiquidarOResto()
 		{
 			Terceiro c = Cliente();
+			Documento nc = Doc(c, 40m, TipoConfiguracaoSerie.ProcessamentoNotaCredito, 3);
 			Documento fa = Doc(c, 100m, venceHaDias: 2), ad = Doc(c, 150m, TipoConfiguracaoSerie.AdiantamentoCliente);
 			Ui.Run(() => frmLiquidarAdiantamentos.Run(),
 				Ui.On<frmLiquidarAdiantamentos>(f =>
@@ -180,6 +187,7 @@ namespace Facturacao.Tests
 				}));
 			Assert.Equal(0m, Falta(fa));
 			Assert.Equal(-50m, Falta(ad));
+			Assert.Equal(-40m, Falta(nc));
 		}
 
 		[Fact]

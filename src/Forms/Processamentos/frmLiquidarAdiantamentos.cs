@@ -157,6 +157,10 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
 
                         decimal valor = doc1.GetPorPagarEcludingExtornos();
 
+                        // Credit documents among the debts (credit notes) owe nothing: skipped.
+                        if (valor <= 0)
+                            continue;
+
                         // The receipt takes the smaller of what is left on the advance and what
                         // the debt owes. With 150 left against debts of 100 and 80, the first
                         // receipt is 100 and the second 50.
