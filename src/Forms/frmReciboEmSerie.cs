@@ -51,10 +51,10 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
 		protected virtual string Titulo { get { return "Recibos em série"; } }
 
-		/// <summary>Mostra o cliente quando tem documentos em aberto.</summary>
+		/// <summary>Mostra o cliente quando tem dívidas em aberto.</summary>
 		protected virtual bool Mostrar(DocumentoList abertos)
 		{
-			return abertos.Count > 0;
+			return abertos.Any(d => d.GetPorPagarEcludingExtornos() > 0);
 		}
 
 		/// <summary>Sem compensar só: as dívidas pagam-se por inteiro, abatidos os créditos.</summary>
