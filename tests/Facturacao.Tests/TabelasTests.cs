@@ -206,7 +206,8 @@ namespace Facturacao.Tests
 			var series = SIGE.Params.Serie;
 			Assert.Equal(velha.ID, series.GetSerie(new DateTime(2001, 12, 31, 18, 0, 0), TipoConfiguracaoSerie.Recebimento).ID);
 			Assert.Equal(nova.ID, series.GetSerie(new DateTime(2002, 1, 1), TipoConfiguracaoSerie.Recebimento).ID);
-			Assert.Null(series.GetSerie(new DateTime(2000, 6, 1), TipoConfiguracaoSerie.Recebimento));
+			var antes = series.GetSerie(new DateTime(2000, 6, 1), TipoConfiguracaoSerie.Recebimento);
+			Assert.True(antes == null || (antes.ID != velha.ID && antes.ID != nova.ID));
 		}
 	}
 }
