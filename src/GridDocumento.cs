@@ -178,6 +178,9 @@ namespace QuabeLor.SIGE3.Facturacao
             IsLoading = true;
             _doc = Idoc;
             Enabled = true;
+            // Os produtos criados depois da primeira grelha também entram nas listas.
+            SetGridAutoComplete();
+            InitDictionary();
             // These go onto the columns' cell templates before LoadDocLines creates any rows.
             RefColumn.AutoCompleteList = lstRef;
             DesColumn.AutoCompleteList = lstProd;
@@ -871,8 +874,8 @@ namespace QuabeLor.SIGE3.Facturacao
         /// </summary>
         private void InitMe()
         {
-            // The lists and dictionaries are static and built only on the first construction.
-            // Every later grid shares them.
+            // The lists and dictionaries are static, built on the first construction and rebuilt
+            // by SetDoc. Every grid shares them.
             if (RefName == null)
             {
                 // Lookups by code or description ignore case.

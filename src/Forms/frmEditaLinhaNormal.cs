@@ -371,7 +371,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
         private void cbInicio_ValueChanged(object sender, EventArgs e)
         {
             // Obter o número de dias uteis no período
-            if (CalteviaCompare.Dates(cbInicio.Value, cbFim.Value) < 0) cbFim.Value = cbInicio.Value;
+            if (CalteviaCompare.Dates(cbInicio.Value, cbFim.Value) > 0) cbFim.Value = cbInicio.Value;
             CalculaAvenca();
 
         }
