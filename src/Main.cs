@@ -11,6 +11,9 @@ namespace QuabeLor.SIGE3.Facturacao
 	{
 		public QuabeLor.Forms.FormBases.Commands.Commands Commands { get; } = new QuabeLor.Forms.FormBases.Commands.Commands();
 
+		/// <summary>Chave do comando que abre ou fecha a caixa.</summary>
+		public const string CmdCaixa = "Caixa";
+
 		readonly MenuStrip menu = new MenuStrip();
 		internal ToolStripMenuItem importaçãoDePagamentoIfThenPayImportIfThenPayToolStripMenuItem;
 
@@ -59,6 +62,8 @@ namespace QuabeLor.SIGE3.Facturacao
 			importaçãoDePagamentoIfThenPayImportIfThenPayToolStripMenuItem = (ToolStripMenuItem)proc.DropDownItems[17];
 			Menu("Listagens", Securities.Financeiro.Contas.ContasCorrentes);
 			InitDocumento();
+			Botao("Abrir/fechar caixa", CmdCaixa);
+			Commands.Set(CmdCaixa, (s, t) => Forms.Main.frmAbrirFecharCaixa.Run());
 			Controls.Add(menu);
 
 			MainMenu.Init(this);

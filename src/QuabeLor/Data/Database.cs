@@ -12,7 +12,7 @@ namespace QuabeLor.Data
 	public enum Deleteds
 	{
 		NotDeleted = 0, No = 0, False = 0, Inserted = 0,
-		Deleted = 1, Yes = 1, True = 1,
+		Deleted = 1,
 		Temp = 2
 	}
 

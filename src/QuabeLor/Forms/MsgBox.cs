@@ -6,16 +6,14 @@ namespace QuabeLor.Forms
 	public enum MsgTipo { Erro = 1, Error = 1, Atencao = 2, Warning = 2, Informacao = 3, Info = 3, Inf = 3, Mensagem = 3, Question = 4 }
 
 	[Flags]
-	public enum MsgBots { Ok = 1, Yes = 2, No = 4, Cancel = 8 }
+	public enum MsgBots { Ok = 1, Yes = 2, No = 4 }
 
 	/// <summary>Mensagens ao utilizador.</summary>
 	public static class MsgBox
 	{
 		public static DialogResult Go(MsgTipo tipo, string texto, MsgBots bots)
 		{
-			MessageBoxButtons b = (bots & MsgBots.Yes) != 0
-				? ((bots & MsgBots.Cancel) != 0 ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo)
-				: ((bots & MsgBots.Cancel) != 0 ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK);
+			MessageBoxButtons b = (bots & MsgBots.Yes) != 0 ? MessageBoxButtons.YesNo : MessageBoxButtons.OK;
 			MessageBoxIcon i = tipo == MsgTipo.Erro ? MessageBoxIcon.Error : tipo == MsgTipo.Atencao ? MessageBoxIcon.Warning
 				: tipo == MsgTipo.Question ? MessageBoxIcon.Question : MessageBoxIcon.Information;
 			return MessageBox.Show(texto, Application.ProductName, b, i);

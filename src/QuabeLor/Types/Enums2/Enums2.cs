@@ -1,12 +1,10 @@
 namespace QuabeLor.Types.Enums2
 {
-	public enum AplicacaoTipos { Gestor = 1, Facturacao = 2, POS = 3 }
+	public enum AplicacaoTipos { Facturacao = 2 }
 
 	/// <summary>Regiões da licença; inteiros, porque o código também compara a região com números.</summary>
 	public static class RegiaoTipos
 	{
-		public const int Portugal = 1;
-		public const int Mocambique = 2;
 		public const int Angola = 3;
 	}
 
