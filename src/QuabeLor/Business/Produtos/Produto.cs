@@ -37,6 +37,7 @@ namespace QuabeLor.Business.Produtos
 		/// <summary>O preço pode ser mudado na linha do documento.</summary>
 		public bool PrecoVariavel { get; set; }
 		public bool PodeVender { get; set; }
+		[System.ComponentModel.Browsable(false)]
 		public long refIva { get; set; }
 
 		Iva _iva;

@@ -8,6 +8,7 @@ namespace QuabeLor.Business.Terceiros.CondicoesPagamentos
 	{
 		public CondicaoPagamento(Sige3Database db) : base(db) { }
 
+		[System.ComponentModel.Browsable(false)]
 		public long CondicaoPagamentoID { get { return ID; } set { ID = value; } }
 
 		public string Codigo { get; set; }
