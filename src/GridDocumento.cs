@@ -991,9 +991,10 @@ namespace QuabeLor.SIGE3.Facturacao
         /// </summary>
         private void GridDocumento_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            // Under Mono an empty number cell does not parse: reopening it would fail again
-            // without end, so an empty edit is dropped instead.
-            if (EditingControl != null && EditingControl.Text == "") { CancelEdit(); return; }
+            // Under Mono an empty number cell, or one left with its formatted text ("05,00%",
+            // "2,00 €") unchanged, does not parse: reopening it would fail again without end, so
+            // that edit is dropped instead.
+            if (EditingControl != null && (EditingControl.Text == "" || EditingControl.Text == Convert.ToString(CurrentCell.FormattedValue))) { CancelEdit(); return; }
             GoToCol(e.RowIndex, e.ColumnIndex);
         }
         /// <summary>

@@ -231,6 +231,24 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void Grelha_CelulaFormatadaAbertaESaidaSemMudarFicaComoEstava()
+		{
+			var serie = NovaSerie(TiposDocumento.Fatura);
+			var p = NovoProduto(2m, 0.23m);
+			using (var main = MainComRascunho(serie, NovoCliente()))
+			{
+				var g = Grelha(main);
+				// 4 x 2,00 com 5% = 7,60; IVA 23% = 1,748 -> 9,35. O desconto mostra-se "05,00%".
+				EditarLinha(main, 0, p, "4", "5");
+				g.CurrentCell = g.Rows[0].Cells[GridColumns.Desconto];
+				g.BeginEdit(true);
+				g.EndEdit();
+				Assert.Equal(0.05, main.Doc.Linhas[0].DescontoTaxa, 6);
+				Assert.Equal(9.35m, main.Doc.Totais.TotalComIva);
+			}
+		}
+
+		[Fact]
 		public void Guardar_NumeroDaSerieFicaAoRegravarEApagarLinhaBaixaOTotal()
 		{
 			var serie = NovaSerie(TiposDocumento.Fatura, 41);
