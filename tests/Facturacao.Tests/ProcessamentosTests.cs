@@ -135,6 +135,38 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void ProcessamentoAutomatico_ONovoApareceUmaSoVezNaLista()
+		{
+			// O Mono chama Control.Refresh ao reactivar a janela depois do diálogo: a lista não se pode
+			// reler aí, senão AddBindRow junta o processamento outra vez.
+			var db = Db;
+			Series(db);
+			var u = NovoAluno(db);
+			Avenca(db, u, NovoProduto(db, 50m), Sige3EnumTipoAvenca.Periodica, new DateTime(2030, 1, 1)).Insert();
+			var ids = new List<long>();
+
+			Ui.Run(() => frmProcessamentos.Run(),
+				Ui.On<frmProcessamentos>(f => f.BeginInvoke(new MethodInvoker(() =>
+				{
+					f.Commands.Run("01");
+					foreach (DataGridViewRow r in f.Find<ucProcessamentos>("ucProcessamentos1").Grid.Rows)
+						ids.Add(((Processamento)r.DataBoundItem).ID);
+					f.Close();
+				}))),
+				Ui.On<frmProcessar>(f =>
+				{
+					var lista = f.Find<CheckedListBox>("lstUtilizadores");
+					lista.SetItemChecked(lista.Items.Cast<Utilizador>().ToList().FindIndex(x => x.ID == u.ID), true);
+					f.Find<DateTimePicker>("cbData").Value = new DateTime(2030, 6, 10);
+					f.BeginInvoke(new MethodInvoker(() => f.Find<Button>("calteviaBotao1").PerformClick()));
+				}),
+				Ui.Mensagem(new List<string>()));
+
+			Assert.NotEmpty(ids);
+			Assert.Equal(ids.Count, ids.Distinct().Count());
+		}
+
+		[Fact]
 		public void EditarCabecalho_GravaADescricao()
 		{
 			var db = Db;

@@ -226,8 +226,11 @@ namespace QuabeLor.Forms
 			if (Form != null) Form.Cursor = Cursor;
 		}
 
-		/// <summary>Recarrega a lista (evento OnRefresh) e actualiza os comandos.</summary>
-		public override void Refresh()
+		/// <summary>
+		/// Recarrega a lista (evento OnRefresh) e actualiza os comandos. Esconde Control.Refresh (não o
+		/// reescreve): o Mono chama-o sempre que a janela se desactiva e reactiva à volta de um diálogo.
+		/// </summary>
+		public new void Refresh()
 		{
 			if (OnRefresh != null) OnRefresh();
 			if (Form != null) Form.Commands.RunTester();
