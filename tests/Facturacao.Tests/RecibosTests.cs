@@ -191,6 +191,21 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void LiquidarAdiantamentos_AListaDeClientesMostraSoCodigoENome()
+		{
+			Terceiro c = Cliente();
+			Doc(c, 10m);
+			var colunas = new List<string>();
+			Ui.Run(() => frmLiquidarAdiantamentos.Run(),
+				Ui.On<frmLiquidarAdiantamentos>(f =>
+				{
+					colunas.AddRange(f.Find<CalteviaDataGridSearch>("dgsTerceiro").Columns.Cast<DataGridViewColumn>().Select(x => x.DataPropertyName));
+					f.Close();
+				}));
+			Assert.Equal(new[] { "Codigo", "Nome" }, colunas);
+		}
+
+		[Fact]
 		public void Recibo_PagamentoParcialDeixaOResto()
 		{
 			Terceiro c = Cliente();

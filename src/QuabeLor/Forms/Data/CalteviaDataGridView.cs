@@ -66,10 +66,11 @@ namespace QuabeLor.Forms.Data
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public IList List { get { return _lista; } }
 
-		/// <summary>Mostra a lista (os DataBoundItem das linhas são os seus objectos).</summary>
+		/// <summary>Mostra a lista (os DataBoundItem das linhas são os seus objectos); com colunas definidas, só essas.</summary>
 		public void SetDataSource(IList lista)
 		{
 			_lista = lista;
+			if (Columns.Count > 0) AutoGenerateColumns = false;
 			DataSource = lista == null ? null : new BindingSource(lista, null);
 		}
 
