@@ -124,6 +124,10 @@ create table fechocaixanumerario (id bigserial primary key, deleted int not null
 insert into entidade (nome, nif) values ('Escola', '500000000');
 insert into operador (nome, password) values ('admin', encode(sha256('admin'::bytea), 'hex'));
 insert into parametro (nome, valor) values ('IdiomaSistema', 'pt-PT');
+-- Os modos de pagamento, que nenhuma janela do programa faz: a caixa conta o numerário e a importação
+-- IfThenPay paga em Multibanco.
+insert into modopagamento (nome) values ('Numerário'), ('Multibanco');
+insert into parametro (nome, valor) values ('ModoPagamentoNumerario', '1'), ('ModoPagamentoMultibanco', '2');
 
 -- Séries e envios: postos, documentos enviados por e-mail, servidores e mensagens de e-mail.
 create table posto (id bigserial primary key, deleted int not null default 0, nome text, refestabelecimento bigint not null default 0);
