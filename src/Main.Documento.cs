@@ -76,9 +76,13 @@ namespace QuabeLor.SIGE3.Facturacao
 			return _doc != null;
 		}
 
-		/// <summary>Carrega o documento na janela; null (uma pesquisa cancelada) não muda nada.</summary>
+		/// <summary>
+		/// Carrega o documento na janela; null (uma pesquisa cancelada) não muda nada. O documento já
+		/// carregado e gravado lê-se de novo da base de dados (um processamento pode tê-lo mudado).
+		/// </summary>
 		public void LoadDoc(Documento doc)
 		{
+			if (doc != null && doc == _doc && doc.ID != 0) doc = Documento.GetByID(Sige3AppBase.Database, doc.ID);
 			if (doc == null) return;
 			if (_doc != null) _doc.OnTotaisChanged -= Doc_OnTotaisChanged;
 			_doc = doc;

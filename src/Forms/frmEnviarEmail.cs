@@ -226,7 +226,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                             }
                             if (mensagem.IndexOf("#Dependente#") != -1)
                             {
-                                mensagem = mensagem.Replace("#Dependente#", terceiro.Terceiro.Dependentes[0].Nome);
+                                mensagem = mensagem.Replace("#Dependente#", terceiro.Terceiro.Dependentes.Count > 0 ? terceiro.Terceiro.Dependentes[0].Nome : "");
                             }
                             if (mensagem.IndexOf("#TotalDivida#") != -1)
                             {
@@ -246,7 +246,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
                                 mensagem = mensagem.Replace("#ListaDocsDivida#",docs);
                             }
-                            if (mensagem.IndexOf("#Processo#") != -1) mensagem = mensagem.Replace("#Processo#", terceiro.Terceiro.Dependentes[0].Processo.ToString());
+                            if (mensagem.IndexOf("#Processo#") != -1) mensagem = mensagem.Replace("#Processo#", terceiro.Terceiro.Dependentes.Count > 0 ? terceiro.Terceiro.Dependentes[0].Processo.ToString() : "");
                             // The result is not checked, and no send status is kept for debt or
                             // contact mails.
                             EmailSend.EmSendNoThread(

@@ -14,8 +14,10 @@ using QuabeLor.Forms.Common;
 using QuabeLor.Forms.Data;
 using QuabeLor.Forms.Databind;
 using QuabeLor.Forms.Wizard;
+using QuabeLor.SIGE3.Facturacao;
 using QuabeLor.SIGE3.Facturacao.Forms;
 using QuabeLor.Types.Enums2;
+using SecurityNS;
 using Xunit;
 
 namespace Facturacao.Tests
@@ -117,6 +119,28 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void IntegracaoSerie_PeloMenuDeMain_MainMostraODocumentoAbertoJaFacturado()
+		{
+			var serie = NovaSerie();
+			var doc = NovoDocumento(serie, "Mensalidade aberta", DocumentoStatus.Integrado);
+			using (var main = new Main())
+			{
+				main.Show();
+				main.LoadDoc(Documento.GetByID(Db, doc.ID));
+				Ui.Run(() => main.Commands.Run(Securities.Financeiro.Processamentos.IntegracaoSerie),
+					Ui.On<frmFacturar>(f =>
+					{
+						Escolher(f.Find<CalteviaComboBox>("cmbSerie"), serie.ID);
+						f.Find<CalteviaRadioButton>("rbTodos").Checked = true;
+						EscolherLinhas(f.Find<CalteviaDataGridSearch>("gridDocumentos"), d => d.ID == doc.ID);
+						f.BeginInvoke(new MethodInvoker(() => { f.Find<CalteviaBotao>("btnOk").PerformClick(); f.Close(); }));
+					}),
+					Ui.Mensagem(new List<string>()));
+				Assert.Equal(DocumentoStatus.Processado, main.Doc.Status);
+			}
+		}
+
+		[Fact]
 		public void IntegrarDesintegrarSerie_IntegraOsCriadosEDepoisTiraOsDaIntegracao()
 		{
 			var serie = NovaSerie();
@@ -203,13 +227,18 @@ namespace Facturacao.Tests
 			Assert.DoesNotContain(DocumentoEnvioList.GetPorEnviar(), e => e.refDocumento == doc.ID);
 		}
 
-		[Fact]
-		public void EnviarEmailsDivida_OClienteComDividaVencidaRecebeOEmail()
+		/// <summary>Um documento de 30,75 € vencido há 20 dias.</summary>
+		static Documento DocumentoVencido(string produto)
 		{
-			var doc = NovoDocumento(NovaSerie(), "Mensalidade em atraso", DocumentoStatus.Processado);
+			var doc = NovoDocumento(NovaSerie(), produto, DocumentoStatus.Processado);
 			doc.DataVencimento = DateTime.Today.AddDays(-20);
 			doc.Update();
-			var t = ClienteEmail(doc);
+			return doc;
+		}
+
+		/// <summary>Enviar e-mails de dívida (tolerância 10 dias) ao cliente t; devolve o corpo do e-mail que lhe chegou.</summary>
+		static string EnviarDivida(Terceiro t)
+		{
 			using (var smtp = new ServidorSmtp())
 			{
 				Ui.Run(() => lvEnviarEmailsDivida.ShowAll(frmTolerancia.Run()),
@@ -221,10 +250,27 @@ namespace Facturacao.Tests
 					}),
 					Iniciar());
 				string mail = smtp.Mensagens.Single(m => m.Contains(t.email));
-				string corpo = Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(mail.Substring(mail.IndexOf("\n\n")).Split('\n').Select(l => l.Trim()))));
-				Assert.Contains("tem em dívida 30,75 €", corpo);
-				Assert.Contains(doc.Descricao + " -> 30,75", corpo);
+				return Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(mail.Substring(mail.IndexOf("\n\n")).Split('\n').Select(l => l.Trim()))));
 			}
+		}
+
+		[Fact]
+		public void EnviarEmailsDivida_OClienteComDividaVencidaRecebeOEmail()
+		{
+			var doc = DocumentoVencido("Mensalidade em atraso");
+			string corpo = EnviarDivida(ClienteEmail(doc));
+			Assert.Contains("tem em dívida 30,75 €", corpo);
+			Assert.Contains(doc.Descricao + " -> 30,75", corpo);
+		}
+
+		[Fact]
+		public void EnviarEmailsDivida_ClienteSemDependentesTambemRecebeOEmail()
+		{
+			var doc = DocumentoVencido("Mensalidade sem aluno");
+			var t = doc.Terceiro;
+			t.email = t.Codigo.Replace(" ", "") + "@exemplo.pt";
+			t.Update();
+			Assert.Contains(doc.Descricao + " -> 30,75", EnviarDivida(t));
 		}
 	}
 }
