@@ -75,6 +75,13 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void Produtos_EditorGenericoNaoMostraOID()
+		{
+			var props = System.ComponentModel.TypeDescriptor.GetProperties(new Produto(Db), new Attribute[] { System.ComponentModel.BrowsableAttribute.Yes });
+			Assert.Null(props["ProdutoID"]);
+		}
+
+		[Fact]
 		public void Fornecedores_NovoFicaFornecedor()
 		{
 			Menu(Securities.Financeiro.TerceirosFornecedores,
@@ -156,6 +163,19 @@ namespace Facturacao.Tests
 				NovoNaLista<lvCondicaoPagamento>(),
 				Editor<CondicaoPagamento>(c => { c.Nome = "30 dias"; c.Dias = 30; }));
 			Assert.Equal(1, Conta("select count(*) from condicaopagamento where nome = '30 dias' and dias = 30"));
+		}
+
+		[Fact]
+		public void Lista_DialogoPorCimaNaoMudaALinhaEscolhida()
+		{
+			new CondicaoPagamento(Db) { Codigo = "P1", Nome = "Primeira" }.Insert();
+			var segunda = new CondicaoPagamento(Db) { Codigo = "P2", Nome = "Segunda" };
+			segunda.Insert();
+			object escolhida = null;
+			Menu(Securities.Financeiro.Configuracao.CondicoesPagamento,
+				Ui.On<lvCondicaoPagamento>(f => f.BeginInvoke(new MethodInvoker(() => { Escolhe(f, segunda.ID); f.Edit(); escolhida = f.Selected; f.Close(); }))),
+				Ui.On<frmEditorItem>(e => e.Close()));
+			Assert.Equal(segunda.ID, ((CondicaoPagamento)escolhida).ID);
 		}
 
 		[Fact]

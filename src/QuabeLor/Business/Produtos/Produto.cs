@@ -25,6 +25,7 @@ namespace QuabeLor.Business.Produtos
 			PodeVender = true;
 		}
 
+		[System.ComponentModel.Browsable(false)]
 		public long ProdutoID { get { return ID; } set { ID = value; } }
 
 		public string Codigo { get; set; }

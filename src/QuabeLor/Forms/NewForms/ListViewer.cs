@@ -311,8 +311,12 @@ namespace QuabeLor.Forms.NewForms
 			return r;
 		}
 
-		/// <summary>Recarrega a lista (com o filtro, se há um aplicado).</summary>
-		public override void Refresh()
+		/// <summary>
+		/// Recarrega a lista (com o filtro, se há um aplicado). Esconde Control.Refresh em vez de o
+		/// substituir: o Mono chama-o ao repintar (ao abrir um diálogo por cima), o que relia a lista
+		/// e levava a escolha para a primeira linha.
+		/// </summary>
+		public new void Refresh()
 		{
 			if (_filtrado) Filtrar();
 			else Carregar();
