@@ -113,6 +113,9 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             this.dgvNaoProcessados.AllowUserToAddRows = false;
             this.dgvNaoProcessados.AllowUserToDeleteRows = false;
             this.dgvNaoProcessados.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvNaoProcessados.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.Processo,
+            this.Nome});
             this.dgvNaoProcessados.DoNotTranslate = false;
             this.dgvNaoProcessados.DoNotTranslateEnums = false;
             this.dgvNaoProcessados.Location = new System.Drawing.Point(56, 46);

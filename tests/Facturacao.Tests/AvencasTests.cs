@@ -180,6 +180,35 @@ namespace Facturacao.Tests
 			Assert.Equal("Natação", AvencasDe(u1, p)[0].Descricao);
 		}
 
+		[Fact]
+		public void AvencasMultiplas_AvencaUnicaJaMarcadaApareceNosNaoProcessados()
+		{
+			var p = NovoProduto("Matrícula", ProdutoTipos.Servicos, 40);
+			var g = NovoGrupo("Matrícula");
+			var u = NovoUtilizador("Rui", g);
+			NovaAvenca(u, p, System.DateTime.Today, System.DateTime.Today);
+			var nomes = new List<string>();
+			Ui.Run(() => frmUtilizadorSeleccaoWizard.Run(), Em<frmUtilizadorSeleccaoWizard>(f =>
+			{
+				var w = f.Find<CalteviaWizard>("calteviaWizard1");
+				f.Find<CheckBox>("chkAvenca").Checked = true;
+				var cbProduto = f.Find<ComboBox>("cbProduto");
+				cbProduto.SelectedIndex = ((ProdutoList)cbProduto.DataSource).IndexOfID(p.ID);
+				f.Find<ComboBox>("cbTipo").SelectedItem = Sige3EnumTipoAvenca.Periodica;
+				f.Find<ComboBox>("cbPeriodicidade").SelectedIndex = 0;
+				w.Next();
+				Seleccionar(f.Find<ListBase>("ucUtilizadorGrupos1").Grid, o => ((UtilizadorGrupo)o).ID == g.ID);
+				w.Next();
+				Seleccionar(f.Find<ListBase>("ucUtilizadores1").Grid, o => true);
+				w.Next();
+				w.Next();
+				foreach (DataGridViewRow r in f.Find<DataGridView>("dgvNaoProcessados").Rows) nomes.Add(r.Cells["Nome"].FormattedValue as string);
+				w.Next();
+			}));
+			Assert.Single(AvencasDe(u, p));
+			Assert.Equal(new[] { "Rui" }, nomes);
+		}
+
 		static UtilizadorAvenca NovaAvenca(Utilizador u, Produto p, System.DateTime inicio, System.DateTime? fim)
 		{
 			var a = new UtilizadorAvenca(Db) { refUtilizador = u.ID, refProduto = p.ID, Inicio = inicio, Fim = fim ?? inicio, FimActive = fim.HasValue,
