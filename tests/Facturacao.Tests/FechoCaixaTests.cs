@@ -84,6 +84,19 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void AbrirCaixa_AbreComOFundoEscritoNoDialogo()
+		{
+			CaixaFechada();
+			AbrirFechar(f =>
+			{
+				f.Find<CNumericUpAndDown>("txtFundo").Value = 50;
+				f.Find<CalteviaBotao>("btnOk").PerformClick();
+			});
+			Assert.True(Caixa.IsInCaixaAberta());
+			Assert.Equal(50m, Caixa.UltimoMovimento.Valor);
+		}
+
+		[Fact]
 		public void Saldo_SoContamOsPagamentosANumerarioDosDocumentosFeitosDepoisDaAbertura()
 		{
 			var db = Db;
@@ -95,7 +108,7 @@ namespace Facturacao.Tests
 			CaixaFechada();
 			MbddDados.Documento(fr, t, 7m, numerario);
 
-			Assert.True(FechoCaixa.ExecutaAbertura(true, Caixa, Sige3AppBase.Now, null, 50m).Ok);
+			Assert.True(FechoCaixa.ExecutaAbertura(true, Caixa, Sige3AppBase.Now, null, Caixa.Saldo - 50m).Ok);
 			Assert.False(FechoCaixa.ExecutaAbertura(true, Caixa, Sige3AppBase.Now, null, 50m).Ok);
 			MbddDados.Documento(fr, t, 12m, numerario);
 			MbddDados.Documento(fr, t, 99m, cartao);

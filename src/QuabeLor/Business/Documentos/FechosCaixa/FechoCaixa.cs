@@ -80,8 +80,11 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
 			return Gravar(transStart, f, numerario);
 		}
 
-		/// <summary>Abre a caixa com o dinheiro valor; recusa se já está aberta.</summary>
-		public static FechoCaixaResult ExecutaAbertura(bool transStart, Caixa caixa, DateTime data, Operador op, decimal valor)
+		/// <summary>
+		/// Abre a caixa; diferenca é o saldo da caixa menos o dinheiro com que abre (o fundo contado), como o
+		/// frmAbrirFecharCaixa a passa: abre com caixa.Saldo - diferenca. Recusa se já está aberta.
+		/// </summary>
+		public static FechoCaixaResult ExecutaAbertura(bool transStart, Caixa caixa, DateTime data, Operador op, decimal diferenca)
 		{
 			if (caixa.IsInCaixaAberta()) return FechoCaixaResult.Erro("A caixa já está aberta.");
 			var f = new FechoCaixa(caixa.Database);
@@ -89,7 +92,7 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
 			f.Data = data;
 			f.refOperador = op == null ? 0 : op.ID;
 			f.refPosto = QuabeLor.CalteviaApplication.PostoPC == null ? 0 : QuabeLor.CalteviaApplication.PostoPC.ID;
-			f.Valor = valor;
+			f.Valor = caixa.Saldo - diferenca;
 			f.UltimoDocumento = Convert.ToInt64(caixa.Database.Scalar("select coalesce(max(id), 0) from documento"));
 			return Gravar(transStart, f, null);
 		}

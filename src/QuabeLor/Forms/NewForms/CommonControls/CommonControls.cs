@@ -64,6 +64,9 @@ namespace QuabeLor.Forms.NewForms.CommonControls
 
 		bool _showMoney;
 		public bool ShowMoney { get { return _showMoney; } set { _showMoney = value; if (value) DecimalPlaces = 2; } }
+
+		/// <summary>Guarda o alinhamento do Designer sem o aplicar: o Mono não desenha o número alinhado à direita.</summary>
+		public new HorizontalAlignment TextAlign { get; set; }
 	}
 
 	/// <summary>Número inteiro.</summary>
