@@ -225,6 +225,7 @@ namespace Facturacao.Tests
 			var p2 = NovoProduto("Transporte", ProdutoTipos.Servicos, 3);
 			var u1 = NovoAluno("Nuno");
 			var u2 = NovoAluno("Olga");
+			var u3 = NovoUtilizador("Paulo", null);
 			var msgs = new List<string>();
 			Ui.Run(() => { using (var f = new frmVendaClientesMultiplos()) f.ShowDialog(); },
 				Ui.On<frmVendaClientesMultiplos>(f => f.BeginInvoke(new MethodInvoker(() =>
@@ -235,20 +236,36 @@ namespace Facturacao.Tests
 					f.Find<Button>("btnProdutodAdd").PerformClick();
 					f.Find<Button>("btnUserAdd").PerformClick();
 					f.Find<Button>("btnProcess").PerformClick();
+					// Cada Processar vende só o que as listas mostram: sem Visita e Nuno, com Paulo (sem cliente: recusa),
+					// depois sem Paulo.
+					foreach (var (lista, item) in new (string, object)[] { ("lbProdutos", p1), ("lbUsers", u1) })
+					{
+						var lb = f.Find<ListBox>(lista);
+						lb.SelectedIndex = lb.Items.IndexOf(item);
+						f.Find<Button>(lista == "lbUsers" ? "btnUserDel" : "btnProdutodDel").PerformClick();
+					}
+					f.Find<Button>("btnUserAdd").PerformClick();
+					f.Find<Button>("btnProcess").PerformClick();
+					var users = f.Find<ListBox>("lbUsers");
+					users.SelectedIndex = users.Items.IndexOf(u3);
+					f.Find<Button>("btnUserDel").PerformClick();
+					f.Find<Button>("btnProcess").PerformClick();
 					f.Close();
 				}))),
 				Em<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(p1) || o.Equals(p2)); e.Find<Button>("btnEscolher").PerformClick(); }),
 				Em<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(u1) || o.Equals(u2)); e.Find<Button>("btnEscolher").PerformClick(); }),
-				Ui.Mensagem(msgs));
-			Assert.Single(msgs);
-			foreach (var u in new[] { u1, u2 })
-			{
-				var docs = DocumentosDe(u);
-				Assert.Single(docs);
-				Assert.Equal(serie.ID, docs[0].refTipoDocumentoSerie);
-				Assert.Equal(new[] { p1.ID, p2.ID }, docs[0].Linhas.Select(l => l.refProduto).ToArray());
-				Assert.Equal(15m, docs[0].Total);
-			}
+				Ui.Mensagem(msgs),
+				Em<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(u3)); e.Find<Button>("btnEscolher").PerformClick(); }),
+				Ui.Mensagem(msgs), Ui.Mensagem(msgs));
+			Assert.Equal(3, msgs.Count);
+			Assert.Single(DocumentosDe(u1));
+			var docs = DocumentosDe(u2);
+			Assert.Equal(2, docs.Count);
+			Assert.Empty(DocumentosDe(u3));
+			Assert.All(docs, d => Assert.Equal(serie.ID, d.refTipoDocumentoSerie));
+			Assert.Equal(new[] { p1.ID, p2.ID }, docs[1].Linhas.Select(l => l.refProduto).ToArray());
+			Assert.Equal(15m, docs[1].Total);
+			Assert.Equal(new[] { p2.ID }, docs[0].Linhas.Select(l => l.refProduto).ToArray());
 		}
 
 		[Fact]

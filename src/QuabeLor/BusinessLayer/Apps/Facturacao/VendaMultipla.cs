@@ -79,9 +79,15 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
 
 		/// <summary>
 		/// Cria os documentos. Com TransStart, numa só transacção: ao primeiro erro nada fica gravado.
-		/// Devolve se todos foram criados.
+		/// Devolve se todos foram criados. Os produtos e utilizadores dados servem só este processamento.
 		/// </summary>
 		public bool Processar(bool TransStart)
+		{
+			try { return ProcessarDocumentos(TransStart); }
+			finally { Produtos.Clear(); Utilizadores.Clear(); }
+		}
+
+		bool ProcessarDocumentos(bool TransStart)
 		{
 			if (Serie == null) return Erro("Falta escolher a série.");
 			if (Produtos.Count == 0) return Erro("Falta escolher os produtos.");
