@@ -36,7 +36,6 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             _cliente = cliente;
             InitializeComponent();
             InitMe();
-            gridClientes.InitWizard(wizard1);
 
             Shown += frmWizardRecibo_Shown;
 

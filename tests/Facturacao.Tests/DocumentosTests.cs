@@ -379,14 +379,17 @@ namespace Facturacao.Tests
 		{
 			var cliente = NovoCliente();
 			Terceiro escolhido = null;
+			var colunas = new List<string>();
 			Ui.Run(() => escolhido = frmUserClientPicker.Run(), Ui.On<frmUserClientPicker>(f => f.BeginInvoke(new MethodInvoker(() =>
 			{
 				var grid = f.Find<DataGridView>("grid");
+				colunas.AddRange(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName));
 				grid.ClearSelection();
 				grid.Rows.Cast<DataGridViewRow>().Single(r => ((Terceiro)r.DataBoundItem).ID == cliente.ID).Selected = true;
 				f.Find<CalteviaBotao>("botOk").PerformClick();
 			}))));
 			Assert.Equal(cliente.ID, escolhido.ID);
+			Assert.Equal(new[] { "Codigo", "Nome" }, colunas);
 		}
 	}
 }

@@ -205,6 +205,45 @@ namespace Facturacao.Tests
 			Assert.Equal(new[] { "Codigo", "Nome" }, colunas);
 		}
 
+		/// <summary>Um duplo clique do utilizador numa linha da grelha.</summary>
+		static void DuploClique(DataGridView g)
+		{
+			typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(g, new object[] { new DataGridViewCellEventArgs(0, g.SelectedRows[0].Index) });
+		}
+
+		[Fact]
+		public void DuploCliqueNumCliente_AvancaUmaPaginaNoReciboENosAdiantamentos()
+		{
+			Terceiro c = Cliente();
+			Documento fa = Doc(c, 10m);
+			var paginas = new List<string>();
+			var docs = new List<long>();
+			Ui.Run(() => { using (var w = new frmWizardRecibo(null)) w.ShowDialog(); },
+				Ui.On<frmWizardRecibo>(f =>
+				{
+					var wizard = f.Find<CalteviaWizard>("wizard1");
+					var g = f.Find<CalteviaDataGridSearch>("gridClientes");
+					Escolher(g, o => ((Terceiro)o).ID == c.ID);
+					DuploClique(g);
+					paginas.Add(wizard.Pages.IndexOf(wizard.ActivePage) + " " + f.DialogResult);
+					docs.AddRange(f.Find<CalteviaDataGridView>("gridDocsAbertos").Rows.Cast<DataGridViewRow>().Select(r => ((Documento)r.DataBoundItem).ID));
+					f.Close();
+				}));
+			Ui.Run(() => frmLiquidarAdiantamentos.Run(),
+				Ui.On<frmLiquidarAdiantamentos>(f =>
+				{
+					var wizard = f.Find<CalteviaWizard>("calteviaWizard1");
+					var g = f.Find<CalteviaDataGridSearch>("dgsTerceiro");
+					Escolher(g, o => ((Terceiro)o).ID == c.ID);
+					DuploClique(g);
+					paginas.Add(wizard.Pages.IndexOf(wizard.ActivePage) + " " + f.DialogResult);
+					f.Close();
+				}));
+			Assert.Equal(new[] { "1 None", "1 None" }, paginas);
+			Assert.Equal(new[] { fa.ID }, docs);
+		}
+
 		[Fact]
 		public void Recibo_PagamentoParcialDeixaOResto()
 		{

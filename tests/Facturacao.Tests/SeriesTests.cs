@@ -144,26 +144,28 @@ namespace Facturacao.Tests
 		public void IntegrarDesintegrarSerie_IntegraOsCriadosEDepoisTiraOsDaIntegracao()
 		{
 			var serie = NovaSerie();
-			var doc = NovoDocumento(serie, "Avença", DocumentoStatus.Created);
+			var docs = new[] { NovoDocumento(serie, "Avença", DocumentoStatus.Created), NovoDocumento(serie, "Refeições", DocumentoStatus.Created) };
 			var mensagens = new List<string>();
 			var estados = new List<DocumentoStatus>();
-			Ui.Run(frmIntegrarDesintegrarSerie.Run,
-				Ui.On<frmIntegrarDesintegrarSerie>(f =>
-				{
-					var cmb = f.Find<ComboBox>("cmbSerie");
-					cmb.SelectedIndex = Enumerable.Range(0, cmb.Items.Count).First(i => ((TipoDocumentoSerie)cmb.Items[i]).ID == serie.ID);
-					f.BeginInvoke(new MethodInvoker(() =>
+			// A janela abre na primeira série: aqui a única, numa transacção desfeita no fim (os outros testes não perdem as suas).
+			bool trans = Db.StartTransactionIfStartedByMe(true);
+			try
+			{
+				Db.Execute("update tipodocumentoserie set deleted = 1 where id <> @p0", serie.ID);
+				Ui.Run(frmIntegrarDesintegrarSerie.Run,
+					Ui.On<frmIntegrarDesintegrarSerie>(f => f.BeginInvoke(new MethodInvoker(() =>
 					{
 						f.Find<Button>("btnExecutar").PerformClick();
-						estados.Add(Documento.GetByID(Db, doc.ID).Status);
+						estados.AddRange(docs.Select(d => Documento.GetByID(Db, d.ID).Status));
 						f.Find<RadioButton>("rbDesintegrar").Checked = true;
 						f.Find<Button>("btnExecutar").PerformClick();
-						estados.Add(Documento.GetByID(Db, doc.ID).Status);
+						estados.AddRange(docs.Select(d => Documento.GetByID(Db, d.ID).Status));
 						f.Close();
-					}));
-				}),
-				Ui.Mensagem(mensagens), Ui.Mensagem(mensagens));
-			Assert.Equal(new[] { DocumentoStatus.Integrado, DocumentoStatus.Created }, estados.ToArray());
+					}))),
+					Ui.Mensagem(mensagens), Ui.Mensagem(mensagens));
+			}
+			finally { Db.RollbackIfStartedByMe(trans); }
+			Assert.Equal(new[] { DocumentoStatus.Integrado, DocumentoStatus.Integrado, DocumentoStatus.Created, DocumentoStatus.Created }, estados.ToArray());
 		}
 
 		/// <summary>Um servidor de SMTP (aiosmtpd) em 127.0.0.1:2525, o das mensagens da base de dados, que guarda cada e-mail em pasta/new.</summary>

@@ -35,6 +35,13 @@ namespace QuabeLor.Forms.NewForms.CommonControls
 
 		public DisplaySearch SearchDisplay { get; set; }
 
+		/// <summary>Uma grelha com colunas definidas mostra só essas.</summary>
+		public new object DataSource
+		{
+			get { return base.DataSource; }
+			set { if (Columns.Count > 0) AutoGenerateColumns = false; base.DataSource = value; }
+		}
+
 		/// <summary>Os objectos das linhas seleccionadas (pela ordem da grelha) numa lista nova do tipo T.</summary>
 		public T GetSelectionAs<T>() where T : IList
 		{

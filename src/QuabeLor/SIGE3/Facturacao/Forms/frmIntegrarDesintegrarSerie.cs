@@ -54,6 +54,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 			rbIntegrar.CheckedChanged += (s, e) => ActualizarGrid();
 			btnExecutar.Click += (s, e) => Executar();
 			if (cmbSerie.Items.Count > 0) cmbSerie.SelectedIndex = 0;
+			// A grelha perde a selecção ao ser mostrada pela primeira vez.
+			Shown += (s, e) => gridDocumentos.SelectAll();
 		}
 
 		/// <summary>Os documentos da série que a acção escolhida move: os criados para integrar, os integrados para desintegrar.</summary>
