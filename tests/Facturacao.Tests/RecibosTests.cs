@@ -205,11 +205,15 @@ namespace Facturacao.Tests
 			Assert.Equal(new[] { "Codigo", "Nome" }, colunas);
 		}
 
-		/// <summary>Um duplo clique do utilizador numa linha da grelha.</summary>
-		static void DuploClique(DataGridView g)
+		/// <summary>Um duplo clique do utilizador no cliente, na grelha do assistente; devolve a página a que chega e o resultado da janela.</summary>
+		static string DuploClique(Form f, string assistente, string grelha, Terceiro c)
 		{
+			var wizard = f.Find<CalteviaWizard>(assistente);
+			var g = f.Find<CalteviaDataGridSearch>(grelha);
+			Escolher(g, o => ((Terceiro)o).ID == c.ID);
 			typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 				.Invoke(g, new object[] { new DataGridViewCellEventArgs(0, g.SelectedRows[0].Index) });
+			return wizard.Pages.IndexOf(wizard.ActivePage) + " " + f.DialogResult;
 		}
 
 		[Fact]
@@ -222,24 +226,12 @@ namespace Facturacao.Tests
 			Ui.Run(() => { using (var w = new frmWizardRecibo(null)) w.ShowDialog(); },
 				Ui.On<frmWizardRecibo>(f =>
 				{
-					var wizard = f.Find<CalteviaWizard>("wizard1");
-					var g = f.Find<CalteviaDataGridSearch>("gridClientes");
-					Escolher(g, o => ((Terceiro)o).ID == c.ID);
-					DuploClique(g);
-					paginas.Add(wizard.Pages.IndexOf(wizard.ActivePage) + " " + f.DialogResult);
+					paginas.Add(DuploClique(f, "wizard1", "gridClientes", c));
 					docs.AddRange(f.Find<CalteviaDataGridView>("gridDocsAbertos").Rows.Cast<DataGridViewRow>().Select(r => ((Documento)r.DataBoundItem).ID));
 					f.Close();
 				}));
 			Ui.Run(() => frmLiquidarAdiantamentos.Run(),
-				Ui.On<frmLiquidarAdiantamentos>(f =>
-				{
-					var wizard = f.Find<CalteviaWizard>("calteviaWizard1");
-					var g = f.Find<CalteviaDataGridSearch>("dgsTerceiro");
-					Escolher(g, o => ((Terceiro)o).ID == c.ID);
-					DuploClique(g);
-					paginas.Add(wizard.Pages.IndexOf(wizard.ActivePage) + " " + f.DialogResult);
-					f.Close();
-				}));
+				Ui.On<frmLiquidarAdiantamentos>(f => { paginas.Add(DuploClique(f, "calteviaWizard1", "dgsTerceiro", c)); f.Close(); }));
 			Assert.Equal(new[] { "1 None", "1 None" }, paginas);
 			Assert.Equal(new[] { fa.ID }, docs);
 		}
