@@ -31,7 +31,8 @@ namespace Facturacao.Tests
 		public static void Run(Action abrir, params Passo[] passos)
 		{
 			var fila = new Queue<Passo>(passos);
-			var vistas = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			var antes = Application.OpenForms.Cast<Form>().ToList();
+			var vistas = new HashSet<Form>(antes);
 			Exception erro = null;
 			var timer = new Timer { Interval = 150 };
 			DateTime fim = DateTime.Now.AddSeconds(60);
@@ -49,6 +50,9 @@ namespace Facturacao.Tests
 			timer.Start();
 			try { abrir(); }
 			finally { timer.Stop(); timer.Dispose(); }
+			// As janelas fechadas desfazem-se já: deixadas ao finalizador do Mono, a dona refaz o layout com fontes já
+			// libertadas e o GDI+ faz cair o processo no fim dos testes.
+			foreach (var f in vistas.Except(antes)) if (!f.Visible) f.Dispose();
 			if (erro != null) throw new Exception("passo falhou", erro);
 			Assert.True(fila.Count == 0, "ficaram " + fila.Count + " passos por fazer");
 		}
