@@ -238,17 +238,17 @@ namespace Facturacao.Tests
 					f.Find<Button>("btnProcess").PerformClick();
 					// Cada Processar vende só o que as listas mostram: sem Visita e Nuno, com Paulo (sem cliente: recusa),
 					// depois sem Paulo.
-					foreach (var (lista, item) in new (string, object)[] { ("lbProdutos", p1), ("lbUsers", u1) })
+					void Apagar(string lista, string botao, object item)
 					{
 						var lb = f.Find<ListBox>(lista);
 						lb.SelectedIndex = lb.Items.IndexOf(item);
-						f.Find<Button>(lista == "lbUsers" ? "btnUserDel" : "btnProdutodDel").PerformClick();
+						f.Find<Button>(botao).PerformClick();
 					}
+					Apagar("lbProdutos", "btnProdutodDel", p1);
+					Apagar("lbUsers", "btnUserDel", u1);
 					f.Find<Button>("btnUserAdd").PerformClick();
 					f.Find<Button>("btnProcess").PerformClick();
-					var users = f.Find<ListBox>("lbUsers");
-					users.SelectedIndex = users.Items.IndexOf(u3);
-					f.Find<Button>("btnUserDel").PerformClick();
+					Apagar("lbUsers", "btnUserDel", u3);
 					f.Find<Button>("btnProcess").PerformClick();
 					f.Close();
 				}))),
