@@ -247,13 +247,14 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                                 mensagem = mensagem.Replace("#ListaDocsDivida#",docs);
                             }
                             if (mensagem.IndexOf("#Processo#") != -1) mensagem = mensagem.Replace("#Processo#", terceiro.Terceiro.Dependentes.Count > 0 ? terceiro.Terceiro.Dependentes[0].Processo.ToString() : "");
-                            // The result is not checked, and no send status is kept for debt or
-                            // contact mails.
-                            EmailSend.EmSendNoThread(
+                            // No send status is kept for debt or contact mails; a failure is
+                            // reported at the end.
+                            Result result = EmailSend.EmSendNoThread(
                                 terceiro.Terceiro.email,
                                 configEmail.Assunto,
                                 mensagem,
                                 null);
+                            if (!result.Ok) erros += terceiro.Nome + ": " + result.Message + "\n";
                         }
                     }
                     RefreshPGBar(x + 1);
@@ -286,11 +287,12 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                         }
                         else
                         {
-                            EmailSend.EmSendNoThread(
+                            Result result = EmailSend.EmSendNoThread(
                                 terceiro.email,
                                 configEmail.Assunto,
                                 configEmail.GetMensagemToEmail,
                                 null);
+                            if (!result.Ok) erros += terceiro.Nome + ": " + result.Message + "\n";
                         }
                     }
                     RefreshPGBar(x + 1);

@@ -38,20 +38,23 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             // Back is disabled before writing. Once references exist, going back would let the
             // same selection be processed again.
             calteviaWizard1.BackEnabled = false;
-            Processar();
-            
-            MsgBox.Go(MsgTipo.Info, "Operação efetuada com sucesso!", MsgBots.Ok);
+            if (Processar())
+                MsgBox.Go(MsgTipo.Info, "Operação efetuada com sucesso!", MsgBots.Ok);
+            else
+                MsgBox.Go(MsgTipo.Error, "Não foi possível gravar a referência de todos os clientes.", MsgBots.Ok);
         }
-        private void Processar()
+        private bool Processar()
         {
             // Null means no customer was selected.
-            if (tl == null) return;
+            if (tl == null) return false;
+            bool ok = true;
             for (int i = 0; i < tl.Count; i++)
             {
-                SetReferenciaCliente(tl[i]);
+                if (!SetReferenciaCliente(tl[i])) ok = false;
             }
+            return ok;
         }
-        private void SetReferenciaCliente(Terceiro t)
+        private bool SetReferenciaCliente(Terceiro t)
         {
             MBReferenciaDocumento rd;
             MBReferenciaDocumentoList rdl = new MBReferenciaDocumentoList(Sige3AppBase.Database);
@@ -60,7 +63,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
             r.deleted = Deleteds.NotDeleted;
             // A customer without a reference gets a new number. Otherwise the old number is reused
-            // and the old record is marked deleted, so the customer keeps one live reference.
+            // and, once the new record is saved, the old one is marked deleted, so the customer
+            // keeps one live reference.
             if (t.MBReferencia == null)
             {
                 r.GeraReferencia(CalteviaApplication.SIGE.Params.Multibanco.UsaCheckReferencia);
@@ -68,8 +72,6 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             else
             {
                 r.Referencia = t.MBReferencia.Referencia;
-                t.MBReferencia.deleted = Deleteds.Deleted;
-                t.MBReferencia.Update();
             }
             r.DataInicio = _referencia.DataInicio;
             r.DataLimite = _referencia.DataLimite;
@@ -79,9 +81,15 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             r.Nome = _referencia.Nome;
             r.refUtilizador = 0;
             r.refTerceiro = t.TerceiroID;
-            // Documents are linked only when the reference was saved.
+            // The old reference is marked deleted, and documents are linked, only when the new
+            // reference was saved.
             if (r.Update())
             {
+                if (t.MBReferencia != null)
+                {
+                    t.MBReferencia.deleted = Deleteds.Deleted;
+                    t.MBReferencia.Update();
+                }
                 rdl.SelectByReferencia(r.ID);
                 for (int i = 0; i < t.DocumentosEmAberto.Count; i++)
                 {
@@ -94,7 +102,9 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                         rd.Insert();
                     }
                 }
+                return true;
             }
+            return false;
         }
         private decimal GetMontanteMax(Terceiro t)
         {
@@ -114,6 +124,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             // handlers write to it.
             _referencia = new MBReferencia(Sige3AppBase.Database);
             _referencia.MontanteMaximo = 1;
+            _referencia.Nome = tbNome.Text;
             dpInicio.Value = _referencia.DataInicio;
             dpFim.Value = _referencia.DataLimite;
             calteviaWizard1.NextEnabled = _referencia.CanUpdate() && tl != null && tl.Count > 0;
@@ -148,19 +159,19 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
         private void tbNome_TextChanged(object sender, EventArgs e)
         {
             _referencia.Nome = tbNome.Text;
-            calteviaWizard1.NextEnabled = _referencia.CanUpdate();
+            calteviaWizard1.NextEnabled = _referencia.CanUpdate() && tl != null && tl.Count > 0;
         }
 
         private void dpInicio_ValueChanged(object sender, EventArgs e)
         {
             _referencia.DataInicio = dpInicio.Value;
-            calteviaWizard1.NextEnabled = _referencia.CanUpdate();
+            calteviaWizard1.NextEnabled = _referencia.CanUpdate() && tl != null && tl.Count > 0;
         }
 
         private void dpFim_ValueChanged(object sender, EventArgs e)
         {
             _referencia.DataLimite = dpFim.Value;
-            calteviaWizard1.NextEnabled = _referencia.CanUpdate();
+            calteviaWizard1.NextEnabled = _referencia.CanUpdate() && tl != null && tl.Count > 0;
         }
     }
 }

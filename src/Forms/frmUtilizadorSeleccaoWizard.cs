@@ -17,7 +17,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
         public static DialogResult Run()
         {
             DialogResult dr;
-            frmUtilizadorSeleccaoWizard frm = new frmUtilizadorSeleccaoWizard();
+            using frmUtilizadorSeleccaoWizard frm = new frmUtilizadorSeleccaoWizard();
             dr = frm.ShowDialog();
             return dr;
 

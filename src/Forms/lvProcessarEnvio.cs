@@ -129,7 +129,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
 			ModoPagamento modoP = parameters[4] as ModoPagamento;
 			if (found && modoP != null)
-				list.RemoveAll( m => m.Documento.Pagamentos.Exists( e => e.refModoPagamento != modoP.ID ) );
+				list.RemoveAll( m => !m.Documento.Pagamentos.Exists( e => e.refModoPagamento == modoP.ID ) );
 
 				return list;
 			}

@@ -164,7 +164,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                     MsgBox.Go(MsgTipo.Erro, "As avenças únicas têm de ter fim definido", MsgBots.Ok);
                     calteviaWizard1.Back();
                 }
-                if (!(Avenca.Quant == 1))
+                else if (!(Avenca.Quant == 1))
                 {
                     MsgBox.Go(MsgTipo.Erro, "Nas avenças únicas a quantidade tem de ser unitária", MsgBots.Ok);
                     calteviaWizard1.Back();

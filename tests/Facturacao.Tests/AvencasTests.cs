@@ -339,6 +339,29 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void AnularRefeicoes_SemSerieDeNotasDeCreditoAvisaDoErro()
+		{
+			var seg = new System.DateTime(2031, 2, 3);
+			var u = NovoAluno("Sara");
+			FaturaRefeicoes(NovaSerie("FS", TiposDocumento.Fatura), u, NovoProduto("Almoço", ProdutoTipos.Refeicao, 3), NovoPeriodo("Almoço"), seg, seg, System.DayOfWeek.Monday);
+			var msgs = new List<string>();
+			// Sem séries de notas de crédito só numa transacção desfeita no fim (os outros testes não perdem as suas).
+			bool trans = Db.StartTransactionIfStartedByMe(true);
+			try
+			{
+				Db.Execute("update tipodocumentoserie set deleted = 1 where reftipodocumento in (select id from tipodocumento where tipo = @p0)", TiposDocumento.NotaCredito);
+				Ui.Run(() => frmAnularRefeicoes.Run(), Em<frmAnularRefeicoes>(f => f.BeginInvoke(new MethodInvoker(() =>
+				{
+					f.Find<DateTimePicker>("dtData").Value = seg;
+					f.Find<Button>("calteviaBotao2").PerformClick();
+				}))), Ui.Mensagem(msgs));
+			}
+			finally { Db.RollbackIfStartedByMe(trans); }
+			Assert.Contains("Não há série de notas de crédito", Assert.Single(msgs));
+			Assert.Equal(1, RefeicoesDe(u).Single().RefeicoesMarcadas);
+		}
+
+		[Fact]
 		public void MarcarRefeicoes_UmaPorDiaDaSemanaMarcadoEntreAsDatas()
 		{
 			var fa = NovaSerie("FM", TiposDocumento.Fatura);

@@ -229,6 +229,35 @@ namespace Facturacao.Tests
 			Assert.DoesNotContain(DocumentoEnvioList.GetPorEnviar(), e => e.refDocumento == doc.ID);
 		}
 
+		[Fact]
+		public void EnviarDocumentos_FiltroPorModoDePagamentoMostraOsPagosEmParteComEle()
+		{
+			var serie = NovaSerie();
+			var misto = NovoDocumento(serie, "Paga em parte em numerário", DocumentoStatus.Processado);
+			var semPagamentos = NovoDocumento(serie, "Por pagar", DocumentoStatus.Processado);
+			ClienteEmail(misto);
+			ClienteEmail(semPagamentos);
+			var numerario = new QuabeLor.Business.Documentos.Pagamentos.ModoPagamento(Db) { Nome = Unico("Numerário") };
+			numerario.Insert();
+			var cartao = new QuabeLor.Business.Documentos.Pagamentos.ModoPagamento(Db) { Nome = Unico("Cartão") };
+			cartao.Insert();
+			new DocumentoPagamento(Db) { refDocumento = misto.ID, refModoPagamento = numerario.ID, Valor = 10m }.Insert();
+			new DocumentoPagamento(Db) { refDocumento = misto.ID, refModoPagamento = cartao.ID, Valor = 20.75m }.Insert();
+			var listados = new List<long>();
+			Ui.Run(() => lvProcessarEnvio.ShowAll(),
+				Ui.On<lvProcessarEnvio>(f =>
+				{
+					var c = f.Filter.ParameterControls;
+					var tipo = (ComboBox)c[5];
+					tipo.SelectedItem = tipo.Items.Cast<TipoDocumento>().First(t => t.ID == serie.TipoDocumento.ID);
+					var modo = (ComboBox)c[9];
+					modo.SelectedItem = modo.Items.Cast<QuabeLor.Business.Documentos.Pagamentos.ModoPagamento>().First(m => m.ID == numerario.ID);
+					foreach (DataGridViewRow r in f.Grid.Rows) listados.Add(((DocumentoEnvio)r.DataBoundItem).refDocumento);
+					f.Close();
+				}));
+			Assert.Equal(new[] { misto.ID }, listados.ToArray());
+		}
+
 		/// <summary>Um documento de 30,75 € vencido há 20 dias.</summary>
 		static Documento DocumentoVencido(string produto)
 		{
@@ -273,6 +302,22 @@ namespace Facturacao.Tests
 			t.email = t.Codigo.Replace(" ", "") + "@exemplo.pt";
 			t.Update();
 			Assert.Contains(doc.Descricao + " -> 30,75", EnviarDivida(t));
+		}
+
+		[Fact]
+		public void EnviarEmailsDivida_ServidorEmBaixoOClienteVemNosErros()
+		{
+			var t = ClienteEmail(DocumentoVencido("Mensalidade sem servidor"));
+			var msgs = new List<string>();
+			Ui.Run(() => lvEnviarEmailsDivida.ShowAll(frmTolerancia.Run()),
+				Ui.On<frmTolerancia>(f => { f.Find<NumericUpDown>("numDias").Value = 10; f.Find<Button>("btnOk").PerformClick(); }),
+				Ui.On<lvEnviarEmailsDivida>(f =>
+				{
+					foreach (DataGridViewRow r in f.Grid.Rows) r.Selected = ((TerceiroValoresDivida)r.DataBoundItem).TerceiroID == t.ID;
+					f.BeginInvoke(new MethodInvoker(() => { Carregar(f, "Enviar Seleccionados"); f.Close(); }));
+				}),
+				Iniciar(), Ui.Mensagem(msgs));
+			Assert.Contains(t.Nome, Assert.Single(msgs));
 		}
 	}
 }

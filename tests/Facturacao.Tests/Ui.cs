@@ -68,7 +68,10 @@ namespace Facturacao.Tests
 		{
 			return new Passo { Serve = f => f.GetType().Name == "MessageBoxForm", Faz = f =>
 			{
-				textos.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+				// O texto da mensagem não está num controlo: lê-se dos campos da janela.
+				textos.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text).Concat(f.GetType()
+					.GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Where(c => c.FieldType == typeof(string)).Select(c => (string)c.GetValue(f)))));
 				f.DialogResult = resposta;
 				f.Close();
 			} };

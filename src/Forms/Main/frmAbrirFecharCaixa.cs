@@ -61,7 +61,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Main
         /// </summary>
         public static bool Run()
         {
-            frmAbrirFecharCaixa frm = new frmAbrirFecharCaixa();
+            using frmAbrirFecharCaixa frm = new frmAbrirFecharCaixa();
 
             if (frm.ShowDialog() != DialogResult.OK) return false;
 

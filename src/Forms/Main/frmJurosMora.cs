@@ -38,7 +38,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Main
         /// </summary>
         public static int Run( int DiasVencida, Documento Fatura )
         {
-            frmJurosMora dialog = new frmJurosMora();
+            using frmJurosMora dialog = new frmJurosMora();
 
             // Maximum is set first so the Value assignment below is never out of range.
             dialog.cnDiasVencida.Maximum = DiasVencida;

@@ -17,7 +17,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Multibanco
         /// </summary>
         public static void Run(params ListBase.ViewTypes[] viewType)
         {
-            frmMBReferenciaClientes frm = new frmMBReferenciaClientes();
+            using frmMBReferenciaClientes frm = new frmMBReferenciaClientes();
 
             frm.ucMBReferenicaClientes1.SetViewType(viewType);
             frm.ucMBReferenicaClientes1.Init(frm, null);

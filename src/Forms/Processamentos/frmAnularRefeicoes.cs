@@ -37,6 +37,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
         private void calteviaBotao2_Click(object sender, EventArgs e)
         {
             var log = new List<string>();
+            string erros = "";
             var lSelRef = new RefeicaoList(Sige3AppBase.Database);
             lSelRef.SelectByData(dtData.Value);
             // Drops bookings with no booking record or whose document has no customer; the null
@@ -58,7 +59,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
                 ActualizarPG(lSelRefMap.Count, i + 1, "A processar: " + lSelRefMap[i].UserID);
                 var lista = lSelRefMap[i].GetListaParaAnular();
                 // Every entry is attempted even if an earlier one failed; each outcome goes into
-                // log.
+                // log, and the failures are shown at the end.
                 if (lista.Count > 0)
                     foreach (var item in lista)
                     {
@@ -66,10 +67,13 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
                         if (r.Ok)
                             log.Add(r.Value.Descricao);
                         else
+                        {
                             log.Add("Não foi possivel anular marcacao " + lSelRefMap[i].UserID);
+                            erros += "\n" + log[log.Count - 1] + ": " + r.Message;
+                        }
                     }
             }
-            MessageBox.Show(CalteviaResources.ProcessamentoEfectuadoSucesso);
+            MessageBox.Show(erros == "" ? CalteviaResources.ProcessamentoEfectuadoSucesso : CalteviaResources.Ocorreram_erros_a_mensagem + erros);
         }
 
         /// <summary>

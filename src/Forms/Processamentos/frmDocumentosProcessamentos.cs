@@ -22,7 +22,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
     /// </summary>
     public static void Run(Processamento obj, params QuabeLor.Forms.ListBase.ViewTypes[] viewType)
       {
-      frmDocumentosProcessamentos frm = new frmDocumentosProcessamentos();
+      using frmDocumentosProcessamentos frm = new frmDocumentosProcessamentos();
       frm.ucDocumentosProcessamentos1.SetViewType( viewType );
       frm.ucDocumentosProcessamentos1.Init( frm,  obj );
       frm.ucDocumentosProcessamentos1.OnOk += new Event( frm.OnOk );

@@ -69,7 +69,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
 
         public static void Run()
         {
-            frmGerirProlongamento frm = new frmGerirProlongamento();
+            using frmGerirProlongamento frm = new frmGerirProlongamento();
             frm.ShowDialog();
         }
 

@@ -37,10 +37,14 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
             form = new frmProcessamento();
             form.Processamento.InsertTemp();
 
-            // Delete runs only when the dialog is not confirmed, because && short-circuits; a
-            // successful delete discards the draft and returns null.
-            if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK && form.Processamento.Delete())
+            // A dialog that is not confirmed discards the draft and returns null.
+            DialogResult res = form.ShowDialog();
+            form.Dispose();
+            if (res != System.Windows.Forms.DialogResult.OK)
+            {
+                form.Processamento.Delete();
                 return null;
+            }
             else
             {
                 // Clearing the deleted flag turns the draft into a kept record.
@@ -60,7 +64,9 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
 
             // rec is replaced only on OK, so a cancelled edit leaves the caller's reference
             // untouched.
-            if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            DialogResult res = form.ShowDialog();
+            form.Dispose();
+            if (res != System.Windows.Forms.DialogResult.OK)
                 return false;
             else
             {

@@ -28,8 +28,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
         }
 
         /// <summary>
-        /// Creates a temporary record before showing the dialog. If the user cancels and the
-        /// temporary record is deleted, null is returned.
+        /// Creates a temporary record before showing the dialog. If the user cancels, the
+        /// temporary record is deleted and null is returned.
         /// </summary>
         public static ProcessamentoUtilizador Insert()
         {
@@ -38,8 +38,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
 
             if (form.ShowDialog() != DialogResult.OK)
             {
-                if (form.ProcessamentoUtilizador.Delete())
-                    return null;
+                form.ProcessamentoUtilizador.Delete();
+                return null;
             }
 
             // Reached on OK. The deleted flag is set before Update so that it is saved along with

@@ -17,7 +17,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
         /// </summary>
         public static void Run(params QuabeLor.Forms.ListBase.ViewTypes[] viewType)
         {
-            frmProcessamentos frm = new frmProcessamentos();
+            using frmProcessamentos frm = new frmProcessamentos();
             frm.ucProcessamentos1.SetViewType(viewType);
             frm.ucProcessamentos1.Init(frm);
 

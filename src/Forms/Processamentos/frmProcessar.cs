@@ -204,12 +204,18 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
                 proc.ProcessamentoTipo = ProcessamentoTipo;
                 // The basket date is passed only when chkCesto is checked; otherwise a fixed 1 Jan
                 // 1800 date is sent instead of the picker value.
-                Proc = proc.ProcessarDocumentos(true, txtDescricao.Text, chkCesto.Checked ? dataCesto.Value.Date : new DateTime(1800, 01, 01));
+                try
+                {
+                    Proc = proc.ProcessarDocumentos(true, txtDescricao.Text, chkCesto.Checked ? dataCesto.Value.Date : new DateTime(1800, 01, 01));
+                }
+                finally
+                {
+                    Processing = false;
+                    Commands.RunTester();
+                }
 
-                Processing = false;
-                Commands.RunTester();
-
-                MsgBox.Go(MsgTipo.Warning, "Processamento Concluído.", MsgBots.Ok);
+                // Null when no user was processed; the error event has then said why.
+                if (Proc != null) MsgBox.Go(MsgTipo.Warning, "Processamento Concluído.", MsgBots.Ok);
             }
         } //
 

@@ -144,7 +144,7 @@ namespace QuabeLor.SIGE3.Gestor
         /// </summary>
         internal static Terceiro Run()
         {
-            frmUserClientPicker form = new frmUserClientPicker();
+            using frmUserClientPicker form = new frmUserClientPicker();
             if (form.ShowDialog() == DialogResult.OK)
                 return form.terc;
             return null;
