@@ -110,8 +110,9 @@ namespace QuabeLor.SIGE3.Facturacao
                 cbTipo.Items.Add(tipos[i].Nome);
             }
 
-            //SELECIONAR o prim.
-            cbTipo.SelectedIndex = 0;
+            //SELECIONAR o prim. (sem tipos, a venda fica sem tipo)
+            if (cbTipo.Items.Count > 0)
+                cbTipo.SelectedIndex = 0;
         }
 
         private void TipoSelect(int index)
@@ -140,7 +141,7 @@ namespace QuabeLor.SIGE3.Facturacao
             //CARREGAR TODAS AS SÉRIES PARA ESTE TIPO DE DOCUMENTO.
             series = new TipoDocumentoSerieList(Sige3AppBase.Database);
             // Series are filtered by the current type and venda.Data, so they must be reloaded
-            // whenever the type changes.
+            // whenever the type or the date changes.
             series.SelectByTipoDocumentoActivo(venda.TipoDocumento, venda.Data);
 
             //POR CADA SÉRIE.
@@ -151,8 +152,11 @@ namespace QuabeLor.SIGE3.Facturacao
                 cbSerie.Items.Add(series[i].Nome);
             }
 
-            //SELECIONAR o prim.
-            cbSerie.SelectedIndex = 0;
+            //SELECIONAR o prim. Sem séries, a venda fica sem série.
+            if (cbSerie.Items.Count > 0)
+                cbSerie.SelectedIndex = 0;
+            else
+                SerieSelect(-1);
     }
 
         private void SerieSelect(int index)
@@ -181,6 +185,9 @@ namespace QuabeLor.SIGE3.Facturacao
         private void DataSelect(DateTime data)
         {
             venda.Data = data;
+
+            //COMO A DATA MUDOU, AS SÉRIES ACTIVAS PODEM SER OUTRAS.
+            SerieInit();
         }
 
         private void cbData_ValueChanged(object sender, EventArgs e)
@@ -212,6 +219,7 @@ namespace QuabeLor.SIGE3.Facturacao
             FormEscolha.DisplayMember = "Descricao";
             FormEscolha.RefMember = "Codigo";
             FormEscolha.ShowDialog();
+            FormEscolha.Dispose();
 
             //DE MOMENTO A SELEÇÃO MÚLTIPLA ESTA A DAR MESMO PROBLEMAS, 
             //...TEMOS DE FAZER ISTO
@@ -242,6 +250,7 @@ namespace QuabeLor.SIGE3.Facturacao
             FormEscolha.DisplayMember = "Nome";
             FormEscolha.RefMember = "Processo";
             FormEscolha.ShowDialog();
+            FormEscolha.Dispose();
 
             //DE MOMENTO A SELEÇÃO MÚLTIPLA ESTA A DAR MESMO PROBLEMAS, 
             //...TEMOS DE FAZER ISTO

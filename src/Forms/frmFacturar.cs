@@ -117,7 +117,9 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
         private void gridDocumentos_SelectionChanged(object sender, EventArgs e)
         {
-            btnOk.Enabled = gridDocumentos.SelectedRows.Count != 0;
+            // btnOk_Click disables btnCancel for its run; while it is disabled, a selection change
+            // must not re-enable Faturar.
+            btnOk.Enabled = btnCancel.Enabled && gridDocumentos.SelectedRows.Count != 0;
         }
 
         private void Progress(string pass, double percent)
@@ -139,15 +141,18 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
         {
             DocumentoList List = new DocumentoList(Sige3AppBase.Database);
             // DoEvents still processes input while the loop runs, so both buttons are disabled to
-            // block a second run or closing mid-loop.
+            // block a second run or closing mid-loop, and the loop walks the documents selected
+            // at the click, not the grid's selection, which a click mid-loop may change.
             btnOk.Enabled = false;
             btnCancel.Enabled = false;
+            foreach (DataGridViewRow row in gridDocumentos.SelectedRows)
+                List.Add((Documento)row.DataBoundItem);
 
             string erro = "";
 
-            for (int i = 0; i < gridDocumentos.SelectedRows.Count; i++)
+            for (int i = 0; i < List.Count; i++)
             {
-                Documento doc = (Documento)gridDocumentos.SelectedRows[i].DataBoundItem;
+                Documento doc = List[i];
 
                 // Colocar a data de facturação
                 doc.Data = DataFacturar.Value;
@@ -159,7 +164,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
                 // For 3 selected documents the bar shows 33, 66, then 100.
                 Progress(doc.Descricao, (i + 1.0) /
-                    (gridDocumentos.SelectedRows.Count));
+                    (List.Count));
             }
 
             if (erro != "")

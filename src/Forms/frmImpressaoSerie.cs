@@ -127,7 +127,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             gridDocumentos.SetDataSource(list.AsGeneric);
             if (gridDocumentos.Rows.Count > 0)
                 gridDocumentos.Rows[0].Selected = true;
-            wizard1.NextEnabled = true;
+            wizard1.NextEnabled = gridDocumentos.SelectedRows.Count != 0;
         }
 
         void Imprimir()

@@ -302,7 +302,9 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 				cbbUtilizador.Visible = false;
 				CalteviaApplication.DoEvents();
 				tList.SelectByTipo(TerceiroTipos.Cliente);
+				tList.RemoveAll(p => p.Estado == Types.Enums.TerceiroEstados.Inativo);
 				l = tList.AsGeneric;
+				cbwrTerceiro.ListBindRefresh(l);
 			}
 			else
 			{

@@ -74,11 +74,12 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                     (CalteviaApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador ? d.FindAll(p => p.refUtilizador == 0).ConvertAll(p => (object)p) : d.ConvertAll(p => (object)p));
 
                 // The blank Utilizador at index 0 has ID 0 and stands for "no dependent". The
-                // filter and CreateRecibo both treat ID 0 that way. This inserts into the
-                // customer's own Dependentes list.
-                c.Dependentes.Insert(0, new Utilizador(Sige3AppBase.Database));
+                // filter and CreateRecibo both treat ID 0 that way. It goes into a fresh list, not
+                // the customer's own Dependentes, so coming back to this page adds no second one.
+                UtilizadorList dependentes = c.GetDependentes();
+                dependentes.Insert(0, new Utilizador(Sige3AppBase.Database));
 
-                cmbDependentes.DataSource = c.Dependentes;
+                cmbDependentes.DataSource = dependentes;
                 cmbDependentes.DisplayMember = "Nome";
                 cmbDependentes.ValueMember = "ID";
 
@@ -452,6 +453,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                             });
                         }
                     }
+                    q.Dispose();
                 }
 
                 #region Modos de Pagamento
@@ -462,11 +464,15 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                 frm.ValorTotal = doc.Totais.TotalComIva;
 
                 if (frm.ShowDialog() != DialogResult.OK)
+                {
+                    frm.Dispose();
                     return null;
+                }
                 else
                 {
                     doc.Obs = frm.Observacoes;
                     doc.Total = frm.Total;
+                    frm.Dispose();
                 }
 
                 // TransStart is passed through to the save and post.

@@ -269,6 +269,47 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void VendaMultipla_AsSeriesSeguemADataEOTipo()
+		{
+			var hoje = System.DateTime.Today;
+			var velha = NovaSerie("VD", TiposDocumento.Fatura);
+			velha.DataFim = hoje;
+			velha.Update();
+			new TipoDocumentoSerie(Db) { Nome = "VD seguinte", Sigla = "VD2", refTipoDocumento = velha.refTipoDocumento, DataInicio = hoje.AddDays(1) }.Insert();
+			var semSeries = new TipoDocumento(Db) { Codigo = "VS", Nome = "Sem séries", Tipo = TiposDocumento.Fatura };
+			semSeries.Insert();
+			var p = NovoProduto("Passeio", ProdutoTipos.Servicos, 5);
+			var u = NovoAluno("Rita");
+			var series = new List<string>();
+			var msgs = new List<string>();
+			Ui.Run(() => { using (var f = new frmVendaClientesMultiplos()) f.ShowDialog(); },
+				Em<frmVendaClientesMultiplos>(f =>
+				{
+					var tipos = new TipoDocumentoList(Db);
+					tipos.SelectAll();
+					var cbTipo = f.Find<ComboBox>("cbTipo");
+					cbTipo.SelectedIndex = tipos.IndexOfID(velha.refTipoDocumento);
+					f.Find<DateTimePicker>("cbData").Value = hoje.AddDays(10);
+					series.AddRange(f.Find<ComboBox>("cbSerie").Items.Cast<string>());
+					// Um tipo sem séries activas: a venda fica sem série e não se processa.
+					cbTipo.SelectedIndex = tipos.IndexOfID(semSeries.ID);
+					f.BeginInvoke(new MethodInvoker(() =>
+					{
+						f.Find<Button>("btnProdutodAdd").PerformClick();
+						f.Find<Button>("btnUserAdd").PerformClick();
+						f.Find<Button>("btnProcess").PerformClick();
+						f.Close();
+					}));
+				}),
+				Em<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(p)); e.Find<Button>("btnEscolher").PerformClick(); }),
+				Em<frmEscolheBase>(e => { Seleccionar(e.Find<DataGridView>("grid"), o => o.Equals(u)); e.Find<Button>("btnEscolher").PerformClick(); }),
+				Ui.Mensagem(msgs));
+			Assert.Equal(new[] { "VD seguinte" }, series);
+			Assert.Single(msgs);
+			Assert.Empty(DocumentosDe(u));
+		}
+
+		[Fact]
 		public void RetirarAvencas_AcabaAsAvencasDosUtilizadoresEscolhidos()
 		{
 			var p = NovoProduto("Ballet", ProdutoTipos.AvencaPeriodica, 30);

@@ -119,6 +119,35 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void IntegracaoSerie_EscolherOutraLinhaDuranteAFacturacaoNaoMudaOsDocumentos()
+		{
+			var serie = NovaSerie();
+			var docs = new[] { NovoDocumento(serie, "Mensalidade", DocumentoStatus.Integrado), NovoDocumento(serie, "Transporte", DocumentoStatus.Integrado),
+				NovoDocumento(serie, "Refeições", DocumentoStatus.Integrado) };
+			bool? faturarActivo = null;
+			Ui.Run(() => { using (var f = new frmFacturar()) f.ShowDialog(); },
+				Ui.On<frmFacturar>(f =>
+				{
+					Escolher(f.Find<CalteviaComboBox>("cmbSerie"), serie.ID);
+					f.Find<CalteviaRadioButton>("rbTodos").Checked = true;
+					var grid = f.Find<CalteviaDataGridSearch>("gridDocumentos");
+					var ok = f.Find<CalteviaBotao>("btnOk");
+					EscolherLinhas(grid, d => d.ID != docs[2].ID);
+					f.BeginInvoke(new MethodInvoker(() =>
+					{
+						// O clique na grelha chega a meio da facturação (entre documentos).
+						f.BeginInvoke(new MethodInvoker(() => { EscolherLinhas(grid, d => d.ID == docs[2].ID); faturarActivo = ok.Enabled; }));
+						ok.PerformClick();
+						f.Close();
+					}));
+				}),
+				Ui.Mensagem(new List<string>()));
+			Assert.False(faturarActivo);
+			Assert.Equal(new[] { DocumentoStatus.Processado, DocumentoStatus.Processado, DocumentoStatus.Integrado },
+				docs.Select(d => Documento.GetByID(Db, d.ID).Status).ToArray());
+		}
+
+		[Fact]
 		public void IntegracaoSerie_PeloMenuDeMain_MainMostraODocumentoAbertoJaFacturado()
 		{
 			var serie = NovaSerie();
