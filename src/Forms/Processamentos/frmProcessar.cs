@@ -165,8 +165,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
                     break;
             } //
 
-            // The error path must clear Processing itself and re-test the commands, or both
-            // buttons stay disabled and the form can never close.
+            // The error path clears Processing and re-tests the commands at once; Process does it
+            // again when the run ends, failed or not.
             Processing = false;
             Commands.RunTester();
             CalteviaApplication.DoEvents();
@@ -214,7 +214,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
                     Commands.RunTester();
                 }
 
-                // Null when no user was processed; the error event has then said why.
+                // Null when no user was processed, so nothing is reported as done.
                 if (Proc != null) MsgBox.Go(MsgTipo.Warning, "Processamento Concluído.", MsgBots.Ok);
             }
         } //
