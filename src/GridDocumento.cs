@@ -132,11 +132,11 @@ namespace QuabeLor.SIGE3.Facturacao
 
         protected override void OnUserDeletedRow(DataGridViewRowEventArgs e)
         {
-            if (Rows.Count > 0 && _doc != null)
+            if (_doc != null)
             {
-                // Relies on the index alignment between rows and _doc.Linhas. DeleteSelected calls
-                // this before removing the row, so CurrentRow is still the row being deleted.
-                _doc.Linhas.RemoveAt( CurrentRow.Index);
+                // Removes the line of the row being deleted. DeleteSelected calls this before removing
+                // the row, while the grid's Delete key raises it after, when CurrentRow is another row.
+                _doc.Linhas.Remove((DocumentoLinha)e.Row.Tag);
             }
             base.OnUserDeletedRow(e);
             // The grid is never left empty; removing the last row adds a line of the document's
@@ -165,6 +165,18 @@ namespace QuabeLor.SIGE3.Facturacao
             OnUserDeletedRow(new DataGridViewRowEventArgs(CurrentRow));
             Rows.Remove(CurrentRow);
             if (Rows.Count == 0) AddLine(GetDefaultLineType());
+        }
+
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            // Mono's grid removes the selected row on Delete without raising UserDeletedRow, which
+            // would leave its line in _doc.Linhas. The key deletes through DeleteSelected instead.
+            if (e.KeyCode == Keys.Delete && AllowUserToDeleteRows && CurrentRow != null)
+            {
+                DeleteSelected();
+                return true;
+            }
+            return base.ProcessDataGridViewKey(e);
         }
 
         #region Metodos para encher a grid
@@ -197,8 +209,11 @@ namespace QuabeLor.SIGE3.Facturacao
 
             if (_doc.TipoDocumentoTipo == TiposDocumento.FacturacaoAcompanhamentoObras)
             {
+                // Same positions as in InitMe, which ItemClicked dispatches by. CellMouseDown hides the
+                // value item on these documents.
                 contextMenuStrip1.Items.Clear();
                 contextMenuStrip1.Items.Add("Converter para linha produto");
+                contextMenuStrip1.Items.Add("Converter linha valor");
                 contextMenuStrip1.Items.Add("Converter linha texto");
                 contextMenuStrip1.Items.Add("Converter linha de desconto financeiro");
                 contextMenuStrip1.Items.Add("Apagar linha");
@@ -1050,7 +1065,8 @@ namespace QuabeLor.SIGE3.Facturacao
                 IsAutomatic = true;
                 DocumentoLinha DocLinha = GetCurrentDocLine();
 
-                if (ApenasQuantidade(DocLinha)) return;
+                // A locked line opens no editor, and the flag is cleared on the way out.
+                if (ApenasQuantidade(DocLinha)) { IsAutomatic = false; return; }
                 
                 // The handler may replace the line through the ref parameter. The row is reloaded
                 // and committed only when it returns true.
@@ -1068,9 +1084,10 @@ namespace QuabeLor.SIGE3.Facturacao
                     }
                     Documento DocOrigem = Documento.GetByID(Sige3AppBase.Database, DocLinha.RecRefDocumento);
                     // For an invoice whose origin document carries a withholding amount, a
-                    // RetencaoFonte line for the third party's retention is appended. The grid is
-                    // rebuilt so that the line gets a row.
-                    if (_doc.TipoDocumentoTipo == TiposDocumento.FacturacaoFatura && DocOrigem != null &&  DocOrigem.ValorRetencao() != 0)
+                    // RetencaoFonte line for the third party's retention is appended, once per
+                    // document. The grid is rebuilt so that the line gets a row.
+                    if (_doc.TipoDocumentoTipo == TiposDocumento.FacturacaoFatura && DocOrigem != null &&  DocOrigem.ValorRetencao() != 0
+                        && !_doc.Linhas.Exists(l => l.Tipo == DocumentoLinhaTipos.RetencaoFonte))
                     {
                         var entRetencao = RetencaoFonte.GetByID(_doc.Terceiro.refRetencaoFonte);
                         if (entRetencao != null)
@@ -1190,8 +1207,9 @@ namespace QuabeLor.SIGE3.Facturacao
                             case TiposDocumento.FacturacaoVendaDinheiro:
                             case TiposDocumento.FacturaSimplificada:
                                 break;
-                            // Warranty documents cannot convert to value lines.
+                            // Warranty and construction-tracking documents cannot convert to value lines.
                             case TiposDocumento.FacturacaoGarantia:
+                            case TiposDocumento.FacturacaoAcompanhamentoObras:
                                 contextMenuStrip1.Items[1].Visible = false;
                                 break;
                             default:
@@ -1305,6 +1323,7 @@ namespace QuabeLor.SIGE3.Facturacao
                     {
                         row.Cells[CellInEdition.ColumnIndex - 1].Value = "";
                     }
+                    IsAutomatic = false;
                 }
             }
         }

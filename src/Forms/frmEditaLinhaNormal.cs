@@ -142,23 +142,25 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             _linha.Marcacao.Inicio = dtpInicio.Value;
             _linha.Marcacao.Fim = dtpFim.Value;
 
-            ut.Select(ut.UtilizadorID);
+            // Opened without a third party there is no dependant (ut): the days are still counted,
+            // but nothing is taken from a dependant.
+            if (ut != null) ut.Select(ut.UtilizadorID);
             _linha.Marcacao.Utilizador = ut;
 
             // The cycle is taken from the dependant's class only while the line has none. A cycle
             // already on the line is kept.
-            if (ut.Turma != null && _linha.refCiclo == 0)
+            if (ut != null && ut.Turma != null && _linha.refCiclo == 0)
             {
                 _linha.refCiclo = ut.Turma.refCiclo;
             }
 
             // The Marcacao keeps an existing canteen, while the line's own refRefeitorio below is
-            // always replaced by the dependant's.
-            if (_linha.Marcacao.refRefeitorio == 0) _linha.Marcacao.refRefeitorio = ut.refRefeitorio;
+            // always replaced by the dependant's, when there is one.
+            if (ut != null && _linha.Marcacao.refRefeitorio == 0) _linha.Marcacao.refRefeitorio = ut.refRefeitorio;
 
             Periodo.Select(Periodo.ProdPeriodoID);
             _linha.Marcacao.Periodo = Periodo;
-            _linha.refRefeitorio = ut.refRefeitorio;
+            if (ut != null) _linha.refRefeitorio = ut.refRefeitorio;
             // Reset only after the weekdays and dates above are assigned. The quantity below is
             // read straight from DiasUteis.Count, so it reflects these values.
             _linha.Marcacao.DiasUteis = null;
@@ -182,7 +184,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
         private void frmEditaLinhaNormal_Load(object sender, EventArgs e)
         {
-            InitMe();
+            // Opened through Run there is no line, and the form stays empty; Ok does nothing then.
+            if (_linha != null) InitMe();
             InitCommands();
         }
 
@@ -323,7 +326,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
             initEnd = true;
             // Runs after initEnd is set. A proportional fee's quantity comes only from the working
-            // days, so it can't be typed. A line with no product leaves the field enabled.
+            // days, so it can't be typed. A line with no product leaves the field enabled, and
+            // dgProduto_SelectionChanged sets it again for each product chosen.
             if (_linha.Produto?.Tipo == ProdutoTipos.AvencaProporcional)
                 txtQtd.Enabled = false;
         }
@@ -336,6 +340,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
         private void CalculaAvenca()
         {
             if (!initEnd) return;
+            if (dgProduto.SelectedRows.Count == 0) return;
             Produto Prod = dgProduto.SelectedRows[0].DataBoundItem as Produto;
             if (Prod == null) return;
 
@@ -434,8 +439,10 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
             if (_linha.Marcacao.Utilizador != null)
                 ut = Utilizador.GetByID(_linha.refUtilizador);
+            // Only the id is copied: cmbPeriodo stays bound to this Periodo, so a period chosen
+            // later is the one Ok saves.
             if (_linha.Marcacao.Periodo != null)
-                Periodo = _linha.Marcacao.Periodo;
+                Periodo.ProdPeriodoID = _linha.Marcacao.Periodo.ProdPeriodoID;
 
             ProdPeriodoList lPeriodo = new ProdPeriodoList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
             lPeriodo.SelectAll();
@@ -490,6 +497,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                     SetProlongamentoInterface(false);
                     gbRef.Enabled = false;
                 }
+                txtQtd.Enabled = prod.Tipo != ProdutoTipos.AvencaProporcional;
 
                 // The first call leaves _linha.Produto as loaded. Later calls adopt the grid
                 // selection.
@@ -524,8 +532,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
         public static void Run()
         {
-            frmEditaLinhaNormal frm = new frmEditaLinhaNormal();
-            frm.ShowDialog();
+            using (frmEditaLinhaNormal frm = new frmEditaLinhaNormal())
+                frm.ShowDialog();
         }
 
         private void chkDomA_CheckedChanged(object sender, EventArgs e)

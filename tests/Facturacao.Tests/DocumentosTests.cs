@@ -7,8 +7,11 @@ using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Pagamentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Produtos;
+using QuabeLor.Business.Produtos.Refeicoes;
+using QuabeLor.Business.Produtos.Retencoes;
 using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Business.Terceiros;
+using QuabeLor.Business.Utilizadores;
 using QuabeLor.Forms;
 using QuabeLor.Forms.Common;
 using QuabeLor.Forms.Data;
@@ -88,10 +91,7 @@ namespace Facturacao.Tests
 		/// </summary>
 		static void EditarLinha(Main main, int linha, Produto p, string qtd, string desconto, Action<frmEditaLinhaNormal> resto = null)
 		{
-			var g = Grelha(main);
-			g.CurrentCell = g.Rows[linha].Cells[GridColumns.Descricao];
-			Ui.Run(() => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(g, new object[] { new DataGridViewCellEventArgs(GridColumns.Descricao, linha) }),
+			Ui.Run(() => DuploClique(Grelha(main), linha, GridColumns.Descricao),
 				Ui.On<frmEditaLinhaNormal>(f =>
 				{
 					var produtos = f.Find<CalteviaDataGridSearch>("dgProduto");
@@ -102,6 +102,28 @@ namespace Facturacao.Tests
 					f.Find<CalteviaBotao>("calteviaBotao2").PerformClick();
 					if (f.Visible) f.Close();
 				}));
+		}
+
+		/// <summary>Chama um método protegido da grelha (ou do menu), como o faz o rato ou o teclado do utilizador.</summary>
+		static void Protegido(object alvo, Type tipo, string metodo, object args)
+		{
+			tipo.GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(alvo, new[] { args });
+		}
+
+		/// <summary>Duplo clique na célula da grelha.</summary>
+		static void DuploClique(GridDocumento g, int linha, int coluna)
+		{
+			g.CurrentCell = g.Rows[linha].Cells[coluna];
+			Protegido(g, typeof(DataGridView), "OnCellDoubleClick", new DataGridViewCellEventArgs(coluna, linha));
+		}
+
+		/// <summary>Escreve o texto numa célula da grelha: entra nela, escreve e sai da edição.</summary>
+		static void Escrever(GridDocumento g, int linha, int coluna, string texto)
+		{
+			g.CurrentCell = g.Rows[linha].Cells[coluna];
+			g.BeginEdit(true);
+			g.EditingControl.Text = texto;
+			g.EndEdit();
 		}
 
 		/// <summary>Na pesquisa de documentos: filtra pelo nome do cliente, escolhe o documento e OK.</summary>
@@ -307,6 +329,200 @@ namespace Facturacao.Tests
 				Assert.Equal(new DateTime(2024, 3, 8), l.MarcacaoFim.Date);
 				Assert.Equal(12m, main.Doc.Totais.TotalComIva);
 			}
+		}
+
+		[Fact]
+		public void Grelha_LinhaApagadaComATeclaDeleteSaiDoDocumento()
+		{
+			var a = NovoProduto(12m, 0.23m);
+			var b = NovoProduto(5m, 0.23m);
+			var c = NovoProduto(1m, 0.23m);
+			using (var main = MainComRascunho(NovaSerie(TiposDocumento.Fatura), NovoCliente()))
+			{
+				var g = Grelha(main);
+				EditarLinha(main, 0, a, null, null);
+				main.Commands.Run(Main.CmdNovaLinha);
+				EditarLinha(main, 1, b, null, null);
+				main.Commands.Run(Main.CmdNovaLinha);
+				EditarLinha(main, 2, c, null, null);
+				// Delete na última linha como no .NET: a grelha tira a row e só depois avisa (UserDeletedRow), já com outra actual.
+				var row = g.Rows[2];
+				g.CurrentCell = row.Cells[GridColumns.PrecoTotal];
+				g.Rows.Remove(row);
+				Protegido(g, typeof(DataGridView), "OnUserDeletedRow", new DataGridViewRowEventArgs(row));
+				// Delete na primeira linha, escolhida na célula do valor (que não se edita).
+				g.CurrentCell = g.Rows[0].Cells[GridColumns.PrecoTotal];
+				Protegido(g, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Delete));
+				Assert.Equal(1, g.Rows.Count);
+				Assert.Equal(new[] { b.ID }, main.Doc.Linhas.Select(l => l.refProduto).ToArray());
+			}
+		}
+
+		[Fact]
+		public void Grelha_MenuDeObrasConverteEApagaALinhaEscolhida()
+		{
+			var p = NovoProduto(4m, 0m);
+			var visiveis = new List<string>();
+			using (var main = MainComRascunho(NovaSerie(TiposDocumento.FacturacaoAcompanhamentoObras), NovoCliente()))
+			{
+				var g = Grelha(main);
+				EditarLinha(main, 0, p, null, null);
+				main.Commands.Run(Main.CmdNovaLinha);
+				// Clique direito na linha e depois no item do menu com este texto.
+				Action<int, string> menu = (linha, texto) =>
+				{
+					Protegido(g, typeof(DataGridView), "OnCellMouseDown", new DataGridViewCellMouseEventArgs(GridColumns.Descricao, linha, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)));
+					var itens = g.ContextMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).ToList();
+					if (linha == 0) visiveis.AddRange(itens.Select(i => i.Text));
+					Protegido(g.ContextMenuStrip, typeof(ToolStrip), "OnItemClicked", new ToolStripItemClickedEventArgs(itens.Single(i => i.Text == texto)));
+				};
+				menu(1, "Converter linha texto");
+				Assert.Equal(DocumentoLinhaTipos.Texto, main.Doc.Linhas[1].Tipo);
+				menu(0, "Apagar linha");
+				Assert.Equal(new[] { DocumentoLinhaTipos.Texto }, main.Doc.Linhas.Select(l => l.Tipo).ToArray());
+			}
+			Assert.Equal(new[] { "Converter linha texto", "Converter linha de desconto financeiro", "Apagar linha" }, visiveis);
+		}
+
+		[Fact]
+		public void Grelha_DuploCliqueNumaLinhaBloqueadaNaoTravaAsMudancasSeguintes()
+		{
+			var debito = NovoDocumento(NovaSerie(TiposDocumento.DebitoCliente), NovoCliente(), 10);
+			var p = NovoProduto(2m, 0m);
+			using (var main = new Main())
+			{
+				main.Show();
+				main.LoadDoc(debito);
+				var g = Grelha(main);
+				main.Commands.Run(Main.CmdNovaLinha);
+				EditarLinha(main, 1, p, null, null);
+				// A linha gravada do débito só muda a quantidade: o duplo clique não abre o editor.
+				DuploClique(g, 0, GridColumns.Quantidade);
+				Escrever(g, 1, GridColumns.Quantidade, "3");
+				Assert.Equal(3, main.Doc.Linhas[1].Quant);
+				Assert.Equal(16m, main.Doc.Totais.TotalComIva);
+			}
+		}
+
+		[Fact]
+		public void Grelha_DescricaoSemProdutoNaoTravaAsMudancasSeguintes()
+		{
+			using (var main = MainComRascunho(NovaSerie(TiposDocumento.Fatura), NovoCliente()))
+			{
+				var g = Grelha(main);
+				// A primeira linha da fatura é de valor: a descrição não é de nenhum produto.
+				Escrever(g, 0, GridColumns.Descricao, "Portes");
+				Escrever(g, 0, GridColumns.PrecoUnitario, "7");
+				// Sai da descrição sem a mudar: o .NET só avisa o fim da edição (o Mono avisa também uma mudança, e grava a linha).
+				Protegido(g, typeof(DataGridView), "OnCellEndEdit", new DataGridViewCellEventArgs(GridColumns.Descricao, 0));
+				Escrever(g, 0, GridColumns.PrecoUnitario, "9");
+				Assert.Equal(9m, main.Doc.Totais.TotalComIva);
+			}
+		}
+
+		[Fact]
+		public void EditarLinha_RetencaoDoDocumentoDeOrigemJuntaUmaSoLinha()
+		{
+			var retencao = new RetencaoFonte(Db) { Nome = Unico("IRS "), Taxa = 0.25m };
+			retencao.Insert();
+			var cliente = NovoCliente();
+			cliente.refRetencaoFonte = retencao.ID;
+			cliente.Update();
+			var serie = NovaSerie(TiposDocumento.Fatura);
+			var origem = new Documento(Db);
+			origem.FillTerceiro(serie, DateTime.Today, cliente);
+			origem.Linhas.Add(new DocumentoLinha(Db) { Descricao = "Obra", Quant = 1, PrecoUnitario = 100 });
+			origem.Linhas.Add(new DocumentoLinha(Db) { Tipo = DocumentoLinhaTipos.RetencaoFonte, refRetencaoFonte = retencao.ID, Descricao = retencao.Nome, Quant = 1, PrecoUnitario = -25 });
+			Assert.True(origem.UpdateAndIntegrate(true).IsOk());
+			var p = NovoProduto(100m, 0m);
+			using (var main = MainComRascunho(serie, cliente))
+			{
+				main.Doc.Linhas[0].RecRefDocumento = origem.ID;
+				EditarLinha(main, 0, p, null, null);
+				EditarLinha(main, 0, p, "2", null);
+				Assert.Single(main.Doc.Linhas, l => l.Tipo == DocumentoLinhaTipos.RetencaoFonte);
+			}
+		}
+
+		[Fact]
+		public void EditaLinhaNormal_RunAbreAJanelaSemLinha()
+		{
+			bool aberta = false;
+			Ui.Run(() => frmEditaLinhaNormal.Run(), Ui.On<frmEditaLinhaNormal>(f => { aberta = f.Visible; f.Close(); }));
+			Assert.True(aberta);
+		}
+
+		[Fact]
+		public void EditarLinha_RefeicaoSemClienteContaOsDiasMarcados()
+		{
+			var refeicao = NovoProduto(3m, 0m, ProdutoTipos.Refeicao);
+			string qtd = null;
+			using (var main = MainComRascunho(NovaSerie(TiposDocumento.Fatura), null))
+				// Segundas de 4 a 15/3/2024: 4 e 11. Sem cliente não há dependente, e o OK fica fechado.
+				EditarLinha(main, 0, refeicao, null, null, f =>
+				{
+					f.Find<DateTimePicker>("dtpFim").Value = new DateTime(2024, 3, 15);
+					f.Find<DateTimePicker>("dtpInicio").Value = new DateTime(2024, 3, 4);
+					f.Find<CalteviaCheckBox>("chkSeg").Checked = true;
+					qtd = f.Find<Control>("txtQtd").Text;
+				});
+			Assert.Equal("2", qtd);
+		}
+
+		[Fact]
+		public void EditarLinha_RefeicaoComPeriodoGuardaOutroPeriodoEscolhido()
+		{
+			var grupo = new UtilizadorGrupo(Db) { Nome = Unico("Alunos "), Tipo = UtilizadorGrupo.GrupoTipos.Aluno };
+			grupo.Insert();
+			var aluno = new Utilizador(Db) { Nome = Unico("Aluno "), refUtilizadorGrupo = grupo.ID };
+			aluno.Insert();
+			var cliente = NovoCliente();
+			new Dependente(Db) { refTerceiro = cliente.ID, refUtilizador = aluno.ID }.Insert();
+			var almoco = new Periodo(Db) { Nome = Unico("Almoço ") };
+			almoco.Insert();
+			var lanche = new Periodo(Db) { Nome = Unico("Lanche ") };
+			lanche.Insert();
+			var refeicao = NovoProduto(3m, 0m, ProdutoTipos.Refeicao);
+			Action<Form, string, string> escolher = (f, combo, nome) =>
+			{
+				var c = f.Find<ComboBox>(combo);
+				c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == nome);
+			};
+			using (var main = MainComRascunho(NovaSerie(TiposDocumento.Fatura), cliente))
+			{
+				EditarLinha(main, 0, refeicao, null, null, f =>
+				{
+					escolher(f, "cmbUtilizador", aluno.Nome);
+					escolher(f, "cmbPeriodo", almoco.Nome);
+					f.Find<DateTimePicker>("dtpFim").Value = new DateTime(2024, 3, 15);
+					f.Find<DateTimePicker>("dtpInicio").Value = new DateTime(2024, 3, 4);
+					f.Find<CalteviaCheckBox>("chkSeg").Checked = true;
+				});
+				Assert.Equal(almoco.ID, main.Doc.Linhas[0].refPeriodo);
+				EditarLinha(main, 0, refeicao, null, null, f => escolher(f, "cmbPeriodo", lanche.Nome));
+				Assert.Equal(lanche.ID, main.Doc.Linhas[0].refPeriodo);
+			}
+		}
+
+		[Fact]
+		public void EditarLinha_QuantidadeSoFechadaComAvencaProporcionalEscolhida()
+		{
+			var proporcional = NovoProduto(3m, 0m, ProdutoTipos.AvencaProporcional);
+			var servico = NovoProduto(5m, 0m);
+			var fechada = new List<bool>();
+			using (var main = MainComRascunho(NovaSerie(TiposDocumento.Fatura), NovoCliente()))
+			{
+				EditarLinha(main, 0, proporcional, null, null, f =>
+				{
+					fechada.Add(!f.Find<Control>("txtQtd").Enabled);
+					f.Find<DateTimePicker>("cbFim").Value = new DateTime(2024, 3, 15);
+					f.Find<DateTimePicker>("cbInicio").Value = new DateTime(2024, 3, 4);
+					f.Find<CalteviaCheckBox>("chkSegA").Checked = true;
+				});
+				Assert.Equal(proporcional.ID, main.Doc.Linhas[0].refProduto);
+				EditarLinha(main, 0, servico, null, null, f => fechada.Add(!f.Find<Control>("txtQtd").Enabled));
+			}
+			Assert.Equal(new[] { true, false }, fechada);
 		}
 
 		[Fact]
