@@ -170,10 +170,14 @@ namespace QuabeLor.SIGE3.Facturacao
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
             // Mono's grid removes the selected row on Delete without raising UserDeletedRow, which
-            // would leave its line in _doc.Linhas. The key deletes through DeleteSelected instead.
-            if (e.KeyCode == Keys.Delete && AllowUserToDeleteRows && CurrentRow != null)
+            // would leave its line in _doc.Linhas. The key removes that row here, with its line; it
+            // need not be CurrentRow (a click on the row header selects without moving it).
+            if (e.KeyCode == Keys.Delete && AllowUserToDeleteRows && SelectedRows.Count == 1)
             {
-                DeleteSelected();
+                DataGridViewRow row = SelectedRows[0];
+                OnUserDeletedRow(new DataGridViewRowEventArgs(row));
+                Rows.Remove(row);
+                if (Rows.Count == 0) AddLine(GetDefaultLineType());
                 return true;
             }
             return base.ProcessDataGridViewKey(e);

@@ -350,8 +350,10 @@ namespace Facturacao.Tests
 				g.CurrentCell = row.Cells[GridColumns.PrecoTotal];
 				g.Rows.Remove(row);
 				Protegido(g, typeof(DataGridView), "OnUserDeletedRow", new DataGridViewRowEventArgs(row));
-				// Delete na primeira linha, escolhida na célula do valor (que não se edita).
-				g.CurrentCell = g.Rows[0].Cells[GridColumns.PrecoTotal];
+				// Delete na primeira linha, escolhida no cabeçalho: a actual continua a ser a outra.
+				g.CurrentCell = g.Rows[1].Cells[GridColumns.PrecoTotal];
+				g.ClearSelection();
+				g.Rows[0].Selected = true;
 				Protegido(g, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Delete));
 				Assert.Equal(1, g.Rows.Count);
 				Assert.Equal(new[] { b.ID }, main.Doc.Linhas.Select(l => l.refProduto).ToArray());
