@@ -592,8 +592,8 @@ namespace QuabeLor.SIGE3.Facturacao
                     if (row.Cells[GridColumns.PrecoUnitario].Value == null || row.Cells[GridColumns.PrecoUnitario].Value.ToString() == "")
                     {
                         row.Cells[GridColumns.PrecoUnitario].Value = p.PrecoBase;
-                        //atualiza o IVA/Taxa
-                        row.Cells[GridColumns.IVA].Value = p.Iva.Taxa100Str;
+                        //atualiza o IVA/Taxa (um produto sem IVA fica a 0, como na linha)
+                        row.Cells[GridColumns.IVA].Value = p.Iva == null ? "0" : p.Iva.Taxa100Str;
                         tempdecimal = p.PrecoBase;
                     }
                     else

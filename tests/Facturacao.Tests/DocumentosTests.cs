@@ -361,6 +361,26 @@ namespace Facturacao.Tests
 		}
 
 		[Fact]
+		public void Grelha_ProdutoSemIvaEscritoNaDesignacaoEntraComIvaZero()
+		{
+			string cod = Unico("P");
+			var p = new Produto(Db) { Codigo = cod, Descricao = "Produto " + cod, Tipo = ProdutoTipos.Servicos, PrecoBase = 4m };
+			p.Insert();
+			using (var main = MainComRascunho(NovaSerie(TiposDocumento.Fatura), NovoCliente()))
+			{
+				main.Commands.Run(Main.CmdNovaLinha);
+				var g = Grelha(main);
+				// Escreve a designação e carrega Enter ainda a editar: a linha grava-se com o preço do produto.
+				g.CurrentCell = g.Rows[1].Cells[GridColumns.Descricao];
+				g.BeginEdit(true);
+				g.EditingControl.Text = p.Descricao;
+				g.DoCommit(g.Rows[1]);
+				Assert.Equal(p.ID, main.Doc.Linhas[1].refProduto);
+				Assert.Equal(4m, main.Doc.Totais.TotalComIva);
+			}
+		}
+
+		[Fact]
 		public void Grelha_MenuDeObrasConverteEApagaALinhaEscolhida()
 		{
 			var p = NovoProduto(4m, 0m);
