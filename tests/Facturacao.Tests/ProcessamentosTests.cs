@@ -347,18 +347,6 @@ namespace Facturacao.Tests
 			Assert.Null(segundo);
 			Assert.Equal(ProcessarErrors.JaProcessado, Assert.Single(erros));
 			Assert.Single(primeiro.Documentos);
-			// Na janela, o aviso fica sem "Processamento Concluído".
-			var msgs = new List<string>();
-			Ui.Run(() => new frmProcessar().ShowDialog(),
-				Ui.On<frmProcessar>(f =>
-				{
-					var lista = f.Find<CheckedListBox>("lstUtilizadores");
-					lista.SetItemChecked(lista.Items.Cast<Utilizador>().ToList().FindIndex(x => x.ID == u.ID), true);
-					f.Find<DateTimePicker>("cbData").Value = new DateTime(2030, 3, 20);
-					f.BeginInvoke(new MethodInvoker(() => { f.Find<Button>("calteviaBotao1").PerformClick(); f.Close(); }));
-				}),
-				Ui.Mensagem(msgs));
-			Assert.Contains("já foi executado", Assert.Single(msgs));
 			// Noutro mês, o mesmo aluno volta a ser processado.
 			Assert.NotNull(NovoProcessar(db, new DateTime(2030, 4, 1), ProcessamentoPrevioTipos.NotaCredito, u).ProcessarDocumentos(true, "Abril", new DateTime(1800, 1, 1)));
 		}

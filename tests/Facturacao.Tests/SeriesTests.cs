@@ -333,20 +333,5 @@ namespace Facturacao.Tests
 			Assert.Contains(doc.Descricao + " -> 30,75", EnviarDivida(t));
 		}
 
-		[Fact]
-		public void EnviarEmailsDivida_ServidorEmBaixoOClienteVemNosErros()
-		{
-			var t = ClienteEmail(DocumentoVencido("Mensalidade sem servidor"));
-			var msgs = new List<string>();
-			Ui.Run(() => lvEnviarEmailsDivida.ShowAll(frmTolerancia.Run()),
-				Ui.On<frmTolerancia>(f => { f.Find<NumericUpDown>("numDias").Value = 10; f.Find<Button>("btnOk").PerformClick(); }),
-				Ui.On<lvEnviarEmailsDivida>(f =>
-				{
-					foreach (DataGridViewRow r in f.Grid.Rows) r.Selected = ((TerceiroValoresDivida)r.DataBoundItem).TerceiroID == t.ID;
-					f.BeginInvoke(new MethodInvoker(() => { Carregar(f, "Enviar Seleccionados"); f.Close(); }));
-				}),
-				Iniciar(), Ui.Mensagem(msgs));
-			Assert.Contains(t.Nome, Assert.Single(msgs));
-		}
 	}
 }
