@@ -76,7 +76,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
             this.calteviaBotao1.DefaultButton = true;
             this.calteviaBotao1.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.calteviaBotao1.Enabled2 = true;
-            this.calteviaBotao1.Formato = default(QuabeLor.Forms.Common.CalteviaBotao.Formatos);
+            this.calteviaBotao1.Formato = QuabeLor.Forms.Common.CalteviaBotao.Formatos.Normal;
             this.calteviaBotao1.Hash = null;
             this.calteviaBotao1.Icone = ((System.Drawing.Icon)(resources.GetObject("calteviaBotao1.Icone")));
             this.calteviaBotao1.IconKey = null;
@@ -90,7 +90,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
             this.calteviaBotao1.TabIndex = 2;
             this.calteviaBotao1.Text = "Processar";
             this.calteviaBotao1.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.calteviaBotao1.Tipo = default(QuabeLor.Forms.Common.CalteviaBotao.Tipos);
+            this.calteviaBotao1.Tipo = QuabeLor.Forms.Common.CalteviaBotao.Tipos.Normal;
             this.calteviaBotao1.UseVisualStyleBackColor = true;
             // 
             // calteviaBotao2
@@ -100,7 +100,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
             this.calteviaBotao2.CommandKey = "2";
             this.calteviaBotao2.DefaultButton = false;
             this.calteviaBotao2.Enabled2 = true;
-            this.calteviaBotao2.Formato = default(QuabeLor.Forms.Common.CalteviaBotao.Formatos);
+            this.calteviaBotao2.Formato = QuabeLor.Forms.Common.CalteviaBotao.Formatos.Normal;
             this.calteviaBotao2.Hash = null;
             this.calteviaBotao2.Icone = ((System.Drawing.Icon)(resources.GetObject("calteviaBotao2.Icone")));
             this.calteviaBotao2.IconKey = null;
@@ -114,7 +114,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
             this.calteviaBotao2.TabIndex = 3;
             this.calteviaBotao2.Text = "Fechar";
             this.calteviaBotao2.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.calteviaBotao2.Tipo = default(QuabeLor.Forms.Common.CalteviaBotao.Tipos);
+            this.calteviaBotao2.Tipo = QuabeLor.Forms.Common.CalteviaBotao.Tipos.Normal;
             this.calteviaBotao2.UseVisualStyleBackColor = true;
             // 
             // ProgressBar1
