@@ -9,13 +9,13 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.DebitosDirectos
     public class DDList : List<DD>
     {
         /// <summary>
-        /// Returns the first entry whose Doc has ID p, or -1; entries with a null Doc are skipped.
+        /// Returns the first entry whose Doc has that ID, or -1; entries with a null Doc are skipped.
         /// </summary>
-        internal int IndexOfID(long p)
+        internal int IndexOfID(long id)
         {
             for (int i = 0; i < base.Count; i++)
             {
-                if (base[i].Doc != null && base[i].Doc.ID == p) return i;
+                if (base[i].Doc != null && base[i].Doc.ID == id) return i;
             }
             return -1;
         }

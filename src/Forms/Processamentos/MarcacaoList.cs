@@ -32,11 +32,11 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
             marcacao.Lista.Add(rm);
         }
 
-        private int IndexOfProdutoPeriodo(long p1, long p2)
+        private int IndexOfProdutoPeriodo(long refProduto, long refPeriodo)
         {
             for (int i = 0; i < this.Count; i++)
             {
-                if (this[i].refProduto == p1 && this[i].refPeriodo == p2)
+                if (this[i].refProduto == refProduto && this[i].refPeriodo == refPeriodo)
                     return i;
             }
 

@@ -32,11 +32,11 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
         /// Linear scan, so adding n meals costs O(n) per lookup; returns -1 when the user is
         /// absent.
         /// </summary>
-        private int IndexOfUserID(long p)
+        private int IndexOfUserID(long userID)
         {
             for (int i = 0; i < this.Count; i++)
             {
-                if (this[i].UserID == p)
+                if (this[i].UserID == userID)
                     return i;
             }
 
