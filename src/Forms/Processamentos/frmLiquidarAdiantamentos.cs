@@ -69,7 +69,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
             if (dgsTerceiro.SelectedRows.Count == 1)
             {
                 DocumentoList docs = new DocumentoList(Sige3AppBase.Database);
-                DocumentoList docs1 = new DocumentoList(Sige3AppBase.Database);
+                DocumentoList dividas = new DocumentoList(Sige3AppBase.Database);
 
                 docs.SelectAbertosByTerceiroExcludingExtornos((Terceiro)dgsTerceiro.SelectedRows[0].DataBoundItem);
                 // Advances and advance receipts on the left, every other open document on the
@@ -78,10 +78,10 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
                 docs.SortByData();
                 dgvAdiantamento.DataSource = docs;
 
-                docs1.SelectAbertosByTerceiroExcludingExtornos((Terceiro)dgsTerceiro.SelectedRows[0].DataBoundItem);
-                docs1.RemoveAll(p => p.TipoDocumentoTipo == TiposDocumento.AdiantamentoCliente || p.TipoDocumentoTipo == TiposDocumento.RecibosAdiantamentoCliente);
-                docs1.SortByData();
-                dgvDivida.DataSource = docs1;
+                dividas.SelectAbertosByTerceiroExcludingExtornos((Terceiro)dgsTerceiro.SelectedRows[0].DataBoundItem);
+                dividas.RemoveAll(p => p.TipoDocumentoTipo == TiposDocumento.AdiantamentoCliente || p.TipoDocumentoTipo == TiposDocumento.RecibosAdiantamentoCliente);
+                dividas.SortByData();
+                dgvDivida.DataSource = dividas;
 
             }
         }
@@ -123,7 +123,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
                     TipoConfiguracaoSerie.AdiantamentoCliente, null);
 
                 DocumentoList docs = new DocumentoList(Sige3AppBase.Database);
-                DocumentoList docs1 = new DocumentoList(Sige3AppBase.Database);
+                DocumentoList dividas = new DocumentoList(Sige3AppBase.Database);
                 docs.SelectAbertosByTerceiroExcludingExtornos((Terceiro)dgsTerceiro.SelectedRows[0].DataBoundItem);
                 docs.RemoveAll(p => p.TipoDocumentoTipo != TiposDocumento.AdiantamentoCliente && p.TipoDocumentoTipo != TiposDocumento.RecibosAdiantamentoCliente);
                 docs.SortByData();
@@ -147,15 +147,15 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
 
                     // Debts are reloaded for every advance so their outstanding amounts include
                     // the receipts issued for earlier advances in this run.
-                    docs1.SelectAbertosByTerceiroExcludingExtornos((Terceiro)dgsTerceiro.SelectedRows[0].DataBoundItem);
-                    docs1.RemoveAll(p => p.TipoDocumentoTipo == TiposDocumento.AdiantamentoCliente || p.TipoDocumentoTipo == TiposDocumento.RecibosAdiantamentoCliente);
-                    docs1.SortByData();
-                    foreach (Documento doc1 in docs1)
+                    dividas.SelectAbertosByTerceiroExcludingExtornos((Terceiro)dgsTerceiro.SelectedRows[0].DataBoundItem);
+                    dividas.RemoveAll(p => p.TipoDocumentoTipo == TiposDocumento.AdiantamentoCliente || p.TipoDocumentoTipo == TiposDocumento.RecibosAdiantamentoCliente);
+                    dividas.SortByData();
+                    foreach (Documento divida in dividas)
                     {
                         if (liquidar <= 0)
                             break;
 
-                        decimal valor = doc1.GetPorPagarEcludingExtornos();
+                        decimal valor = divida.GetPorPagarEcludingExtornos();
 
                         // Credit documents among the debts (credit notes) owe nothing: skipped.
                         if (valor <= 0)
@@ -170,40 +170,40 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
 
                         InsertAndIntegrateResult res = null;
 
-                        Documento doc3 = new Documento(Sige3AppBase.Database);
+                        Documento recibo = new Documento(Sige3AppBase.Database);
 
-                        doc3.FillTerceiro(ts, data, doc1.Terceiro);
-                        doc3.refUtilizador = doc1.refUtilizador;
+                        recibo.FillTerceiro(ts, data, divida.Terceiro);
+                        recibo.refUtilizador = divida.refUtilizador;
 
-                        if (doc1.Terceiro != null)
-                            Logger.Debug("frmLiquidarAdiantamentos | backgroundWorker1_DoWork |UmDocumentoPorDependente: " + CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + doc1.Terceiro.Codigo + ", " + doc1.Terceiro.Nome + " | Dependentes: " + doc1.Terceiro.Dependentes.Count);
+                        if (divida.Terceiro != null)
+                            Logger.Debug("frmLiquidarAdiantamentos | backgroundWorker1_DoWork |UmDocumentoPorDependente: " + CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + divida.Terceiro.Codigo + ", " + divida.Terceiro.Nome + " | Dependentes: " + divida.Terceiro.Dependentes.Count);
                         else
                             Logger.Debug("frmLiquidarAdiantamentos | backgroundWorker1_DoWork |UmDocumentoPorDependente: " + CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
 
                         // The receipt is addressed to the debt's user when that parameter is on;
                         // otherwise it only takes the user's ID when one document per dependant is
                         // configured.
-                        if (doc1.Utilizador != null && CalteviaApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
+                        if (divida.Utilizador != null && CalteviaApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
                         {
-                            doc3.NIF = doc1.Utilizador.NContribuinte;
-                            doc3.Nome = doc1.Utilizador.Nome;
-                            doc3.refUtilizador = doc1.Utilizador.ID;
+                            recibo.NIF = divida.Utilizador.NContribuinte;
+                            recibo.Nome = divida.Utilizador.Nome;
+                            recibo.refUtilizador = divida.Utilizador.ID;
                         }
-                        else if (doc1.Utilizador != null && CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente)
+                        else if (divida.Utilizador != null && CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente)
                         {
-                            doc3.refUtilizador = doc1.Utilizador.ID;
+                            recibo.refUtilizador = divida.Utilizador.ID;
                         }
 
                         // Each receipt pays the debt and consumes the same amount of the advance,
                         // so its lines net to zero.
-                        doc3.Linhas.AddRecibo(doc1, valor);
-                        doc3.Linhas.AddRecibo(doc, -valor);
-                        res = doc3.UpdateAndIntegrate(false, null);
+                        recibo.Linhas.AddRecibo(divida, valor);
+                        recibo.Linhas.AddRecibo(doc, -valor);
+                        res = recibo.UpdateAndIntegrate(false, null);
 
                         // A failed receipt is only logged; the amount is not deducted, so the next
                         // debt is tried for the same sum, and the transaction is still committed.
                         if (!res.IsOk())
-                            CalteviaApplication.Log("Recibo adiantamentos - Não foi possível emitir recibo para os documentos " + doc.Descricao + ", " + doc1.Descricao + " | " + res.GetErrorMessage(), EventLogEntryType.Error);
+                            CalteviaApplication.Log("Recibo adiantamentos - Não foi possível emitir recibo para os documentos " + doc.Descricao + ", " + divida.Descricao + " | " + res.GetErrorMessage(), EventLogEntryType.Error);
                         else
                             liquidar -= valor;
                     }
