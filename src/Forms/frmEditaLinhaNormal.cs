@@ -477,7 +477,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                 // True only for the first call from InitMe. Any real selection change shows the
                 // new product's base price instead.
                 if (e == null)
-                    txtPreco.Text = CalteviaConv.ToStr(((DocumentoLinha)Linha).PrecoUnitario);
+                    txtPreco.Text = CalteviaConv.ToStr(Linha.PrecoUnitario);
                 else
                     txtPreco.Text = CalteviaConv.ToStr(prod.PrecoBase);
                 if (prod.Tipo == ProdutoTipos.Refeicao)

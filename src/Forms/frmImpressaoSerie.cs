@@ -147,7 +147,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                     // receive invoices by email.
                     if (doc.Terceiro != null)
                     {
-                        if ((bool)doc.Terceiro.ReceberFacturasEmail)
+                        if (doc.Terceiro.ReceberFacturasEmail)
                             toPrintList.Add(doc);
                         else
                             noPrintList.Add(doc);

@@ -16,10 +16,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
         /// </summary>
         public static DialogResult Run()
         {
-            DialogResult dr;
             using frmUtilizadorSeleccaoWizard frm = new frmUtilizadorSeleccaoWizard();
-            dr = frm.ShowDialog();
-            return dr;
+            return frm.ShowDialog();
 
         }
 

@@ -52,8 +52,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
         UtilizadorList GetUtilizadores()
         {
-            UtilizadorList ul = ucUtilizadores1.GetUtilizadorList();
-            return ul;
+            return ucUtilizadores1.GetUtilizadorList();
         }
 
         private void AddFinalPageToWizard(Control lastControlUser)
