@@ -95,13 +95,13 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             // With a null sender, only Next is disabled and the series list is left unchanged.
             if (sender != null)
             {
-                TipoDocumento it = new TipoDocumento(Sige3AppBase.Database);
-                it.Select((long)((ComboItem)cmbTipoDoc.SelectedItem).GetValue());
+                TipoDocumento tipo = new TipoDocumento(Sige3AppBase.Database);
+                tipo.Select((long)((ComboItem)cmbTipoDoc.SelectedItem).GetValue());
 
                 TipoDocumentoSerieList l = new TipoDocumentoSerieList(Sige3AppBase.Database);
                 // Replaces the full series list loaded at startup with the series of this type
                 // that are active now.
-                l.SelectByTipoDocumentoActivo(it,DateTime.Now);
+                l.SelectByTipoDocumentoActivo(tipo,DateTime.Now);
                 cmbSerie.ListBindRefresh(l.AsGeneric);
             }
             // Changing the type blocks Next until a series is chosen again.
@@ -134,11 +134,11 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
         {
             try
             {
-                DocumentoList toPrintList = new DocumentoList(Sige3AppBase.Database);
-                DocumentoList noPrintList = new DocumentoList(Sige3AppBase.Database);
+                DocumentoList docsEmail = new DocumentoList(Sige3AppBase.Database);
+                DocumentoList docsToPrint = new DocumentoList(Sige3AppBase.Database);
                 // The progress handler is attached to this list, which holds every selected
                 // document once the merge below runs.
-                noPrintList.OnPrintProgress += new CalteviaEventProgress(DocsToPrint_OnPrintProgress);
+                docsToPrint.OnPrintProgress += new CalteviaEventProgress(DocsToPrint_OnPrintProgress);
 
                 for (int i = 0; i < gridDocumentos.SelectedRows.Count; i++)
                 {
@@ -148,12 +148,12 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                     if (doc.Terceiro != null)
                     {
                         if (doc.Terceiro.ReceberFacturasEmail)
-                            toPrintList.Add(doc);
+                            docsEmail.Add(doc);
                         else
-                            noPrintList.Add(doc);
+                            docsToPrint.Add(doc);
                     }
                     else
-                        noPrintList.Add(doc);
+                        docsToPrint.Add(doc);
                 }
                 // One print type is chosen for the whole run and applied to every document in both
                 // groups.
@@ -167,7 +167,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                 // The documents of email customers are appended after the rest, so every selected
                 // document is still output. The split into two lists only sets the order, with
                 // email customers last.
-                noPrintList.AddRange(toPrintList);
+                docsToPrint.AddRange(docsEmail);
 
                 if (rbNormal.Checked)
                 {
@@ -180,13 +180,13 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                     if (dr != DialogResult.OK)
                         return;
 
-                    for (int i = 0; i < noPrintList.Count; i++)
+                    for (int i = 0; i < docsToPrint.Count; i++)
                     {
                         if (QuabeLor.Business.CalteviaApplication.SIGE.Params.Documento.DocumentPrintA5)
-                            NewDocumento_PrintA5.PrintDoc(noPrintList[i],
+                            NewDocumento_PrintA5.PrintDoc(docsToPrint[i],
                               new ReportSettings(pd.PrinterSettings, false, SettingsTipos.Normal), false, te);
                         else
-                            NewDocumento_Print.PrintDoc(noPrintList[i],
+                            NewDocumento_Print.PrintDoc(docsToPrint[i],
                                new ReportSettings(pd.PrinterSettings, false, SettingsTipos.Normal), false, te);
                     }
                     // Setting DialogResult closes a modally shown form. The PDF branch leaves it
@@ -199,12 +199,12 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                     // An empty path means the folder dialog was cancelled, so no file is written.
                     if (string.IsNullOrEmpty(path))
                         return;
-                    for (int i = 0; i < noPrintList.Count; i++)
+                    for (int i = 0; i < docsToPrint.Count; i++)
                     {
                         if (QuabeLor.Business.CalteviaApplication.SIGE.Params.Documento.DocumentPrintA5)
-                            NewDocumento_PrintA5.PrintPDF(noPrintList[i], System.IO.Path.Combine(path, noPrintList[i].Descricao.Replace('/', '_') + ".pdf"), te);
+                            NewDocumento_PrintA5.PrintPDF(docsToPrint[i], System.IO.Path.Combine(path, docsToPrint[i].Descricao.Replace('/', '_') + ".pdf"), te);
                         else
-                            NewDocumento_Print.PrintPDF(noPrintList[i], System.IO.Path.Combine(path, noPrintList[i].Descricao.Replace('/', '_') + ".pdf"), te);
+                            NewDocumento_Print.PrintPDF(docsToPrint[i], System.IO.Path.Combine(path, docsToPrint[i].Descricao.Replace('/', '_') + ".pdf"), te);
                     }
                 }
             }
@@ -221,9 +221,9 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
         /// </summary>
         public static string SaveDialog()
         {
-            FolderBrowserDialog saveFileDialog = new FolderBrowserDialog();
-            if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                return saveFileDialog.SelectedPath;
+            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+            if (folderDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                return folderDialog.SelectedPath;
             else
                 return "";
 
