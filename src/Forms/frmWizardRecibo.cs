@@ -91,9 +91,9 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
         {
             if (gridClientes.SelectedRows.Count > 0)
             {
-                Terceiro trss = _cliente == null ? gridClientes.SelectedRows[0].DataBoundItem as Terceiro : _cliente;
+                Terceiro cliente = _cliente == null ? gridClientes.SelectedRows[0].DataBoundItem as Terceiro : _cliente;
                 DocumentoList d = new DocumentoList(Sige3AppBase.Database);
-                d.SelectAbertosByTerceiroExcludingExtornos(trss);
+                d.SelectAbertosByTerceiroExcludingExtornos(cliente);
 
                 gridDocsAbertos.DataSource =
                     d.FindAll(p =>
@@ -103,7 +103,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                         // Nota_credito documents stay visible in both cases whatever their user.
                         long utilizador = (cmbDependentes.SelectedItem as Utilizador).ID;
 
-                        if (utilizador == 0 && p.refTerceiro == trss.ID && p.refUtilizador == 0)
+                        if (utilizador == 0 && p.refTerceiro == cliente.ID && p.refUtilizador == 0)
                             return true;
                         else
                             if ((utilizador == 0 || p.refUtilizador != utilizador) && p.TipoDocumento.Tipo !=
@@ -330,7 +330,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                 doc.refUtilizador = utilizador.ID;
             }
 
-            List<long> negociada = new List<long>();
+            List<long> utilizadores = new List<long>();
             bool consumidorFinal = false;
 
             for (int i = 0; i < gridDocsAbertos.Rows.Count; i++)
@@ -359,8 +359,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
                     // This records each distinct user on the paid documents. Any paid document
                     // without a user sets consumidorFinal.
-                    if (docTemp.refUtilizador > 0 && negociada.IndexOf(docTemp.refUtilizador) == -1)
-                        negociada.Add(docTemp.refUtilizador);
+                    if (docTemp.refUtilizador > 0 && utilizadores.IndexOf(docTemp.refUtilizador) == -1)
+                        utilizadores.Add(docTemp.refUtilizador);
                     else if (docTemp.refUtilizador == 0)
                         consumidorFinal = true;
                 }
@@ -369,8 +369,8 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             // This applies only when no dependent is chosen (no item or the blank one). If every
             // paid document belongs to one user, the receipt goes to that user. Users 7 and 7
             // give 7. Users 7 and 9, or 7 plus a document with no user, leave it unset.
-            if ((utilizador == null || utilizador.ID == 0) && negociada.Count == 1 && !consumidorFinal)
-                doc.refUtilizador = negociada[0];
+            if ((utilizador == null || utilizador.ID == 0) && utilizadores.Count == 1 && !consumidorFinal)
+                doc.refUtilizador = utilizadores[0];
 
             // Credits larger than the debts are refused. A zero total is allowed.
             if (TotalARecibo < 0)
@@ -430,14 +430,14 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                 if (doc.TipoDocumentoTipo == TiposDocumento.Recibo && doc.Totais.TotalComIva > 0 &&
                     Licenca.Regiao == 3)
                 {
-                    frmEscolheRetencao q = new frmEscolheRetencao();
-                    q.ValorMaximo = doc.Totais.TotalComIva;
-                    DialogResult p = q.ShowDialog();
+                    frmEscolheRetencao frmRetencao = new frmEscolheRetencao();
+                    frmRetencao.ValorMaximo = doc.Totais.TotalComIva;
+                    DialogResult resposta = frmRetencao.ShowDialog();
 
-                    if (p == DialogResult.OK)
+                    if (resposta == DialogResult.OK)
                     {
                         Business.Produtos.Retencoes.RetencaoFonte r =
-                            Business.Produtos.Retencoes.RetencaoFonte.GetByID(q.Retencao);
+                            Business.Produtos.Retencoes.RetencaoFonte.GetByID(frmRetencao.Retencao);
 
                         if (r != null)
                         {
@@ -445,15 +445,15 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
                             // is added only when the chosen retention exists.
                             doc.Linhas.Add(    new DocumentoLinha(Sige3AppBase.Database)
                             {
-                                refRetencaoFonte = q.Retencao,
+                                refRetencaoFonte = frmRetencao.Retencao,
                                 Tipo = DocumentoLinhaTipos.Normal,
                                 Descricao = r.Nome,
-                                PrecoUnitario = -q.GetValor(),
+                                PrecoUnitario = -frmRetencao.GetValor(),
                                 Quant = 1
                             });
                         }
                     }
-                    q.Dispose();
+                    frmRetencao.Dispose();
                 }
 
                 #region Modos de Pagamento
