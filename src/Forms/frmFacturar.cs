@@ -67,13 +67,13 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             list.SelectByTipoDocumentoTipoActivo(
                 QuabeLor.Types.Enums2.TiposDocumento.FaturasVenda, DateTime.Now);
 
-            TipoDocumentoSerieList list2 =
+            TipoDocumentoSerieList listTransporte =
                 new TipoDocumentoSerieList(Sige3AppBase.Database);
-            list2.SelectByTipoDocumentoTipoActivo(
+            listTransporte.SelectByTipoDocumentoTipoActivo(
                 QuabeLor.Types.Enums2.TiposDocumento.FaturasTransporte, DateTime.Now);
 
             // Active series of both sale and transport invoice types are offered together.
-            list.AddRange(list2);
+            list.AddRange(listTransporte);
 
             cmbSerie.DataBind(
                 serie, "TipoDocumentoSerieID",
@@ -214,12 +214,12 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             // With no series selected, the grid keeps its current contents.
             if (cmbSerie.SelectedItem == null) return;
 
-            TipoDocumentoSerie tmp = new TipoDocumentoSerie(Sige3AppBase.Database);
-            tmp.Select((long)((ComboItem)cmbSerie.SelectedItem).GetValue());
+            TipoDocumentoSerie serie = new TipoDocumentoSerie(Sige3AppBase.Database);
+            serie.Select((long)((ComboItem)cmbSerie.SelectedItem).GetValue());
 
             DocumentoList List = new DocumentoList(Sige3AppBase.Database);
-            if (rbDatas.Checked) List.SelectBySerieDatas(tmp, dtInicio.Value, dtFim.Value);
-            else List.SelectBySerie(tmp);
+            if (rbDatas.Checked) List.SelectBySerieDatas(serie, dtInicio.Value, dtFim.Value);
+            else List.SelectBySerie(serie);
 
             // The loop walks backwards so RemoveAt does not shift unvisited items. Only documents
             // already posted (Integrado) stay in the list.
