@@ -215,10 +215,10 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
 			if (sender != null)
 			{
-				bool t = terceiro.Select((long)(sender as ComboItem).GetValue());
+				bool encontrado = terceiro.Select((long)(sender as ComboItem).GetValue());
 				Documento.SetTerceiroFill(terceiro);
 				List<object> l = null;
-				if (t) l = terceiro.GetDependentes().AsGeneric;
+				if (encontrado) l = terceiro.GetDependentes().AsGeneric;
 				else l = new List<object>();
 				// The empty entry lets the user leave the dependent unset.
 				l.Insert(0, new Utilizador(Sige3AppBase.Database));
