@@ -115,20 +115,20 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
 
 			// Only these four types get the payment-method filter. Other types ignore any payment
 			// method chosen.
-			bool found = _tipo.Tipo == TiposDocumento.FaturaRecibo ||
+			bool filtraModoPagamento = _tipo.Tipo == TiposDocumento.FaturaRecibo ||
 				_tipo.Tipo == TiposDocumento.Fatura ||
 				_tipo.Tipo == TiposDocumento.Recibo ||
 				_tipo.Tipo == TiposDocumento.FaturaAdiantamento;
 			
-			Filter.ParameterControls[8].Visible = found;
-			Filter.ParameterControls[9].Visible = found;
+			Filter.ParameterControls[8].Visible = filtraModoPagamento;
+			Filter.ParameterControls[9].Visible = filtraModoPagamento;
 
 			// The range is widened to whole days. A single-day filter covers 00:00:00 to 23:59:59
 			// of that day.
 			DocumentoEnvioList list = DocumentoEnvioList.GetPorEnviar( _tipo, new DateTime( _datai.Year, _datai.Month, _datai.Day, 0, 0, 0 ), new DateTime( _dataf.Year, _dataf.Month, _dataf.Day, 23, 59, 59 ), _posto );
 
 			ModoPagamento modoP = parameters[4] as ModoPagamento;
-			if (found && modoP != null)
+			if (filtraModoPagamento && modoP != null)
 				list.RemoveAll( m => !m.Documento.Pagamentos.Exists( e => e.refModoPagamento == modoP.ID ) );
 
 				return list;
