@@ -38,15 +38,15 @@ namespace WindowsApplication4.Forms
             this.displaySearch1 = new DisplaySearch();
             base.SuspendLayout();
             this.displaySearch1.BackColor = Color.White;
-            this.displaySearch1.Location = new Point(0x3d, 0x84);
+            this.displaySearch1.Location = new Point(61, 132);
             this.displaySearch1.Margin = new Padding(4);
             this.displaySearch1.Name = "displaySearch1";
             this.displaySearch1.ShearchString = "";
-            this.displaySearch1.Size = new Size(0x2b6, 0x55);
+            this.displaySearch1.Size = new Size(694, 85);
             this.displaySearch1.TabIndex = 0;
             base.AutoScaleDimensions = new SizeF(8f, 16f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x32b, 0x20e);
+            base.ClientSize = new Size(811, 526);
             base.Controls.Add(this.displaySearch1);
             base.Margin = new Padding(4);
             base.Name = "TestForm";

@@ -133,7 +133,7 @@ namespace WindowsApplication4.Forms
             this.btnGravar.CommandKey = "1";
             this.btnGravar.Location = new Point(12, 292);
             this.btnGravar.Name = "btnGravar";
-            this.btnGravar.Size = new Size(0x4b, 0x1c);
+            this.btnGravar.Size = new Size(75, 28);
             this.btnGravar.TabIndex = 4;
             this.btnGravar.Text = "Gravar";
             this.btnGravar.Tipo = CalteviaBotao.Tipos.Ok;
@@ -141,7 +141,7 @@ namespace WindowsApplication4.Forms
             this.btnSair.DialogResult = DialogResult.Cancel;
             this.btnSair.Location = new Point(93, 292);
             this.btnSair.Name = "btnSair";
-            this.btnSair.Size = new Size(0x4b, 0x1c);
+            this.btnSair.Size = new Size(75, 28);
             this.btnSair.TabIndex = 5;
             this.btnSair.Text = "Cancelar";
             this.btnSair.Tipo = CalteviaBotao.Tipos.Cancelar;

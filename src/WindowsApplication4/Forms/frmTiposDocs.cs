@@ -63,11 +63,11 @@ namespace WindowsApplication4.Forms
             this.btnSair.Formato = CalteviaBotao.Formatos.Normal;
             this.btnSair.Icone = (Icon) resources.GetObject("btnSair.Icone");
             this.btnSair.Image = (Image) resources.GetObject("btnSair.Image");
-            this.btnSair.Location = new Point(0x65, 0xc4);
+            this.btnSair.Location = new Point(101, 196);
             this.btnSair.Name = "btnSair";
             this.btnSair.ShortcutText = "";
             this.btnSair.ShowShortcut = false;
-            this.btnSair.Size = new Size(0x59, 0x1c);
+            this.btnSair.Size = new Size(89, 28);
             this.btnSair.TabIndex = 1;
             this.btnSair.Text = "Cancelar";
             this.btnSair.TextImageRelation = TextImageRelation.ImageBeforeText;
@@ -81,11 +81,11 @@ namespace WindowsApplication4.Forms
             this.listPanelDocList.Name = "listPanelDocList";
             this.listPanelDocList.OnCreateItemDelegate = null;
             this.listPanelDocList.ShowButtonText = false;
-            this.listPanelDocList.Size = new Size(0xbb, 0xc1);
+            this.listPanelDocList.Size = new Size(187, 193);
             this.listPanelDocList.TabIndex = 0;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0xc0, 0xe4);
+            base.ClientSize = new Size(192, 228);
             base.Controls.Add(this.btnSair);
             base.Controls.Add(this.listPanelDocList);
             base.FormBorderStyle = FormBorderStyle.FixedSingle;
