@@ -71,12 +71,12 @@ namespace WindowsApplication4.Forms
             list.SelectByTipoDocumento(this._Tipo);
             this.listPanelSeries.ItemsForm = new frmEditaSerie();
             this.listPanelSeries.OnCreateItemDelegate = new ListPanel.CreateItenDelegate(this.OnNewSerie);
-            List<string> list2 = new List<string>();
-            list2.Add("Nome");
-            list2.Add("Sigla");
-            list2.Add("DataInicio");
-            list2.Add("NumeroActual");
-            this.listPanelSeries.ColumnsList = list2;
+            List<string> columns = new List<string>();
+            columns.Add("Nome");
+            columns.Add("Sigla");
+            columns.Add("DataInicio");
+            columns.Add("NumeroActual");
+            this.listPanelSeries.ColumnsList = columns;
             this.listPanelSeries.ItemList = list;
             base.Commands.RunTester();
         }

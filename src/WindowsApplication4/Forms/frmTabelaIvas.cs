@@ -47,11 +47,11 @@ namespace WindowsApplication4.Forms
             IvaList list = new IvaList(Sige3AppBase.Database);
             list.SelectAll();
             this.listPanelIVA.OnCreateItemDelegate = new ListPanel.CreateItenDelegate(this.OnNewIVA);
-            List<string> list2 = new List<string>();
-            list2.Add("Nome");
-            list2.Add("Taxa");
+            List<string> columns = new List<string>();
+            columns.Add("Nome");
+            columns.Add("Taxa");
             // Only the Nome and Taxa columns are shown.
-            this.listPanelIVA.ColumnsList = list2;
+            this.listPanelIVA.ColumnsList = columns;
             this.listPanelIVA.ItemList = list;
         }
 

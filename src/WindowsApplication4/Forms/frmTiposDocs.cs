@@ -46,9 +46,9 @@ namespace WindowsApplication4.Forms
             // Here ItemList is assigned before ColumnsList, the reverse of the order in
             // frmTabelaIvas.
             this.listPanelDocList.ItemList = list;
-            List<string> list2 = new List<string>();
-            list2.Add("Nome");
-            this.listPanelDocList.ColumnsList = list2;
+            List<string> columns = new List<string>();
+            columns.Add("Nome");
+            this.listPanelDocList.ColumnsList = columns;
         }
 
         private void InitializeComponent()
