@@ -188,11 +188,11 @@ namespace QuabeLor.SIGE3.Facturacao
         /// <summary>
         /// Preenche a grid com as linhas do documento
         /// </summary>
-        /// <param name="Idoc"></param>
-        public void SetDoc(Documento Idoc)
+        /// <param name="doc"></param>
+        public void SetDoc(Documento doc)
         {
             IsLoading = true;
-            _doc = Idoc;
+            _doc = doc;
             Enabled = true;
             // Os produtos criados depois da primeira grelha também entram nas listas.
             SetGridAutoComplete();
@@ -269,9 +269,9 @@ namespace QuabeLor.SIGE3.Facturacao
             return cell.Value != null && cell.Value.ToString() != "" && cell.Value.ToString() != "0";
         }
 
-        private void LoadDocLines(Documento xdoc)
+        private void LoadDocLines(Documento doc)
         {
-            _doc = xdoc;
+            _doc = doc;
             // While IsLoading is set, rows added here get no new DocumentoLinha and no automatic
             // commit. LoadLinha then attaches the existing line.
             IsLoading = true;
@@ -1225,24 +1225,24 @@ namespace QuabeLor.SIGE3.Facturacao
             }
         }
 
-        void gridDocumento1_OnRowPressEnter(DataGridViewRow row2)
+        void gridDocumento1_OnRowPressEnter(DataGridViewRow row)
         {
             // Detaches itself for the duration of DoCommit. Otherwise an OnRowPressEnter raised
             // while the commit writes cell values would commit the same row again, recursively. It
             // is reattached once the commit returns.
             this.OnRowPressEnter -= new OnRowPressEnterDelegate(gridDocumento1_OnRowPressEnter);
-            this.DoCommit(row2);
+            this.DoCommit(row);
             this.OnRowPressEnter += new OnRowPressEnterDelegate(gridDocumento1_OnRowPressEnter);
         }
 
-        public void DoCommit(DataGridViewRow row2)
+        public void DoCommit(DataGridViewRow row)
         {
-            if (row2 != null && row2.Tag != null)
+            if (row != null && row.Tag != null)
             {
                 IsAutomatic = true;
                 this.EndEdit();
-                DocumentoLinha d = (DocumentoLinha)row2.Tag;
-                if (CommitLinha(d, row2))
+                DocumentoLinha d = (DocumentoLinha)row.Tag;
+                if (CommitLinha(d, row))
                 {
                     // Moves to the first cell of the last row when there is only one row or the
                     // last row is filled in. Otherwise it stays on this row, at the reference cell
@@ -1262,11 +1262,11 @@ namespace QuabeLor.SIGE3.Facturacao
                 //verica se pode voltar a mudar o precounitario caso tenha alterado o produto da linha
                 if (d.Produto != null && d.Produto.PrecoVariavel == false)
                 {
-                    row2.Cells[GridColumns.PrecoUnitario].ReadOnly = true;
+                    row.Cells[GridColumns.PrecoUnitario].ReadOnly = true;
                 }
                 else
                 {
-                    row2.Cells[GridColumns.PrecoUnitario].ReadOnly = false;
+                    row.Cells[GridColumns.PrecoUnitario].ReadOnly = false;
                 }
             }
         }
