@@ -1410,7 +1410,7 @@ namespace QuabeLor.SIGE3.Facturacao
             AddColumn("Qtd.", .1f, typeof(double), DataGridViewContentAlignment.MiddleRight);
             AddColumn("Preço Unit.", "c", .10f, typeof(decimal), DataGridViewContentAlignment.MiddleRight);
             // With format "00'%'", 23 shows as "23%" and 5 as "05%".
-            AddColumn(Licenca.Regiao == 3 ? "Taxa" : "IVA", "00'%'", .07f, typeof(double), DataGridViewContentAlignment.MiddleRight);
+            AddColumn(Licenca.Regiao == RegiaoTipos.Angola ? "Taxa" : "IVA", "00'%'", .07f, typeof(double), DataGridViewContentAlignment.MiddleRight);
             // With format "00.00'%'", 7.5 shows as "07.50%".
             AddColumn("Desc. (%)", "00.00'%'", .08f, typeof(double), DataGridViewContentAlignment.MiddleRight); 
             AddColumn("Valor", "c", .15f, typeof(decimal), DataGridViewContentAlignment.MiddleRight);
