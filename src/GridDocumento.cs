@@ -197,7 +197,7 @@ namespace QuabeLor.SIGE3.Facturacao
             // Os produtos criados depois da primeira grelha também entram nas listas.
             SetGridAutoComplete();
             InitDictionary();
-            // These go onto the columns' cell templates before LoadDocLines creates any rows.
+            // The columns keep the lists; their cells read them when an edit begins.
             RefColumn.AutoCompleteList = lstRef;
             DesColumn.AutoCompleteList = lstProd;
             LoadDocLines(_doc);
