@@ -33,8 +33,8 @@ namespace QuabeLor.SIGE3.Facturacao
             Commands.Set(Securities.Financeiro.TerceirosFornecedores.ActionName, FormFornecedores);
             Commands.Set(Securities.Financeiro.Configuracao.TiposDocumentos.ActionName, FormTipoDocumentos);
             Commands.Set(Securities.Financeiro.Configuracao.CondicoesPagamento.ActionName, FormCondicaoPagamentos);
-            // This action name is separate from Securities.Utilizadores.Utilizador, which
-            // MainMenuDocumento binds to the same user list.
+            // The same action name MainMenuDocumento binds to the user list; this later Set
+            // replaces that binding with one that also re-tests the commands.
             Commands.Set(Securities.Utilizadores.Utilizador.ActionName, FormUtilizadores);
             
         }
