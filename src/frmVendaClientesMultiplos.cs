@@ -266,9 +266,9 @@ namespace QuabeLor.SIGE3.Facturacao
             {
                 // Matches the exact runtime type, so subclasses and other item types are ignored.
                 if (SelectedItemns[i].GetType() == typeof(Produto))
-                    lbProdutos.Items.Add(((Produto)SelectedItemns[i]));
+                    lbProdutos.Items.Add(SelectedItemns[i]);
                 else if (SelectedItemns[i].GetType() == typeof(Utilizador))
-                    lbUsers.Items.Add(((Utilizador)SelectedItemns[i]));
+                    lbUsers.Items.Add(SelectedItemns[i]);
             }
 
             FormEscolha.Close();
