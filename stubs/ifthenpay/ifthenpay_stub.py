@@ -64,10 +64,10 @@ def criar_handler(chave, path):
             except ValueError:
                 return self.responder(400, "datas no formato AAAA-MM-DD\n")
             saida = [CABECALHO]
-            for campos_p in ler_pagamentos(path):
-                data = datetime.date.fromisoformat(campos_p[5][:10])
-                if campos_p[1] == q["entidade"] and campos_p[2] == q["subentidade"] and de <= data <= ate:
-                    saida.append(";".join(campos_p))
+            for pagamento in ler_pagamentos(path):
+                data = datetime.date.fromisoformat(pagamento[5][:10])
+                if pagamento[1] == q["entidade"] and pagamento[2] == q["subentidade"] and de <= data <= ate:
+                    saida.append(";".join(pagamento))
             self.responder(200, "\n".join(saida) + "\n")
 
         def log_message(self, formato, *args):
