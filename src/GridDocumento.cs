@@ -279,7 +279,7 @@ namespace QuabeLor.SIGE3.Facturacao
             if (Rows.Count > 0) Rows.Clear();
             for (int i = 0; i < _doc.Linhas.Count; i++)
             {
-                ((tblDocumentoLinha)_doc.Linhas[i]).Ordem = Rows.Count;
+                _doc.Linhas[i].Ordem = Rows.Count;
                 AddLine(_doc.Linhas[i].Tipo);
                 LoadLinha(Rows[Rows.Count - 1], _doc.Linhas[i], _doc);
                 RefreshPermissoes(Rows[Rows.Count - 1], _doc.Linhas[i].Tipo);
