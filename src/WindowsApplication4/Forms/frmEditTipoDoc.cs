@@ -71,12 +71,12 @@ namespace WindowsApplication4.Forms
             list.SelectByTipoDocumento(this._Tipo);
             this.listPanelSeries.ItemsForm = new frmEditaSerie();
             this.listPanelSeries.OnCreateItemDelegate = new ListPanel.CreateItenDelegate(this.OnNewSerie);
-            List<string> list2 = new List<string>();
-            list2.Add("Nome");
-            list2.Add("Sigla");
-            list2.Add("DataInicio");
-            list2.Add("NumeroActual");
-            this.listPanelSeries.ColumnsList = list2;
+            List<string> columns = new List<string>();
+            columns.Add("Nome");
+            columns.Add("Sigla");
+            columns.Add("DataInicio");
+            columns.Add("NumeroActual");
+            this.listPanelSeries.ColumnsList = columns;
             this.listPanelSeries.ItemList = list;
             base.Commands.RunTester();
         }
@@ -133,7 +133,7 @@ namespace WindowsApplication4.Forms
             this.btnGravar.CommandKey = "1";
             this.btnGravar.Location = new Point(12, 292);
             this.btnGravar.Name = "btnGravar";
-            this.btnGravar.Size = new Size(0x4b, 0x1c);
+            this.btnGravar.Size = new Size(75, 28);
             this.btnGravar.TabIndex = 4;
             this.btnGravar.Text = "Gravar";
             this.btnGravar.Tipo = CalteviaBotao.Tipos.Ok;
@@ -141,7 +141,7 @@ namespace WindowsApplication4.Forms
             this.btnSair.DialogResult = DialogResult.Cancel;
             this.btnSair.Location = new Point(93, 292);
             this.btnSair.Name = "btnSair";
-            this.btnSair.Size = new Size(0x4b, 0x1c);
+            this.btnSair.Size = new Size(75, 28);
             this.btnSair.TabIndex = 5;
             this.btnSair.Text = "Cancelar";
             this.btnSair.Tipo = CalteviaBotao.Tipos.Cancelar;

@@ -47,11 +47,11 @@ namespace WindowsApplication4.Forms
             IvaList list = new IvaList(Sige3AppBase.Database);
             list.SelectAll();
             this.listPanelIVA.OnCreateItemDelegate = new ListPanel.CreateItenDelegate(this.OnNewIVA);
-            List<string> list2 = new List<string>();
-            list2.Add("Nome");
-            list2.Add("Taxa");
+            List<string> columns = new List<string>();
+            columns.Add("Nome");
+            columns.Add("Taxa");
             // Only the Nome and Taxa columns are shown.
-            this.listPanelIVA.ColumnsList = list2;
+            this.listPanelIVA.ColumnsList = columns;
             this.listPanelIVA.ItemList = list;
         }
 
@@ -70,11 +70,11 @@ namespace WindowsApplication4.Forms
             this.calteviaBotao1.Formato = CalteviaBotao.Formatos.Normal;
             this.calteviaBotao1.Icone = (Icon) resources.GetObject("calteviaBotao1.Icone");
             this.calteviaBotao1.Image = (Image) resources.GetObject("calteviaBotao1.Image");
-            this.calteviaBotao1.Location = new Point(12, 0x9e);
+            this.calteviaBotao1.Location = new Point(12, 158);
             this.calteviaBotao1.Name = "calteviaBotao1";
             this.calteviaBotao1.ShortcutText = "";
             this.calteviaBotao1.ShowShortcut = false;
-            this.calteviaBotao1.Size = new Size(0x4b, 0x1c);
+            this.calteviaBotao1.Size = new Size(75, 28);
             this.calteviaBotao1.TabIndex = 1;
             this.calteviaBotao1.Text = "Gravar";
             this.calteviaBotao1.TextImageRelation = TextImageRelation.ImageBeforeText;
@@ -86,11 +86,11 @@ namespace WindowsApplication4.Forms
             this.btnCancelar.Formato = CalteviaBotao.Formatos.Normal;
             this.btnCancelar.Icone = (Icon) resources.GetObject("btnCancelar.Icone");
             this.btnCancelar.Image = (Image) resources.GetObject("btnCancelar.Image");
-            this.btnCancelar.Location = new Point(0x5b, 0x9e);
+            this.btnCancelar.Location = new Point(91, 158);
             this.btnCancelar.Name = "btnCancelar";
             this.btnCancelar.ShortcutText = "";
             this.btnCancelar.ShowShortcut = false;
-            this.btnCancelar.Size = new Size(0x4b, 0x1c);
+            this.btnCancelar.Size = new Size(75, 28);
             this.btnCancelar.TabIndex = 3;
             this.btnCancelar.Text = "Cancelar";
             this.btnCancelar.TextImageRelation = TextImageRelation.ImageBeforeText;
@@ -104,18 +104,18 @@ namespace WindowsApplication4.Forms
             this.listPanelIVA.Name = "listPanelIVA";
             this.listPanelIVA.OnCreateItemDelegate = null;
             this.listPanelIVA.ShowButtonText = false;
-            this.listPanelIVA.Size = new Size(0xa5, 160);
+            this.listPanelIVA.Size = new Size(165, 160);
             this.listPanelIVA.TabIndex = 4;
             this.dataGridViewTextBoxColumn1.FillWeight = 50.76142f;
             this.dataGridViewTextBoxColumn1.HeaderText = "Valor";
             this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
             this.dataGridViewTextBoxColumn1.ReadOnly = true;
-            this.dataGridViewTextBoxColumn1.Width = 0x29;
+            this.dataGridViewTextBoxColumn1.Width = 41;
             this.dataGridViewTextBoxColumn2.FillWeight = 149.2386f;
             this.dataGridViewTextBoxColumn2.HeaderText = "Descrição";
             this.dataGridViewTextBoxColumn2.Name = "dataGridViewTextBoxColumn2";
             this.dataGridViewTextBoxColumn2.ReadOnly = true;
-            this.dataGridViewTextBoxColumn2.Width = 0x7a;
+            this.dataGridViewTextBoxColumn2.Width = 122;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(170, 190);
