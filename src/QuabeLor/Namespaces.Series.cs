@@ -1,4 +1,4 @@
-// Namespaces que lvProcessarEnvio e lvEnviarEmailsDivida (primeiro commit) só nomeiam em using.
+// Namespaces que lvProcessarEnvio e lvEnviarEmailsDivida só nomeiam em using.
 namespace QuabeLor.Business.Artigos { }
 namespace QuabeLor.Business.Calculator { }
 namespace QuabeLor.Business.Config.Locais { }

@@ -1,4 +1,4 @@
-// Namespaces que os ficheiros do primeiro commit só nomeiam em using.
+// Namespaces que alguns ficheiros do programa só nomeiam em using.
 namespace QuabeLor.Forms.Validate
 {
 }
