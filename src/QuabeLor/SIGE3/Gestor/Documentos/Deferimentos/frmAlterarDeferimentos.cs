@@ -23,8 +23,8 @@ namespace QuabeLor.SIGE3.Gestor.Documentos.Deferimentos
 			Text = "Deferimento - " + doc.Descricao;
 			ClientSize = new Size(320, 130);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
-			var l1 = new Label { Text = "Início", Bounds = new Rectangle(12, 16, 60, 20) };
-			var l2 = new Label { Text = "Fim", Bounds = new Rectangle(12, 50, 60, 20) };
+			var lInicio = new Label { Text = "Início", Bounds = new Rectangle(12, 16, 60, 20) };
+			var lFim = new Label { Text = "Fim", Bounds = new Rectangle(12, 50, 60, 20) };
 			dtpInicio.SetBounds(80, 12, 228, 22);
 			dtpFim.SetBounds(80, 46, 228, 22);
 			dtpInicio.Format = dtpFim.Format = DateTimePickerFormat.Short;
@@ -38,7 +38,7 @@ namespace QuabeLor.SIGE3.Gestor.Documentos.Deferimentos
 			btnCancel.DialogResult = DialogResult.Cancel;
 			AcceptButton = btnOk;
 			CancelButton = btnCancel;
-			Controls.AddRange(new Control[] { l1, dtpInicio, l2, dtpFim, btnOk, btnCancel });
+			Controls.AddRange(new Control[] { lInicio, dtpInicio, lFim, dtpFim, btnOk, btnCancel });
 		}
 
 		void btnOk_Click(object sender, EventArgs e)
