@@ -1,4 +1,4 @@
-// Namespaces que os ficheiros dos recibos do primeiro commit só nomeiam em using.
+// Namespaces que frmWizardRecibo, frmLiquidarAdiantamentos e frmEscolheRetencao só nomeiam em using.
 namespace QuabeLor.Business.Financeiro
 {
 }
