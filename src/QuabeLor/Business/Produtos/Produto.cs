@@ -25,7 +25,7 @@ namespace QuabeLor.Business.Produtos
 			PodeVender = true;
 		}
 
-		[System.ComponentModel.Browsable(false)]
+		[Browsable(false)]
 		public long ProdutoID { get { return ID; } set { ID = value; } }
 
 		public string Codigo { get; set; }
@@ -38,7 +38,7 @@ namespace QuabeLor.Business.Produtos
 		/// <summary>O preço pode ser mudado na linha do documento.</summary>
 		public bool PrecoVariavel { get; set; }
 		public bool PodeVender { get; set; }
-		[System.ComponentModel.Browsable(false)]
+		[Browsable(false)]
 		public long refIva { get; set; }
 
 		Iva _iva;

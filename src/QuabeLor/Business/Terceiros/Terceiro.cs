@@ -18,7 +18,7 @@ namespace QuabeLor.Business.Terceiros
 			Tipo = TerceiroTipos.Cliente;
 		}
 
-		[System.ComponentModel.Browsable(false)]
+		[Browsable(false)]
 		public long TerceiroID { get { return ID; } set { ID = value; } }
 
 		public string Codigo { get; set; }
@@ -31,7 +31,7 @@ namespace QuabeLor.Business.Terceiros
 		public TerceiroTipos Tipo { get; set; }
 		public TerceiroEstados Estado { get; set; }
 		public bool ReceberFacturasEmail { get; set; }
-		[System.ComponentModel.Browsable(false)]
+		[Browsable(false)]
 		public long refCondicaoPagamento { get; set; }
 		public long refRetencaoFonte { get; set; }
 

@@ -12,7 +12,7 @@ namespace QuabeLor.Business.Utilizadores
 	{
 		public Utilizador(Sige3Database db) : base(db) { }
 
-		[System.ComponentModel.Browsable(false)]
+		[Browsable(false)]
 		public long UtilizadorID { get { return ID; } set { ID = value; } }
 
 		public string Nome { get; set; }
@@ -20,9 +20,9 @@ namespace QuabeLor.Business.Utilizadores
 		public string NContribuinte { get; set; }
 		public string Conta { get; set; }
 		public long refRefeitorio { get; set; }
-		[System.ComponentModel.Browsable(false)]
+		[Browsable(false)]
 		public long refUtilizadorGrupo { get; set; }
-		[System.ComponentModel.Browsable(false)]
+		[Browsable(false)]
 		public long refTurma { get; set; }
 
 		UtilizadorGrupo _grupo;
