@@ -248,15 +248,14 @@ namespace QuabeLor.SIGE3.Facturacao
             switch (t.Tipo)
             {
                 case DocumentoLinhaTipos.Normal:
-                    // Cells 0–4 are reference, description, quantity, price and IVA. The discount
-                    // is not required.
-                    return LinhaVazia(row) || (CellValid(row.Cells[0]) && CellValid(row.Cells[1]) && CellValid(row.Cells[2]) && CellValid(row.Cells[3]) && CellValid(row.Cells[4]));
+                    // The discount is not required.
+                    return LinhaVazia(row) || (CellValid(row.Cells[GridColumns.Referencia]) && CellValid(row.Cells[GridColumns.Descricao]) && CellValid(row.Cells[GridColumns.Quantidade]) && CellValid(row.Cells[GridColumns.PrecoUnitario]) && CellValid(row.Cells[GridColumns.IVA]));
                 case DocumentoLinhaTipos.Texto:
-                    return LinhaVazia(row) || (CellValid(row.Cells[1]));
+                    return LinhaVazia(row) || (CellValid(row.Cells[GridColumns.Descricao]));
                 case DocumentoLinhaTipos.ValorFinanceiro:
                 case DocumentoLinhaTipos.SubTotal:
                 case DocumentoLinhaTipos.DescontoFinanceiro:
-                    return LinhaVazia(row) || (CellValid(row.Cells[1]) && CellValid(row.Cells[3]));
+                    return LinhaVazia(row) || (CellValid(row.Cells[GridColumns.Descricao]) && CellValid(row.Cells[GridColumns.PrecoUnitario]));
             }
             return false;
 
@@ -310,8 +309,8 @@ namespace QuabeLor.SIGE3.Facturacao
                         row.SetValues(linha.Referencia, linha.Descricao, linha.Quant, linha.PrecoUnitario, linha.IvaTaxa100AsStr, linha.DescontoTaxa100, linha.TotalSemIva);
                         if (linha.Produto != null)
                         {
-                            row.Cells[1].ReadOnly = !linha.Produto.NomeLivre;
-                            row.Cells[2].ReadOnly = !linha.Produto.PrecoVariavel;                            
+                            row.Cells[GridColumns.Descricao].ReadOnly = !linha.Produto.NomeLivre;
+                            row.Cells[GridColumns.Quantidade].ReadOnly = !linha.Produto.PrecoVariavel;                            
                         }
                         break;
                     case DocumentoLinhaTipos.ValorFinanceiro:
@@ -334,7 +333,7 @@ namespace QuabeLor.SIGE3.Facturacao
                     case DocumentoLinhaTipos.Normal:
                         row.SetValues(linha.Referencia, linha.Descricao, linha.Quant, linha.PrecoUnitario, linha.IvaTaxa100AsStr, linha.DescontoTaxa100, linha.TotalComIva);
                         if (linha.Produto != null)
-                            row.Cells[1].ReadOnly = !linha.Produto.NomeLivre;
+                            row.Cells[GridColumns.Descricao].ReadOnly = !linha.Produto.NomeLivre;
                         break;
                     case DocumentoLinhaTipos.ValorFinanceiro:
                     case DocumentoLinhaTipos.DescontoFinanceiro:
@@ -565,7 +564,7 @@ namespace QuabeLor.SIGE3.Facturacao
             {
                 // Copies text that was typed but not yet committed into the reference cell before
                 // focus returns to it.
-                row.Cells[0].Value = row.Cells[GridColumns.Referencia].EditedFormattedValue;
+                row.Cells[GridColumns.Referencia].Value = row.Cells[GridColumns.Referencia].EditedFormattedValue;
                 FactLinha.Produto = null;
                 GoToCol(GridColumns.Referencia);
                 return false;
@@ -777,20 +776,20 @@ namespace QuabeLor.SIGE3.Facturacao
             switch (t.Tipo)
             {
                 case DocumentoLinhaTipos.Normal:
-                    // A product line counts as empty when none of cells 0–4 is filled, or when no
-                    // product is attached. A fully typed row with an unknown reference is
-                    // therefore empty.
-                    return !(CellValid(dataGridViewRow.Cells[0]) || CellValid(dataGridViewRow.Cells[1]) ||
-                        CellValid(dataGridViewRow.Cells[2]) || CellValid(dataGridViewRow.Cells[3]) || CellValid(dataGridViewRow.Cells[4]))
+                    // A product line counts as empty when none of its cells before the discount is
+                    // filled, or when no product is attached. A fully typed row with an unknown
+                    // reference is therefore empty.
+                    return !(CellValid(dataGridViewRow.Cells[GridColumns.Referencia]) || CellValid(dataGridViewRow.Cells[GridColumns.Descricao]) ||
+                        CellValid(dataGridViewRow.Cells[GridColumns.Quantidade]) || CellValid(dataGridViewRow.Cells[GridColumns.PrecoUnitario]) || CellValid(dataGridViewRow.Cells[GridColumns.IVA]))
                         || t.Produto == null;
                 case DocumentoLinhaTipos.Texto:
-                    return !CellValid(dataGridViewRow.Cells[1]);
+                    return !CellValid(dataGridViewRow.Cells[GridColumns.Descricao]);
                 case DocumentoLinhaTipos.ValorFinanceiro:
                 case DocumentoLinhaTipos.SubTotal:
                 case DocumentoLinhaTipos.DescontoFinanceiro:
                     // A value line is empty only when both its description and its price are
                     // missing.
-                    return !CellValid(dataGridViewRow.Cells[1]) && !CellValid(dataGridViewRow.Cells[3]);
+                    return !CellValid(dataGridViewRow.Cells[GridColumns.Descricao]) && !CellValid(dataGridViewRow.Cells[GridColumns.PrecoUnitario]);
             }
             // Other types, such as RetencaoFonte, are never treated as empty.
             return false;
@@ -975,7 +974,7 @@ namespace QuabeLor.SIGE3.Facturacao
         /// <param name="show"></param>
         private void AutoComplete(Boolean show)
         {
-            ((CalteviaDataGridViewCellAutoComplete)CurrentRow.Cells[1]).ShowAutoComplete = show;
+            ((CalteviaDataGridViewCellAutoComplete)CurrentRow.Cells[GridColumns.Descricao]).ShowAutoComplete = show;
         }
 
         private void contextMenuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -1292,7 +1291,7 @@ namespace QuabeLor.SIGE3.Facturacao
                         // A description that differs from the product's name is shown in gray.
                         DataGridViewCellStyle style = new DataGridViewCellStyle();
                         style.ForeColor = Color.Gray;
-                        CurrentRow.Cells[1].Style = style;
+                        CurrentRow.Cells[GridColumns.Descricao].Style = style;
                     }
                 }
             }
@@ -1310,7 +1309,7 @@ namespace QuabeLor.SIGE3.Facturacao
                 {
                     // A known reference already determines the product, so the description does
                     // not overwrite it.
-                    if (row.Cells[0].Value != null && row.Cells[0].Value.ToString() != "" && ProdName.ContainsKey(row.Cells[0].Value.ToString()))
+                    if (row.Cells[GridColumns.Referencia].Value != null && row.Cells[GridColumns.Referencia].Value.ToString() != "" && ProdName.ContainsKey(row.Cells[GridColumns.Referencia].Value.ToString()))
                     {
                         return;
                     }
@@ -1346,14 +1345,14 @@ namespace QuabeLor.SIGE3.Facturacao
                     CurrentRow.Cells[GridColumns.PrecoUnitario].Value = "";
                     if (comp != null)
                     {
-                        ((CalteviaDataGridViewCellAutoComplete)CurrentRow.Cells[1]).ShowAutoComplete = false;
+                        ((CalteviaDataGridViewCellAutoComplete)CurrentRow.Cells[GridColumns.Descricao]).ShowAutoComplete = false;
                         CurrentRow.Cells[cell.ColumnIndex + 1].Value = comp;
-                        CurrentRow.Cells[1].Style = DefaultCellStyle;
+                        CurrentRow.Cells[GridColumns.Descricao].Style = DefaultCellStyle;
                     }
                     else
                     {
                         CurrentRow.Cells[CurrentCell.ColumnIndex + 1].Value = "";
-                        ((CalteviaDataGridViewCellAutoComplete)CurrentRow.Cells[1]).ShowAutoComplete = true;
+                        ((CalteviaDataGridViewCellAutoComplete)CurrentRow.Cells[GridColumns.Descricao]).ShowAutoComplete = true;
                     }
 
                     //nao existe o valor escrito na lista de prod vindo da ref

@@ -426,9 +426,9 @@ namespace QuabeLor.SIGE3.Facturacao.Forms
             if (haVenceAEntregar)
             {
                 // Withholding is offered only for a Recibo with a positive total under licence
-                // region 3.
+                // region Angola.
                 if (doc.TipoDocumentoTipo == TiposDocumento.Recibo && doc.Totais.TotalComIva > 0 &&
-                    Licenca.Regiao == 3)
+                    Licenca.Regiao == RegiaoTipos.Angola)
                 {
                     frmEscolheRetencao frmRetencao = new frmEscolheRetencao();
                     frmRetencao.ValorMaximo = doc.Totais.TotalComIva;

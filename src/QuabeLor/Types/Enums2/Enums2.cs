@@ -2,7 +2,7 @@ namespace QuabeLor.Types.Enums2
 {
 	public enum AplicacaoTipos { Facturacao = 2 }
 
-	/// <summary>Regiões da licença; inteiros, porque o código também compara a região com números.</summary>
+	/// <summary>Regiões da licença; inteiros, como Licenca.Regiao.</summary>
 	public static class RegiaoTipos
 	{
 		public const int Angola = 3;
