@@ -32,7 +32,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
             frm.ShowDialog();
         }
 
-        delegate void PGCenas(int total, int qtd, string msg);
+        delegate void ActualizarPGDelegate(int total, int qtd, string msg);
 
         private void calteviaBotao2_Click(object sender, EventArgs e)
         {
@@ -147,7 +147,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
         {
             if (pb.InvokeRequired)
             {
-                pb.Invoke(new PGCenas(ActualizarPG), total, qtd, msg);
+                pb.Invoke(new ActualizarPGDelegate(ActualizarPG), total, qtd, msg);
             }
             else
             {

@@ -25,7 +25,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
     public partial class frmProcessar : FormCalteviaBase
     {
         Processar proc;
-        Processamento Proc;
+        Processamento processamento;
         bool Processing;
         UtilizadorList users;
 
@@ -206,7 +206,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
                 // 1800 date is sent instead of the picker value.
                 try
                 {
-                    Proc = proc.ProcessarDocumentos(true, txtDescricao.Text, chkCesto.Checked ? dataCesto.Value.Date : new DateTime(1800, 01, 01));
+                    processamento = proc.ProcessarDocumentos(true, txtDescricao.Text, chkCesto.Checked ? dataCesto.Value.Date : new DateTime(1800, 01, 01));
                 }
                 finally
                 {
@@ -215,7 +215,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
                 }
 
                 // Null when no user was processed, so nothing is reported as done.
-                if (Proc != null) MsgBox.Go(MsgTipo.Warning, "Processamento Concluído.", MsgBots.Ok);
+                if (processamento != null) MsgBox.Go(MsgTipo.Warning, "Processamento Concluído.", MsgBots.Ok);
             }
         } //
 
@@ -302,7 +302,7 @@ namespace QuabeLor.SIGE3.Facturacao.Forms.Processamentos
         /// </summary>
         public Processamento Processamento
         {
-            get { return Proc; }
+            get { return processamento; }
         } //
 
         private void calteviaCheckBox1_CheckedChanged(object sender, EventArgs e)
